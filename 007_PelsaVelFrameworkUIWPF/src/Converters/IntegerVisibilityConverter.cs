@@ -1,0 +1,34 @@
+using System;
+using System.Globalization;
+using System.Windows;
+
+namespace PelsaVel.Framework.UI.WPF.Converters
+{
+    public class IntegerVisibilityConverter : SingleVisibilityConverter
+    {
+        /// <summary>
+        /// Only a boxed int counts, and only when above zero. Zero, negatives, null and other
+        /// number types such as long or double give false.
+        /// </summary>
+        protected override bool isTrue(object value, object parameter = null)
+        {
+            if(value is int)
+            {
+                int i = (int)value;
+
+                return i > 0;
+            }
+
+            return false;
+        }
+
+        public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // Only Visible with Reverse off gives 1. Hidden, Collapsed, any other value and every
+            // value with Reverse on give 0.
+            if (value is Visibility && ((Visibility)value) == Visibility.Visible && false == Reverse)
+                return 1;
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace BOM.Thumb_Export.Inv.Commands
+{
+    using System.Windows.Forms;
+    using PelsaVel.Autodesk.Apps.Inventor;
+    using PelsaVel.Autodesk.Apps.Inventor.Commands;
+
+    /// <summary>
+    /// Opens the dialog for exporting the parts lists to Excel.
+    /// </summary>
+    public class ExportCommand : Command
+    {
+        /// <summary>
+        /// Invokes the Start on the inherited class
+        /// </summary>
+        public override void Start()
+        {
+            base.Start();
+
+            StandardAddInServer._logger.Info("Creating dialog starts.");
+            CSBOMExportDialog rDlg = new CSBOMExportDialog(AddIn);
+            // Show is modeless and returns at once, so Stop runs while the dialog is still open.
+            rDlg.Show();
+            StandardAddInServer._logger.Info("Dialog closed.");
+
+            Stop();
+        }
+    }
+}

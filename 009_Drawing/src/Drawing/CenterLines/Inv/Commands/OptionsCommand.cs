@@ -1,0 +1,24 @@
+using PelsaVel.Autodesk.Apps.Inventor;
+using PelsaVel.Autodesk.Apps.Inventor.Commands;
+using Drawing.CenterLines.Inv.ViewModels;
+using Drawing.CenterLines.Inv.Views;
+
+namespace Drawing.CenterLines.Inv.Commands
+{
+    public class OptionsCommand : Command
+    {
+        public OptionsCommand(InventorAddIn addIn) : base(addIn)
+        {
+        }
+
+        public override void Start()
+        {
+            base.Start();
+            OptionsViewModel viewModel = new OptionsViewModel((StandardAddInServer)AddIn);
+            OptionsView view = new OptionsView(AddIn) { DataContext = viewModel };
+            // ShowDialog blocks until the options window closes, so Stop runs only afterward.
+            _ = view.ShowDialog();
+            base.Stop();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace PelsaVel.Autodesk.Apps.Inventor
+{
+    /// <summary>
+    /// The ribbon tabs of inventor a command can be placed on.
+    /// </summary>
+    public enum InventorRibbonTab
+    {
+        AddIns = 0,
+        Tools = 1,
+        Model = 2,
+        Sketch = 3,
+        GetStarted = 4,
+        /// <summary>
+        /// Has no tab name in GetRibbonTabName, which throws NotSupportedException for it.
+        /// </summary>
+        GetStartedWhatsNew = 5,
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using AutoCAD.Extensions.Civil.DatabaseServices;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.Geometry;
+using Helmert.Data.Points;
+
+namespace Helmert.Functions.Points
+{
+    /// <summary>
+    /// Holds one source/target pair at a fixed index; disposing the pair disposes both entered
+    /// points.
+    /// </summary>
+    internal class EnterPointPair : IDisposable
+    {
+        private readonly int _currentIndex;
+        private readonly Document _doc;
+        private bool disposedValue;
+
+        public EnterPointPair(Document doc, int currentIndex)
+        {
+            _currentIndex = currentIndex;
+            _doc = doc;
+        }
+
+        public EnteredPoint Source { get; private set; }
+
+        public EnteredPoint Target { get; private set; }
+
+        public EnterPointResult EnterSource() => EnterSource(EnterPointMode.Current);
+
+        private EnterPointResult EnterSource(EnterPointBase enterPoint )
+        {
+            // Offers the keyword for the other entry strategy, so the caller can switch strategy
+            // while a source is being picked.
+            enterPoint.AvailableKeywords.Add(Properties.Settings.Default.EnterStrategy.GetInverseKeyword());
+            enterPoint.AvailableKeywords.Add(new FinishedKeyword());
+            var result = enterPoint.PromptPoint(_doc,
+                _currentIndex,
+                Properties.Settings.Default.LabelPickedPoints,
+                null);
+
+            if(result is PointResult pr)
+            {
+                Source = pr.EnteredPoint;
+                return pr;
+            }
+
+            // A mode keyword is saved as the new default and the prompt repeats in that mode; any
+            // other keyword or a cancel goes back to the caller.
+            if(result is KeywordResult kr && kr.Keyword is EnterPointKeyword epk)
+            {
+                Properties.Settings.Default.EnterPointMode = epk.KeywordString;
+                Properties.Settings.Default.Save();
+
+                return EnterSource(EnterPointMode.Get(epk));
+            }
+
+            return result;
+        }
+
+        public void EnterTarget() => EnterTarget(EnterPointMode.Current);
+
+        private void EnterTarget(EnterPointBase enterPoint)
+        {
+            var result = enterPoint.PromptPoint(_doc,
+                _currentIndex,
+                Properties.Settings.Default.LabelPickedPoints,
+                Source);
+
+            if (result is PointResult pr)
+            {
+                Target = pr.EnteredPoint;
+                return;
+            }
+
+            // Same mode switch as for the source, saved so later prompts start in this mode.
+            if (result is KeywordResult kr && kr.Keyword is EnterPointKeyword epk)
+            {
+                Properties.Settings.Default.EnterPointMode = epk.KeywordString;
+                Properties.Settings.Default.Save();
+                EnterTarget(EnterPointMode.Get(epk));
+                return;
+            }
+
+            // Any other result, including a cancel, asks again, so this returns only once a target
+            // point has been taken.
+            EnterTarget(enterPoint);
+        }
+
+        #region IDisposable Support
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposedValue)
+            {
+                if (disposing)
+                {
+                    Source?.Dispose();
+                    Target?.Dispose();
+                }
+
+                disposedValue = true;
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+        #endregion
+    }
+}

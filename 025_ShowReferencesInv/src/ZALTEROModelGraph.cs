@@ -1,0 +1,9 @@
+using QuickGraph;
+
+namespace Show.References.Inv
+{
+    /// <summary>
+    /// Bidirectional, so each vertex gives both incoming and outgoing edges.
+    /// </summary>
+    public class ZALTEROModelGraph : BidirectionalGraph<ZALTEROModel, ZALTEROModelEdge> { }
+}

@@ -309,7 +309,7 @@ namespace PelsaVel.AssemblyResolver
 				}
 			}
 
-			return true;
+			return fullAssemblyProperties[Name] == requestedAssemblyProperties[Name];
 		}
 
 		private IDictionary<string, string> GetAssemblyProperties(string assemblyName)

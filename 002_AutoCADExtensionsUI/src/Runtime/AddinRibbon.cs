@@ -193,7 +193,7 @@ namespace AutoCAD.Extensions.UI.Runtime
                         {
                             try
                             {
-                                addinCommand.Invoke(_addin, null);
+                                addinCommand.Invoke(GetInvocationTarget(addinCommand), null);
                             }
                             catch (Exception ex)
                             {
@@ -210,7 +210,7 @@ namespace AutoCAD.Extensions.UI.Runtime
                 {
                     try
                     {
-                        addinCommand.Invoke(_addin, new object[] { button.IsChecked });
+                        addinCommand.Invoke(GetInvocationTarget(addinCommand), new object[] { button.IsChecked });
                     }
                     catch (Exception ex)
                     {
@@ -221,6 +221,13 @@ namespace AutoCAD.Extensions.UI.Runtime
 
             return button;
         }
+
+        /// <summary>
+        /// The add-in runs its own methods (and static ones); a method of another exported type
+        /// runs on a new instance of that type.
+        /// </summary>
+        public object GetInvocationTarget(MethodInfo method)
+            => method.IsStatic || method.DeclaringType.IsInstanceOfType(_addin) ? _addin : Activator.CreateInstance(method.DeclaringType);
 
         public void Dispose()
         {

@@ -75,6 +75,14 @@ namespace AutoCAD.Extensions.UI.Runtime
 
         public void ShowHelp()
         {
+            // Outside a bundle (no ApplicationPlugins folder above the DLL) there is no help file.
+            if (BundleDirectory == null)
+            {
+                MessageBox.Show(Resources.NoHelpFound);
+                Logger.Warn(Resources.NoHelpFoundLog, AddinDllPath.DirectoryName);
+                return;
+            }
+
             var inputName = BundleDirectory.Name.Replace("PelsaVel", "")
                     .Replace("AutoCAD", "").Replace("Civil", "").Replace("App", "").Replace(".bundle", "").Replace("C3D", "").Trim();
 

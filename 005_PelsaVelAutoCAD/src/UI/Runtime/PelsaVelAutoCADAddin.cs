@@ -37,11 +37,11 @@ namespace PelsaVel.AutoCAD.UI.Runtime
                 Logger = this.Logger
             };
             // Uses the icon of the add-in's assembly file as the logo shown in the about dialog.
-            AppLogo = Icon.ExtractAssociatedIcon(this.addinAssembly.Location).ToImageSource();
+            AppLogo = Icon.ExtractAssociatedIcon(this.AddinAssembly.Location).ToImageSource();
         }
 
         /// <inheritdoc/>
-        protected override AddinTabAttribute DefaultAddinTabId => new AddinTabAttribute(PelsaVelAddinsTabId) { AddinTabTitle = PelsaVelAddinsTabTitle };
+        public override AddinTabAttribute DefaultAddinTabId => new AddinTabAttribute(PelsaVelAddinsTabId) { AddinTabTitle = PelsaVelAddinsTabTitle };
 
         /// <summary>
         /// Maps the running AutoCAD release number to its product year, for example 23.1 to 2020.
@@ -78,7 +78,7 @@ namespace PelsaVel.AutoCAD.UI.Runtime
         /// <summary>
         /// Taken from the assembly version of the add-in, not from AutoCAD.
         /// </summary>
-        public Version AddinVersion => this.addinAssembly.GetName().Version;
+        public Version AddinVersion => this.AddinAssembly.GetName().Version;
 
         #region ILicensing Imp
 
@@ -171,7 +171,7 @@ namespace PelsaVel.AutoCAD.UI.Runtime
         {
             base.CreateRibbon();
 
-            var addinPanel = AddinPanelSource;
+            var addinPanel = Ribbon.AddinPanelSource;
 
             var helpPanelSource = new RibbonSubPanelSource();
 

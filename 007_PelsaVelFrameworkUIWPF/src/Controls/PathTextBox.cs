@@ -150,9 +150,9 @@ namespace PelsaVel.Framework.UI.WPF.Controls
         public Boolean checkExtension(String filepath)
         {
             // Each wildcard pattern becomes a case-insensitive regex, and the path passes if any
-            // of them matches anywhere in it. Example: "*.txt" becomes ".*\.txt" and matches
-            // "C:\a\b.TXT".
-            return AllowedExtensions.Any(ext => Regex.Match(filepath, ext.Replace(".", "\\.").Replace("*", ".*"), RegexOptions.IgnoreCase).Success);
+            // of them matches the whole of it. Example: "*.txt" becomes "^.*\.txt$" and matches
+            // "C:\a\b.TXT", not "C:\a\b.txt.bak".
+            return AllowedExtensions.Any(ext => Regex.Match(filepath, "^" + ext.Replace(".", "\\.").Replace("*", ".*") + "$", RegexOptions.IgnoreCase).Success);
         }
 
         #endregion Public Methods

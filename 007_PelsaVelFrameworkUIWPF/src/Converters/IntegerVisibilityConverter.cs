@@ -24,9 +24,9 @@ namespace PelsaVel.Framework.UI.WPF.Converters
 
         public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Only Visible with Reverse off gives 1. Hidden, Collapsed, any other value and every
-            // value with Reverse on give 0.
-            if (value is Visibility && ((Visibility)value) == Visibility.Visible && false == Reverse)
+            // Visible gives 1 with Reverse off, Hidden or Collapsed give 1 with Reverse on; the
+            // other state and any other value give 0.
+            if (value is Visibility && (((Visibility)value) == Visibility.Visible) != Reverse)
                 return 1;
             return 0;
         }

@@ -15,7 +15,7 @@ namespace PelsaVel.Framework.UI.WPF.Converters
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
             // With Reverse set, the element is visible when the check fails.
-            if(isTrue(values) != Reverse)
+            if(isTrue(values, parameter) != Reverse)
                 return Visibility.Visible;
 
             // Collapse decides whether the non-visible state also gives up its layout space.

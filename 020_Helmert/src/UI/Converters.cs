@@ -14,7 +14,7 @@ namespace Helmert.UI
 	{
 		public object Convert (object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
-			if (!Double.IsNaN((double) value))
+			if (!double.IsNaN((double) value))
 				return ((double)value).ToString ("N" + Helmert.Properties.Settings.Default.nachkomma.ToString ());
 			else
 				return "--";
@@ -33,7 +33,7 @@ namespace Helmert.UI
 			string format = "N" + Helmert.Properties.Settings.Default.nachkomma.ToString ();
 			// The Angle is shown in degrees, e.g. with nachkomma 3, 90.0 becomes "90.000 °".
 			double deg = ((Angle)value).Degree;
-			if (!Double.IsNaN(deg))
+			if (!double.IsNaN(deg))
 				return deg.ToString (format) + " °";
 			else
 				return "--";
@@ -105,28 +105,28 @@ namespace Helmert.UI
 			// gives the 3D length.
 			if (parameter.ToString () == "x")
 			{
-				if (!Double.IsNaN (rk3D.X))
+				if (!double.IsNaN (rk3D.X))
 					return rk3D.X.ToString("N" + Helmert.Properties.Settings.Default.nachkomma.ToString ());
 				else
 					return "--";
 			}
 			else if (parameter.ToString () == "y")
 			{
-				if (!Double.IsNaN (rk3D.Y))
+				if (!double.IsNaN (rk3D.Y))
 					return rk3D.Y.ToString("N" + Helmert.Properties.Settings.Default.nachkomma.ToString ());
 				else
 					return "--";
 			}
 			else if (parameter.ToString () == "z")
 			{
-				if (!Double.IsNaN (rk3D.Z))
+				if (!double.IsNaN (rk3D.Z))
 					return rk3D.Z.ToString ("N" + Helmert.Properties.Settings.Default.nachkomma.ToString ());
 				else
 					return "--";
 			}
 			else
 			{
-				if (!Double.IsNaN (rk3D.Length))
+				if (!double.IsNaN (rk3D.Length))
 					return rk3D.Length.ToString ("N" + Helmert.Properties.Settings.Default.nachkomma.ToString ());
 				else
 					return "--";
@@ -146,7 +146,7 @@ namespace Helmert.UI
 			System.Collections.Generic.IEnumerable<Data.Points.PointPair> points = (value [0] as System.Collections.Generic.IEnumerable<Data.Points.PointPair>);
 			TransformationsParameter tp = (TransformationsParameter)value [1];
 			// Stays NaN for an empty list or an unknown parameter, so both are shown as "--".
-			double result = Double.NaN;
+			double result = double.NaN;
 			if (parameter.ToString () == "avg")
 			{
 				// Average and Max would throw on an empty sequence, so the count is checked first.
@@ -158,7 +158,7 @@ namespace Helmert.UI
 				if (System.Linq.Enumerable.Count (points) > 0)
 					result = System.Linq.Enumerable.Max (points, pp => Restklaffung3d (pp.Source.Location, pp.Target.Location, tp).Length);
 			}
-			if (Double.IsNaN (result))
+			if (double.IsNaN (result))
 				return "--";
 			else
 				return result.ToString ("N" + Helmert.Properties.Settings.Default.nachkomma.ToString ());
@@ -177,7 +177,7 @@ namespace Helmert.UI
 			// Only the first two components count, so this is the horizontal length, e.g. (3, 4,
 			// 12) gives 5.
 			double length = ((MathNet.Numerics.LinearAlgebra.Vector<double>)value).SubVector(0, 2).Norm (2);
-			if (!Double.IsNaN (length))
+			if (!double.IsNaN (length))
 				return length.ToString ("N" + Helmert.Properties.Settings.Default.nachkomma.ToString ());
 			else
 				return "--";

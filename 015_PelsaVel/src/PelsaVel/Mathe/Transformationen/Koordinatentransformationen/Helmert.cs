@@ -121,7 +121,7 @@ namespace PelsaVel.Mathe.Transformationen.Koordinatentransformationen
                                                 new Rotation(new Angle(0), U_xz.br.bk, new Angle(0)),
                                                 quellSchwerpunkt,
                                                 false,
-                                                ((uint)(points.Count() * 3)) - 7u,
+                                                ((uint)(points.Count() * 3)) - 5u,
                                                 Dimensions.NewD25(axis),
                                                 true,
                                                 scale);
@@ -143,7 +143,7 @@ namespace PelsaVel.Mathe.Transformationen.Koordinatentransformationen
                                                 new Rotation(new Angle(0), new Angle(0), U_xy.br.bk),
                                                 quellSchwerpunkt,
                                                 false,
-                                                ((uint)(points.Count() * 3)) - 7u,
+                                                ((uint)(points.Count() * 3)) - 5u,
                                                 Dimensions.NewD25(axis),
                                                 true,
                                                 scale);
@@ -167,7 +167,7 @@ namespace PelsaVel.Mathe.Transformationen.Koordinatentransformationen
                                                 new Rotation(U_yz.br.bk, new Angle(0), new Angle(0)),
                                                 quellSchwerpunkt,
                                                 false,
-                                                ((uint)(points.Count() * 3)) - 7u,
+                                                ((uint)(points.Count() * 3)) - 5u,
                                                 Dimensions.NewD25(axis),
                                                 true,
                                                 scale);

@@ -10,7 +10,7 @@ namespace Helmert.Data
 {
   public static class Calculation
   {
-    public static TransformationsParameter CalculateHelmertTp(IEnumerable<PointPair> pointPairs, Dimensions dim, bool scale)
+    public static TransformationsParameter CalculateHelmertTp(this IEnumerable<PointPair> pointPairs, Dimensions dim, bool scale)
     {
       // Each pair becomes a 2-element vector pair for D2 and a 3-element pair otherwise, so the
       // chosen solver receives coordinates of matching length.

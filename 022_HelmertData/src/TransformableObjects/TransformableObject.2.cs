@@ -71,7 +71,7 @@ namespace Helmert.Data.TransformableObjects
         T e = ObjectId.GetObject(OpenMode.ForWrite);
         // Shifts the whole entity in Z until its lowest extent point is back at the old minimum Z;
         // needs OldMinPoint to have a value.
-        e.TransformBy(Principal.Matrix3d.Displacement(new Principal.Vector3d(0, 0, e.GeometricExtents.MinPoint.Z - this.OldMinPoint.Value.Z)));
+        e.TransformBy(Principal.Matrix3d.Displacement(new Principal.Vector3d(0, 0, this.OldMinPoint.Value.Z - e.GeometricExtents.MinPoint.Z)));
       }
     }
     public override ITransformationResult Transform(Document doc, Principal.Matrix3d transformationMatrix, Dimensions dimension, bool uniformScale, System.Globalization.CultureInfo reportFormat)

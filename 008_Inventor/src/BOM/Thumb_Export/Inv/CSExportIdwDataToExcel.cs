@@ -199,7 +199,7 @@ namespace BOM.Thumb_Export.Inv
                     }
 
                     // Inventor collections are 1-based, so this takes the first referenced row.
-                    DrawingBOMRow rObjBOM = rRow.ReferencedRows[1];
+                    DrawingBOMRow rObjBOM = (DrawingBOMRow)rRow.ReferencedRows[1];
                     BOMRow rBOM = null;
                     try
                     {
@@ -222,7 +222,7 @@ namespace BOM.Thumb_Export.Inv
                             try
                             {
                                 ComponentDefinition rRefComp = rBOM.ComponentDefinitions[1];
-                                rRefDoc = rRefComp.Document;
+                                rRefDoc = (Document)rRefComp.Document;
                                 rThumbnail = GetPicture(rRefDoc);
                                 StandardAddInServer._logger.Info("Getting picture ready for {0} ", rRefDoc.FullFileName);
                             }

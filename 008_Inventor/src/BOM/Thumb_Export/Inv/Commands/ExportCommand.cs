@@ -10,6 +10,15 @@ namespace BOM.Thumb_Export.Inv.Commands
     public class ExportCommand : Command
     {
         /// <summary>
+        /// Initializes a new instance of the <see cref="ExportCommand"/> class.
+        /// </summary>
+        /// <param name="addIn">The add-in the command belongs to.</param>
+        public ExportCommand(InventorAddIn addIn)
+            : base(addIn)
+        {
+        }
+
+        /// <summary>
         /// Invokes the Start on the inherited class
         /// </summary>
         public override void Start()

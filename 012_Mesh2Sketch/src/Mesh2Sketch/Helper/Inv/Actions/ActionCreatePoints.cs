@@ -239,6 +239,9 @@ namespace Mesh2Sketch.Helper.Inv.Actions
             // transforms and holds the drawn grid lines.
             _helpSketch = oPartCompDef.Sketches.Add(_plane);
             _helpSketch.Visible = false;
+            // GetSize gives the corners in model space; the grid is laid out in sketch space.
+            Point2d minSketch = _helpSketch.ModelToSketchSpace(minPoint), maxSketch = _helpSketch.ModelToSketchSpace(maxPoint);
+            minPoint = _tg.CreatePoint(minSketch.X, minSketch.Y); maxPoint = _tg.CreatePoint(maxSketch.X, maxSketch.Y);
 
             StandardAddInServer._logger.Info($"Sketch added: {_helpSketch.Name}.");
 
@@ -490,8 +493,8 @@ namespace Mesh2Sketch.Helper.Inv.Actions
             _plane.GetSize(out minPoint, out maxPoint);
 
             Box2d b2d = _tg.CreateBox2d();
-            b2d.MinPoint = _tg.CreatePoint2d(minPoint.X, minPoint.Y);
-            b2d.MaxPoint = _tg.CreatePoint2d(maxPoint.X, maxPoint.Y);
+            b2d.MinPoint = _helpSketch.ModelToSketchSpace(minPoint);
+            b2d.MaxPoint = _helpSketch.ModelToSketchSpace(maxPoint);
 
             return b2d.Contains(testp);
         }

@@ -120,7 +120,10 @@ namespace Rename.Structures.Inv
             Cursor.Current = Cursors.WaitCursor;
             string bufTxt = _addIn.InventorApplication.StatusBarText;
             _addIn.InventorApplication.StatusBarText = Properties.Resources.StatusBarTextRead;
-            string sDocName = _addIn.InventorApplication.ActiveDocument.FullFileName;
+            string sDocName = _addIn.InventorApplication.ActiveDocument?.FullFileName;
+            // With no document open, the action shows the message to open a part or assembly
+            // first and its structure stays empty.
+            if (sDocName == null) { _cAction = new ZALTERORenameModelsAction(this, _addIn); return; }
             // An unsaved active document has no file name. The method then returns early, leaving
             // the wait cursor and the status bar text as they were set above.
             if (string.IsNullOrEmpty(sDocName)) return;
@@ -223,8 +226,8 @@ namespace Rename.Structures.Inv
 
         private ZALTEROListBoxEntry GetEntry(ListBoxEntryType cEntryType, string sLabel_Text)
         {
-            // A lookup happens only for Remove and Replace types; every other type gets null here.
-            if (cEntryType != ListBoxEntryType.Remove && cEntryType != ListBoxEntryType.Replace
+            // Remove and Replace rules are never looked up: several of them may coexist.
+            if (cEntryType == ListBoxEntryType.Remove || cEntryType == ListBoxEntryType.Replace
                 || cEntryType == ListBoxEntryType.Undefined) return null;
 
             return _cListBoxEntryMember.FirstOrDefault(e => e.Type == cEntryType
@@ -727,7 +730,7 @@ namespace Rename.Structures.Inv
                 textBox_Replace_Old.Text = string.Empty;
             }
             else
-                StandardAddInServer._logger.Error(string.Format("not a correct entry:  name: {1}", cItem.DisplayValue));
+                StandardAddInServer._logger.Error(string.Format("not a correct entry:  name: {0}", cItem.DisplayValue));
 
             _cListBoxEntryMember.Remove(cItem);
 

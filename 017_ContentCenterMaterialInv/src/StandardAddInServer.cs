@@ -65,7 +65,7 @@ namespace ContentCenter.Material.Inv
             {
                 // The log file name is the configured LoggerPath joined directly with the logger
                 // name, so LoggerPath must end with a directory separator.
-                ZALTEROLoggerConfiguration.CreateNLogConfiguration(Properties.Settings.Default.LoggerPath + _logger.Name + ".log", _logger.Name, NLogLogLevel.none);
+                ZALTEROLoggerConfiguration.CreateNLogConfiguration(Properties.Settings.Default.LoggerPath + _logger.Name + ".log", _logger.Name, NLogLogLevel.Off);
             }
             catch { }
         }

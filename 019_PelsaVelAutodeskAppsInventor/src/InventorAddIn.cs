@@ -73,7 +73,7 @@ namespace PelsaVel.Autodesk.Apps.Inventor
         // a very hacky/experimental approach to load dlls from other directories
         // from https://stackoverflow.com/questions/3275306/how-can-i-call-assemblyresolve-event-manually
         // why? see issue #14
-        private static AssemblyResolver _AssemblyResolver;
+        private static PelsaVel.AssemblyResolver.AssemblyResolver _AssemblyResolver;
 
         #endregion members
 
@@ -454,7 +454,7 @@ namespace PelsaVel.Autodesk.Apps.Inventor
             if (_AssemblyResolver == null)
             {
                 // create a new one and set logging to true
-                _AssemblyResolver = new AssemblyResolver(addinDirectory, true);
+                _AssemblyResolver = new PelsaVel.AssemblyResolver.AssemblyResolver(addinDirectory, true);
             }
             else
             {

@@ -16,6 +16,25 @@ namespace PelsaVel.Autodesk.Apps.Inventor
         }
 
         /// <summary>
+        /// Maps a ribbon flag to the name of the Inventor ribbon it stands for.
+        /// </summary>
+        public static string GetRibbonName(this InventorRibbons ribbon)
+        {
+            switch (ribbon)
+            {
+                case InventorRibbons.Inventor: return "Drawing";
+                case InventorRibbons.FileRibbon: return "Assembly";
+                case InventorRibbons.ApplicationMenu:
+                case InventorRibbons.PanelAnnotation:
+                case InventorRibbons.ToolsTab:
+                case InventorRibbons.PartRibbon:
+                case InventorRibbons.ID_3D_Model:
+                case InventorRibbons.PartRibbonMain: return "Part";
+                default: return ribbon.ToString();
+            }
+        }
+
+        /// <summary>
         /// Maps a tab to the internal name the ribbon uses to look tabs up.
         /// </summary>
         public static string GetRibbonTabName(this InventorRibbonTab ribbonTab)

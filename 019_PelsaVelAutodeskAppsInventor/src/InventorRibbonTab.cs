@@ -14,5 +14,17 @@ namespace PelsaVel.Autodesk.Apps.Inventor
         /// Has no tab name in GetRibbonTabName, which throws NotSupportedException for it.
         /// </summary>
         GetStartedWhatsNew = 5,
+        /// <summary>
+        /// Other names of the tabs above; None and TabNone ask for no particular tab, so the
+        /// command goes to the add-ins tab like the About and License info buttons.
+        /// </summary>
+        Default = AddIns,
+        AddInsRibbonTab = AddIns,
+        None = AddIns,
+        TabNone = AddIns,
+        ToolsTab = Tools,
+        RibbonToolsTab = Tools,
+        ID_ToolsTab = Tools,
+        ToolsTabCommands = Tools,
     }
 }

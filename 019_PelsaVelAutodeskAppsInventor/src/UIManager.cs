@@ -60,17 +60,17 @@ namespace PelsaVel.Autodesk.Apps.Inventor
             // may then fail into the catch below.
             if (userInterfaceManager.InterfaceStyle != InterfaceStyleEnum.kRibbonInterface)
             {
-                MessageBox.Show("Only the ribbon user interface is supported.");
+                ShowMessage("Only the ribbon user interface is supported.");
             }
             try
             {
-                // Each flag set in inventorRibbons selects a ribbon by its enum name, e.g. Part |
-                // Assembly looks up "Part" and "Assembly".
+                // Each flag set in inventorRibbons selects a ribbon by its name (GetRibbonName), e.g.
+                // Part | Assembly looks up "Part" and "Assembly".
                 foreach (InventorRibbons ribbonTypesValue in Enum.GetValues(typeof(InventorRibbons)))
                 {
                     if (inventorRibbons.HasFlag(ribbonTypesValue))
                     {
-                        var ribbon = userInterfaceManager.Ribbons[Enum.GetName(typeof(InventorRibbons), ribbonTypesValue)];
+                        var ribbon = userInterfaceManager.Ribbons[ribbonTypesValue.GetRibbonName()];
 
                         var ribbonTab = ribbon?.RibbonTabs[ribbonTabName];
 
@@ -92,9 +92,12 @@ namespace PelsaVel.Autodesk.Apps.Inventor
             {
                 InventorAddIn.Log(ex, "Error adding command '{0}' for addin {1}", command.ButtonDefinition?.DisplayName, InventorAddIn.AddInName);
                 // Errors are logged and shown to the user, not rethrown.
-                MessageBox.Show(ex.Message);
+                ShowMessage(ex.Message);
             }
         }
+
+        // MessageBox is named only here, so AddCommand runs where WPF cannot be loaded (Mono).
+        private static void ShowMessage(string message) => MessageBox.Show(message);
 
         public void AddCommand(Command command, InventorRibbons inventorRibbons, InventorRibbonTab ribbonTab, IRibbonPanelProvider ribbonPanelProvider, bool useLargeIcon = true)
         {

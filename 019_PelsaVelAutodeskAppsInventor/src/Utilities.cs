@@ -8,10 +8,13 @@ namespace PelsaVel.Autodesk.Apps.Inventor
             where T : class
         {
             // Null is ignored. After release the caller's reference is set to null, so a repeated
-            // call does nothing.
+            // call does nothing. Only COM objects are released; a managed object is only dropped.
             if (obj != null)
             {
-                Marshal.ReleaseComObject(obj);
+                if (Marshal.IsComObject(obj))
+                {
+                    Marshal.ReleaseComObject(obj);
+                }
                 obj = null;
             }
         }

@@ -67,7 +67,7 @@ namespace Set.Scale.Inv
                 // separator.
                 ZALTEROLoggerConfiguration.CreateNLogConfiguration(Properties.Settings.Default.LoggerPath + _logger.Name + ".log",
                                                                _logger.Name,
-                                                               NLogLogLevel.debug);
+                                                               NLogLogLevel.Debug);
             }
             catch { }
         }

@@ -129,27 +129,6 @@ namespace Inventor
     }
 
 
-    /// <summary>Programmable object that defines an angular dimension.</summary>
-    [System.Runtime.InteropServices.TypeIdentifier()]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.GuidAttribute("5D81FF33-0E80-4FC7-A02B-D955952B2EC9")]
-    [System.Runtime.InteropServices.ComImport()]
-    public interface AngularGeneralDimension
-    {
-        /// <summary>Specifies the type of dimension style optimized for use with english units.</summary>
-        /// <value>An object reference to a concrete implementation of a certain interface.</value>
-        DimensionStyle Style
-        {
-            // Get and set share a dispatch id; mismatched ids would call a different member.
-            [System.Runtime.InteropServices.DispIdAttribute(117456898)]
-            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
-            get;
-            [System.Runtime.InteropServices.DispIdAttribute(117456898)]
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
-            set;
-        }
-    }
 
 
     /// <summary>Handler for the event fired when a document is saved.</summary>
@@ -157,65 +136,5 @@ namespace Inventor
     public delegate void ApplicationEventsSink_OnSaveDocumentEventHandler([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] _Document DocumentObject, [System.Runtime.InteropServices.In()] EventTimingEnum BeforeOrAfter, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] NameValueMap Context, out HandlingCodeEnum HandlingCode);
 
 
-    /// <summary>Read-only Border Definition object.</summary>
-    [System.Runtime.InteropServices.TypeIdentifier()]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.GuidAttribute("A907AEAF-A78F-11D5-8DF8-0010B541CAA8")]
-    [System.Runtime.InteropServices.ComImport()]
-    public interface Border
-    {
 
-        /// <summary>
-        /// No doc comment is given here; it gives the extent of the drawing border that the table
-        /// corner and offset can be measured from.
-        /// </summary>
-        Box2d RangeBox
-        {
-            // Uses the short DispId and MethodImpl attribute names; they are the same attributes
-            // as the long forms used elsewhere in this file.
-            [System.Runtime.InteropServices.DispId(117446661)]
-            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)]
-            get;
-        }
-    }
-
-    /// <summary>A Box2D consists of a 2D-minpoint and 2D-maxpoint.</summary>
-    [System.Runtime.InteropServices.TypeIdentifier()]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.GuidAttribute("5DF86063-6B16-11D3-B794-0060B0F159EF")]
-    [System.Runtime.InteropServices.ComImport()]
-    public interface Box2d
-    {
-        /// <summary>Minpoint of the Box.</summary>
-        /// <value>An object reference to a concrete implementation of a certain interface.</value>
-        Point2d MinPoint
-        {
-            // MinPoint and MaxPoint can be set, so code reading the box can change it when the box
-            // is shared.
-            [System.Runtime.InteropServices.DispIdAttribute(67115443)]
-            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
-            get;
-            // Same dispatch id as the getter, because this is the write side of the same property.
-            [System.Runtime.InteropServices.DispIdAttribute(67115443)]
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
-            set;
-        }
-        /// <summary>Maxpoint of the Box.</summary>
-        /// <value>An object reference to a concrete implementation of a certain interface.</value>
-        Point2d MaxPoint
-        {
-            // MaxPoint should be no less than MinPoint on either axis when a width or height is
-            // taken from the two.
-            [System.Runtime.InteropServices.DispIdAttribute(67115444)]
-            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
-            get;
-            // Same dispatch id as the getter, as the other read-write properties require.
-            [System.Runtime.InteropServices.DispIdAttribute(67115444)]
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
-            set;
-        }
-    }
 }

@@ -11,7 +11,6 @@ namespace Inventor
     /// </summary>
     [DefaultMember("Type")]
     [CompilerGenerated()]
-    [TypeIdentifier()]
     [Guid("E3571299-DB40-11D2-B783-0060B0F159EF")]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -22,6 +21,15 @@ namespace Inventor
         {
             [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
             [DispId(0)]
+            get;
+        }
+
+        /// <summary>
+        /// The host application that loads the add-in.
+        /// </summary>
+        Application Application
+        {
+            [return: MarshalAs(UnmanagedType.Interface)]
             get;
         }
     }

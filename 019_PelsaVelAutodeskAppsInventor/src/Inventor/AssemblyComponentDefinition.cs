@@ -8,7 +8,6 @@ namespace Inventor
     /// Embedded interop type. Only Occurrences is declared, so only it can be reached through this
     /// type.
     /// </summary>
-    [TypeIdentifier()]
     [CompilerGenerated()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("AA044AA1-D685-11D3-B7A0-0060B0F159EF")]

@@ -11,7 +11,6 @@ namespace Inventor
     [System.Runtime.InteropServices.Guid("E72E9ED9-8A10-4292-9792-96FA51ECD810")]
     [System.Reflection.DefaultMember("Type")]
     [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.TypeIdentifier()]
     public interface AutomatedCenterlineSettings
     {
         #region Methods

@@ -11,7 +11,6 @@ namespace Inventor
     [System.Runtime.InteropServices.Guid("29F0D467-C114-11D2-B77F-0060B0F159EF")]
     [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [System.Reflection.DefaultMember("Type")]
-    [System.Runtime.InteropServices.TypeIdentifier()]
     public interface DrawingDocument
     {
         #region Methods

@@ -11,7 +11,6 @@ namespace Inventor
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("E493FF48-3A9A-4A71-9C0D-27D79B3138C2")]
     [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.TypeIdentifier()]
     public interface DrawingSettings
     {
         #region Methods

@@ -10,7 +10,6 @@ namespace Inventor
     [System.Runtime.InteropServices.Guid("206B59B2-22A6-11D4-B7A8-0060B0F159EF")]
     [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [System.Reflection.DefaultMember("Item")]
-    [System.Runtime.InteropServices.TypeIdentifier()]
     public interface DrawingViews : IEnumerable
     {
         #region Methods

@@ -3,10 +3,9 @@
 namespace Inventor
 {
 	/// <summary>
-	/// Local COM type stub for the enumerator; TypeIdentifier lets the runtime match it by GUID
-	/// with the real interop type, so the GUID and name must stay equal to it.
+	/// Local COM type stub for the enumerator; the GUID and name must stay equal to the real
+	/// interop type.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("A94DCF5E-90E9-4F60-BB55-F65B4618ECD5", "Inventor.ObjectsEnumerator")]
 	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	[System.Runtime.InteropServices.ComImport()]
 	[System.Runtime.InteropServices.GuidAttribute("A94DCF5E-90E9-4F60-BB55-F65B4618ECD5")]

@@ -6,7 +6,6 @@ namespace Inventor
 	/// Embedded interop stub holding only the members this add-in uses; each DispId must match the
 	/// host, since IDispatch calls dispatch by that number.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("A907AE87-A78F-11D5-8DF8-0010B541CAA8", "Inventor.PartsList")]
 	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	[System.Runtime.InteropServices.ComImport()]
 	[System.Runtime.InteropServices.GuidAttribute("A907AE87-A78F-11D5-8DF8-0010B541CAA8")]

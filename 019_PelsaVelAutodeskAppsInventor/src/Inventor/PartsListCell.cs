@@ -6,7 +6,6 @@ namespace Inventor
 	/// Stub for one parts-list cell; DefaultMember "Value" matches DispId 0, so late-bound access
 	/// without a member name reaches Value.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("A907AE91-A78F-11D5-8DF8-0010B541CAA8", "Inventor.PartsListCell")]
 	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	[System.Runtime.InteropServices.ComImport()]
 	[System.Runtime.InteropServices.GuidAttribute("A907AE91-A78F-11D5-8DF8-0010B541CAA8")]

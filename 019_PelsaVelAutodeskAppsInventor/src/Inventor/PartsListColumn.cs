@@ -5,7 +5,6 @@ namespace Inventor
 	/// <summary>
 	/// Stub for a single parts-list column; only its title is declared.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("A907AE8B-A78F-11D5-8DF8-0010B541CAA8", "Inventor.PartsListColumn")]
 	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	[System.Runtime.InteropServices.ComImport()]
 	[System.Runtime.InteropServices.GuidAttribute("A907AE8B-A78F-11D5-8DF8-0010B541CAA8")]

@@ -5,7 +5,6 @@ namespace Inventor
 	/// <summary>
 	/// Stub for the column collection; enumerable through the standard COM enumerator.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("A907AE89-A78F-11D5-8DF8-0010B541CAA8", "Inventor.PartsListColumns")]
 	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	[System.Runtime.InteropServices.ComImport()]
 	[System.Runtime.InteropServices.GuidAttribute("A907AE89-A78F-11D5-8DF8-0010B541CAA8")]

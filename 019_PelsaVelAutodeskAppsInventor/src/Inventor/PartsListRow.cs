@@ -5,7 +5,6 @@ namespace Inventor
 	/// <summary>
 	/// Stub for one parts-list row; enumerable, and indexed through a VARIANT.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("A907AE8F-A78F-11D5-8DF8-0010B541CAA8", "Inventor.PartsListRow")]
 	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	[System.Runtime.InteropServices.ComImport()]
 	[System.Runtime.InteropServices.GuidAttribute("A907AE8F-A78F-11D5-8DF8-0010B541CAA8")]

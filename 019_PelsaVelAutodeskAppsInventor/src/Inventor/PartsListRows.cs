@@ -5,7 +5,6 @@ namespace Inventor
 	/// <summary>
 	/// Stub for the row collection; Count and foreach are the only ways in.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("A907AE8D-A78F-11D5-8DF8-0010B541CAA8", "Inventor.PartsListRows")]
 	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	[System.Runtime.InteropServices.ComImport()]
 	[System.Runtime.InteropServices.GuidAttribute("A907AE8D-A78F-11D5-8DF8-0010B541CAA8")]

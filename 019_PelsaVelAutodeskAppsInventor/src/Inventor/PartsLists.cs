@@ -5,7 +5,6 @@ namespace Inventor
 	/// <summary>
 	/// Stub for a sheet's parts-list collection; a sheet may hold none.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("A907AE85-A78F-11D5-8DF8-0010B541CAA8", "Inventor.PartsLists")]
 	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	[System.Runtime.InteropServices.ComImport()]
 	[System.Runtime.InteropServices.GuidAttribute("A907AE85-A78F-11D5-8DF8-0010B541CAA8")]

@@ -10,7 +10,6 @@ namespace Inventor
     [Guid("3AB23287-16A5-4B3B-964B-00C27869CD23")]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier()]
     public interface Ribbon
     {
         /// <summary>

@@ -9,7 +9,6 @@ namespace Inventor
     [Guid("916EFE1C-6493-4712-92D7-CD789914321A")]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier()]
     public interface RibbonPanel
     {
         [DispId(50425347)]
@@ -20,6 +19,23 @@ namespace Inventor
             [return: MarshalAs(UnmanagedType.Interface)]
             get;
         }
+
+        string DisplayName
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        string InternalName
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        /// <summary>
+        /// Removes the panel and its controls from its tab.
+        /// </summary>
+        void Delete();
     }
 
 }

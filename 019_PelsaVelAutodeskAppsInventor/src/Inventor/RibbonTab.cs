@@ -9,7 +9,6 @@ namespace Inventor
     [Guid("734FDACC-45FD-487A-AC60-02CE0522FF00")]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier()]
     public interface RibbonTab
     {
         [DispId(50424835)]

@@ -7,7 +7,6 @@ namespace Inventor
     [Guid("4AA83B95-08F8-4415-9397-4BB5E8103290")]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier()]
     public interface Ribbons : IEnumerable
     {
         /// <summary>

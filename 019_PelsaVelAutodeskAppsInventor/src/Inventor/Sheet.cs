@@ -7,7 +7,6 @@ namespace Inventor
     [System.Runtime.InteropServices.Guid("206b59ae-22a6-11d4-b7a8-0060b0f159ef")]
     [System.Reflection.DefaultMember("Type")]
     [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     
     public interface Sheet
     {
@@ -39,24 +38,17 @@ namespace Inventor
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         [System.Runtime.InteropServices.DispIdAttribute(117441294)]
         void Activate();
+
+        /// <summary>Parts lists placed on this sheet.</summary>
+        [System.Runtime.InteropServices.DispIdAttribute(117441293)]
+        Inventor.PartsLists PartsLists
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+            get;
+        }
     }
 
-    /// <summary>Provides access to the collection of Sheet elements in the drawing document.</summary>
-    [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.Guid("206b59af-22a6-11d4-b7a8-0060b0f159ef")]
-    [System.Reflection.DefaultMember("Item")]
-    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
-    
-    public interface Sheets : System.Collections.IEnumerable
-    {
-        
-        /// <summary>Returns an enumerator over the sheets.</summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
-        [System.Runtime.InteropServices.DispIdAttribute(-4)]
-        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-        new System.Collections.IEnumerator GetEnumerator();
-    }
 }
 
 #pragma warning restore 1591

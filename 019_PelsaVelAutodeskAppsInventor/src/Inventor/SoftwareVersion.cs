@@ -11,7 +11,6 @@ namespace Inventor
     [Guid("076C16D1-4994-11D4-9E0F-0010A4C72F07")]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier()]
     [DefaultMember("Type")]
     public interface SoftwareVersion
     {

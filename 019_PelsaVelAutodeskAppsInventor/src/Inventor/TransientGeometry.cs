@@ -8,7 +8,6 @@ namespace Inventor
     /// Type equivalence goes by the Guid, and every call goes through IDispatch by its DispId, so
     /// both must match what the host defines.
     /// </summary>
-    [TypeIdentifier]
     [Guid("97ECB3AE-6C6E-4D8A-A91E-564314494EB8")]
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

@@ -8,7 +8,6 @@ namespace Inventor
     /// Creates the context, data medium and option map that a translator's SaveCopyAs takes as its
     /// arguments.
     /// </summary>
-    [TypeIdentifier]
     [Guid("6BA435D7-BBD6-11D4-8DE6-0010B541CAA8")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport]

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace Inventor
 {
-    [TypeIdentifier]
     [Guid("6BA435D9-BBD6-11D4-8DE6-0010B541CAA8")]
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

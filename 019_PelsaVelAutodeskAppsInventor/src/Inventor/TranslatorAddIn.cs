@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace Inventor
 {
-    [TypeIdentifier]
     [Guid("6ECCBC87-A50D-11D4-8DE4-0010B541CAA8")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport]

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace Inventor
 {
-    [TypeIdentifier]
     [Guid("D007B6F9-71BB-48FF-B14C-EE5D633CB0C3")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport]

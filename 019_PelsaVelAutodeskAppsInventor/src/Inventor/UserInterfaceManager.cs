@@ -9,7 +9,6 @@ namespace Inventor
     [Guid("3AF77BAF-EECD-4301-823D-9B604FE5C176")]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier()]
     public interface UserInterfaceManager
     {
         [DispId(50388241)]
@@ -20,5 +19,7 @@ namespace Inventor
             [return: MarshalAs(UnmanagedType.Interface)]
             get;
         }
+
+        InterfaceStyleEnum InterfaceStyle { get; }
     }
 }

@@ -12,7 +12,6 @@ namespace Inventor
     [DefaultMember("Type")]
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
     public interface View
     {
         [DispId(0)]

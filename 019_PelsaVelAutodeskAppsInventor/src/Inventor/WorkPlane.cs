@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace Inventor
 {
-    [TypeIdentifier]
     [Guid("46785C3D-7F4A-11D4-8DDB-0010B541CAA8")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport]

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace Inventor
 {
-    [TypeIdentifier]
     [Guid("28DD48C9-8D70-11D4-8DDE-0010B541CAA8")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport]

@@ -48,7 +48,7 @@ namespace Rename.Structures.Inv
 			{
 				// Errors while setting up logging are swallowed so that a bad logger path cannot
 				// stop the add-in from loading.
-				ZALTEROLoggerConfiguration.CreateNLogConfiguration(global::Rename.Structures.Inv.Properties.Settings.Default._loggerPath + _logger.Name + ".log", _logger.Name, NLogLogLevel.DEBUG);
+				ZALTEROLoggerConfiguration.CreateNLogConfiguration(global::Rename.Structures.Inv.Properties.Settings.Default._loggerPath + _logger.Name + ".log", _logger.Name, NLogLogLevel.Debug);
 			}
 			catch { }
 		}

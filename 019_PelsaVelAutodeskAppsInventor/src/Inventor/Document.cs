@@ -1,0 +1,47 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Reflection;
+
+namespace Inventor
+{
+	#region Document
+	[ComImport, Guid("70109AA1-63C1-11D2-B78B-0060B0EC020B"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	[DefaultMember("Type")]
+	public interface Document
+	{
+		[DispId(0)]
+		ObjectTypeEnum Type {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0)] get;}
+
+		[DispId(50332172)]
+		DocumentTypeEnum DocumentType {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332172)] get;}
+
+		[DispId(50332237)]
+		string FullDocumentName {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332237)] [return: MarshalAs(UnmanagedType.BStr)] get;}
+
+		[DispId(50332162)]
+		string FullFileName
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332162)] [return: MarshalAs(UnmanagedType.BStr)] get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332162)] [param: In, MarshalAs(UnmanagedType.BStr)] set;
+		}
+
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332166)]
+		void Activate();
+
+		[DispId(50332191)]
+		PropertySets PropertySets {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332191)] [return: MarshalAs(UnmanagedType.Interface)] get;}
+
+		[DispId(50332215)]
+		BrowserPanes BrowserPanes {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332215)] [return: MarshalAs(UnmanagedType.Interface)] get;}
+
+		/// <summary>
+		/// This needs the stdole interop assembly referenced by the project.
+		/// </summary>
+		[DispId(50332229)]
+		stdole.IPictureDisp Thumbnail {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332229)] [return: MarshalAs(UnmanagedType.Interface)] get;}
+
+	}
+	#endregion Document
+}

@@ -1,0 +1,9 @@
+namespace Inventor
+{
+    /// <summary>
+    /// Units of UnitsOfMeasure. No copy declared it; members are added as the code needs them.
+    /// </summary>
+    public enum UnitsTypeEnum
+    {
+    }
+}

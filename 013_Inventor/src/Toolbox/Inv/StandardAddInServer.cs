@@ -11,7 +11,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Toolbox.Inv.Properties;
 using NLog;
-using PelsaVel.Autodesk.Apps.Inventor.Helper;
 using System.Runtime.CompilerServices;
 
 namespace Toolbox.Inv
@@ -35,6 +34,12 @@ namespace Toolbox.Inv
 		/// by all instances; disposed in Deactivate.
 		/// </summary>
 		private static Icon _icon32 = null;
+
+		// the Inventor version the framework checks, the prefix of internal names and the client
+		// id of the Toolbox tabs (the add-in's Guid, so Deactivate finds them)
+		private const string T_INV_VERSION = "2017";
+		private const string T_PANEL_INTERN = "PelsaVel_Toolbox_Inv_";
+		private const string T_CLS_ID = "{F6DB960C-8B30-4731-BCAA-736F2BEC7CAB}";
 
 		#endregion KLASSENVARIABLEN
 

@@ -1,0 +1,85 @@
+// Host example: does Inventor's part for one add-in on the stand-in Inventor. It loads the add-in
+// assembly, creates its ApplicationAddInServer, activates it, prints the ribbons, tabs, panels and
+// buttons, optionally clicks a button or saves a document, deactivates it and prints what is left.
+//   InventorHost <add-in.dll> [--fire <button internal name>] [--save <file>]
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace Inventor.Stub.Host
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            if (args.Length == 0)
+            {
+                Console.WriteLine("usage: InventorHost <add-in.dll> [--fire <button internal name>] [--save <file>]");
+                return 2;
+            }
+            var assembly = Assembly.LoadFrom(Path.GetFullPath(args[0]));
+            var serverType = assembly.GetExportedTypes().Single(t => typeof(ApplicationAddInServer).IsAssignableFrom(t) && !t.IsAbstract);
+            var application = new StubApplication();
+            var server = (ApplicationAddInServer)Activator.CreateInstance(serverType);
+
+            Console.WriteLine("Activate " + serverType.FullName);
+            server.Activate(new StubApplicationAddInSite(application), true);
+            Print(application);
+
+            for (var i = 1; i + 1 < args.Length; i += 2)
+            {
+                try
+                {
+                    if (args[i] == "--fire")
+                    {
+                        Console.WriteLine("Fire " + args[i + 1]);
+                        ((StubButtonDefinition)application.CommandManager.ControlDefinitions[args[i + 1]]).Execute();
+                    }
+                    else if (args[i] == "--save")
+                    {
+                        Console.WriteLine("Save " + args[i + 1]);
+                        var document = ((StubDocuments)application.Documents).Add(new StubDocument(application, Path.GetFullPath(args[i + 1]), DocumentTypeEnum.kPartDocumentObject));
+                        document.Save();
+                    }
+                }
+                catch (Exception exception)
+                {
+                    Console.WriteLine("  failed: " + exception.GetBaseException().Message);
+                }
+            }
+
+            Console.WriteLine("Deactivate");
+            server.Deactivate();
+            Print(application);
+            return 0;
+        }
+
+        /// <summary>
+        /// Prints every tab that holds panels, with their buttons, and the command definitions.
+        /// </summary>
+        private static void Print(StubApplication application)
+        {
+            foreach (StubRibbon ribbon in ((StubUserInterfaceManager)application.UserInterfaceManager).Ribbons)
+            {
+                foreach (StubRibbonTab tab in ribbon.RibbonTabs)
+                {
+                    if (tab.RibbonPanels.Count > 0 || tab.ClientId != "")
+                    {
+                        Console.WriteLine("  ribbon {0} / tab {1} ({2})", ribbon.InternalName, tab.DisplayName, tab.InternalName);
+                    }
+                    foreach (StubRibbonPanel panel in tab.RibbonPanels)
+                    {
+                        Console.WriteLine("    panel {0} ({1})", panel.DisplayName, panel.InternalName);
+                        foreach (StubCommandControl control in panel.CommandControls)
+                        {
+                            var button = (StubButtonDefinition)control.ControlDefinition;
+                            Console.WriteLine("      button {0} ({1}){2}", button.DisplayName, button.InternalName, button.Enabled ? "" : " disabled");
+                        }
+                    }
+                }
+            }
+            Console.WriteLine("  command definitions: " + string.Join(", ", ((StubCommandManager)application.CommandManager).ControlDefinitions.Items.Select(d => d.InternalName)));
+        }
+    }
+}

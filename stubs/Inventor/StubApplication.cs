@@ -1,0 +1,51 @@
+// Stands in for Inventor.Application: the running Inventor 2017 with its ribbons, commands and
+// documents, in memory.
+using System;
+
+namespace Inventor.Stub
+{
+    public class StubApplication : Application
+    {
+        public StubApplication()
+        {
+            SoftwareVersion = new StubSoftwareVersion("2017");
+            CommandManager = new StubCommandManager(this);
+            UserInterfaceManager = new StubUserInterfaceManager();
+            ApplicationEvents = new StubApplicationEvents();
+            Documents = new StubDocuments(this);
+        }
+
+        public ObjectTypeEnum Type => default(ObjectTypeEnum);
+
+        public SoftwareVersion SoftwareVersion { get; }
+
+        public CommandManager CommandManager { get; }
+
+        public UserInterfaceManager UserInterfaceManager { get; }
+
+        public _Document ActiveDocument { get; set; }
+
+        public string Caption { get; set; } = "Autodesk Inventor 2017";
+
+        public string LanguageCode { get; set; } = "en-US";
+
+        public ApplicationEvents ApplicationEvents { get; }
+
+        public Documents Documents { get; }
+
+        public string StatusBarText { get; set; }
+
+        public bool SilentOperation { get; set; }
+
+        /// <summary>
+        /// The stand-in has no main window.
+        /// </summary>
+        public int MainFrameHWND => 0;
+
+        public TransientGeometry TransientGeometry => throw new NotImplementedException();
+
+        public DesignProjectManager DesignProjectManager => throw new NotImplementedException();
+
+        public ProgressBar CreateProgressBar(bool DisplayInStatusBar, int NumberOfSteps, string Title, bool AllowCancel = false, int HWND = 0) => throw new NotImplementedException();
+    }
+}

@@ -1,11 +1,13 @@
 // Host example: does Inventor's part for one add-in on the stand-in Inventor. It loads the add-in
 // assembly, creates its ApplicationAddInServer, activates it, prints the ribbons, tabs, panels and
 // buttons, optionally clicks a button or saves a document, deactivates it and prints what is left.
+// The licence-server stand-in runs meanwhile, so the add-in's licence check is refused.
 //   InventorHost <add-in.dll> [--fire <button internal name>] [--save <file>]
 using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using PelsaVel.Stubs.LicenseServer;
 
 namespace Inventor.Stub.Host
 {
@@ -19,6 +21,14 @@ namespace Inventor.Stub.Host
                 return 2;
             }
             var assembly = Assembly.LoadFrom(Path.GetFullPath(args[0]));
+            using (new LicenseServer())
+            {
+                return Run(assembly, args);
+            }
+        }
+
+        private static int Run(Assembly assembly, string[] args)
+        {
             var serverType = assembly.GetExportedTypes().Single(t => typeof(ApplicationAddInServer).IsAssignableFrom(t) && !t.IsAbstract);
             var application = new StubApplication();
             var server = (ApplicationAddInServer)Activator.CreateInstance(serverType);

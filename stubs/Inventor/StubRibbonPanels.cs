@@ -7,6 +7,8 @@ namespace Inventor.Stub
         {
         }
 
+        public StubRibbonPanel this[object Index] => Get(Index);
+
         public RibbonPanel Add(string DisplayName, string InternalName, string ClientId, string TargetPanelInternalName = "", bool InsertBeforeTargetPanel = false)
         {
             CheckNewName(InternalName);

@@ -24,9 +24,9 @@ namespace Helmert.Civil
             // that is not a keyword.
             var options = new PromptKeywordOptions("\n" + message) { AllowArbitraryInput = true, AllowNone = true, AppendKeywordsToMessage = true };
 
-            foreach (var keyword in AvailableKeywords)
+            foreach (var kw in AvailableKeywords)
             {
-                options.Keywords.Add(keyword.KeywordString);
+                options.Keywords.Add(kw.KeywordString);
             }
 
             PromptResult cogoNameResult = doc.Editor.GetKeywords(options);
@@ -43,8 +43,12 @@ namespace Helmert.Civil
 
             // The point number, not its name, becomes the entered point's name, even when the
             // match was by name.
-            if (IsCogo(cogoNameResult.StringResult, out CogoPoint cogoPoint))
-                return new PointResult(new EnteredPoint(cogoPoint.Location, cogoPoint.PointNumber.ToString(), createLabel));
+            // An outer transaction keeps the point open after IsCogo's own transaction ends.
+            PointResult pointResult = TransactionHelper.Wrap(_ => IsCogo(cogoNameResult.StringResult, out CogoPoint cogoPoint)
+                ? new PointResult(new EnteredPoint(cogoPoint.Location, cogoPoint.PointNumber.ToString(), createLabel))
+                : null);
+            if (pointResult != null)
+                return pointResult;
 
             // Recursion repeats until a valid entry, a keyword or a cancel; each retry adds a
             // stack frame.

@@ -137,12 +137,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
             {
                 LayerTableId = AddObject(new LayerTable());
                 ((LayerTable)LayerTableId.GetDBObject()).Add(new LayerTableRecord { Name = "0" });
+                BlockTableId = AddObject(new BlockTable());
+                ((BlockTable)BlockTableId.GetDBObject()).Add(new BlockTableRecord { Name = BlockTableRecord.ModelSpace });
             }
         }
 
         public TransactionManager TransactionManager { get; }
 
         public ObjectId LayerTableId { get; }
+
+        public ObjectId BlockTableId { get; }
 
         public string Filename { get; internal set; } = string.Empty;
 

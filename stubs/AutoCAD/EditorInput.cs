@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.EditorInput
@@ -85,6 +86,18 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptPointResult GetPoint(string message) => GetPoint(new PromptPointOptions(message));
 
         public PromptPointResult GetPoint(PromptPointOptions options) => Next(options.Message, new PromptPointResult(PromptStatus.Cancel, default));
+
+        public PromptResult GetKeywords(PromptKeywordOptions options) => Next(options.Prompt, new PromptResult(PromptStatus.Cancel));
+
+        /// <summary>A picked object of a class the options do not allow is refused and the prompt repeats.</summary>
+        public PromptEntityResult GetEntity(PromptEntityOptions options)
+        {
+            var result = Next(options.Prompt, new PromptEntityResult(PromptStatus.Cancel, ObjectId.Null));
+            if (result.Status != PromptStatus.OK || options.Allows(result.ObjectId.GetDBObject()))
+                return result;
+            WriteMessage(options.RejectMessage ?? string.Empty);
+            return GetEntity(options);
+        }
 
         private T Next<T>(string message, T cancelled) where T : PromptResult
         {

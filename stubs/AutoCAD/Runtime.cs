@@ -31,6 +31,7 @@ namespace Autodesk.AutoCAD.Runtime
         DuplicateRecordName = 63,
         NullObjectId = 74,
         WasErased = 84,
+        NullExtents = 86,
         NoActiveTransactions = 440,
     }
 

@@ -44,8 +44,7 @@ namespace Helmert.Civil.Properties
         internal static string Cogo_Point => ResourceManager.GetString("Cogo_Point", resourceCulture);
 
         /// <summary>
-        /// 
-The object is not a COGO point.
+        /// The object is not a COGO point. (after a line break)
         /// </summary>
         internal static string CogoRejectMessage => ResourceManager.GetString("CogoRejectMessage", resourceCulture);
 

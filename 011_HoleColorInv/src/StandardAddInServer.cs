@@ -28,6 +28,11 @@ namespace Hole.Color.Inv
 		private static Properties.Settings	_cSettings	= null;
 		private static Icon					_icon32;
 
+		/// <summary>
+		/// The Inventor version the framework checks for, shown when another one runs.
+		/// </summary>
+		private const string T_INV_VERSION = "2017";
+
 		private DefineConfigurationsCommand	_defineCommand;
 		private AssignToleranceCommand		_assignCommand;
 		private AutoColorCommand			_autoColorCommand;
@@ -81,6 +86,13 @@ namespace Hole.Color.Inv
             }
 		}
 
+		/// <summary>
+		/// Inventor creates the server; the logger is the one the static initializer set up.
+		/// </summary>
+		public StandardAddInServer() : base(_logger, true)
+		{
+		}
+
 		#region functions
 
 		/// <summary>
@@ -104,8 +116,7 @@ namespace Hole.Color.Inv
 				return;
 			}
 
-			// The icon is static and created once; later activations reuse it, and Deactivate
-			// disposes it.
+			// The icon is static and created once per activation; Deactivate disposes it.
 			if (_icon32 == null)
 				_icon32 = new Icon(GetType(), "Assign32_16.ico");
 
@@ -183,6 +194,7 @@ namespace Hole.Color.Inv
 			// Because Inventor may skip Deactivate on close, this disposal is not guaranteed to
 			// happen.
 			_icon32?.Dispose();
+			_icon32 = null;
 			base.Deactivate();
 		}
 

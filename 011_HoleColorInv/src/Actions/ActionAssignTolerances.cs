@@ -12,7 +12,7 @@ namespace Hole.Color.Inv.Actions
 	/// <summary>
 	/// ActionAssignTolerances
 	/// </summary>
-	internal class ActionAssignTolerances : ActionColor
+	internal partial class ActionAssignTolerances : ActionColor
 	{
 		/// <summary>
 		/// ctor
@@ -63,11 +63,11 @@ namespace Hole.Color.Inv.Actions
 			_view = new ToleranceView(_addIn);
 			_view.DataContext = _toleranceViewModel;
 
-			// First() throws if no record of that type exists. Load only guarantees that the list
-			// is non-empty, not that both record types are present. The first record is chosen
-			// even if it is invalid and was left out of the view model lists.
-			_toleranceViewModel.SelectedToleranceConfiguration = _configurations.OfType<ToleranceConfigurationRecord>().First();
-			_toleranceViewModel.SelectedTappedHoleConfiguration = _configurations.OfType<TappedHoleConfigurationRecord>().First();
+			// Load only guarantees that the list is non-empty, not that both record types are
+			// present: a missing type selects nothing. The first record is chosen even if it is
+			// invalid and was left out of the view model lists.
+			_toleranceViewModel.SelectedToleranceConfiguration = _configurations.OfType<ToleranceConfigurationRecord>().FirstOrDefault();
+			_toleranceViewModel.SelectedTappedHoleConfiguration = _configurations.OfType<TappedHoleConfigurationRecord>().FirstOrDefault();
 
             // show
             _view.SetOwnerFromHwnd(_addIn.InventorApplication.MainFrameHWND);
@@ -130,16 +130,14 @@ namespace Hole.Color.Inv.Actions
                     RectangularPatternFeature rectangularPatternFeature = (RectangularPatternFeature)JustSelectedEntities[i];
 
                     bool found = false;
-                    // The found flag keeps only the result of the last hole parent. If an earlier
-                    // hole was set but the last was skipped (tapped or already toleranced), the
-                    // pattern faces are not coloured.
+                    // The pattern faces are coloured when any hole parent was set.
                     foreach (PartFeature feature in rectangularPatternFeature.ParentFeatures)
                     {
                         if (feature.Type == ObjectTypeEnum.kHoleFeatureObject)
                         {
                             HoleFeature holeFeature = (HoleFeature)feature;
                             StandardAddInServer._logger.Info("pattern parent hole found " + holeFeature.Name);
-                            found = Make(holeFeature);
+                            found |= Make(holeFeature);
                         }
                     }
 
@@ -169,7 +167,7 @@ namespace Hole.Color.Inv.Actions
                         {
                             HoleFeature holeFeature = (HoleFeature)feature;
                             StandardAddInServer._logger.Info("pattern parent hole found " + holeFeature.Name);
-                            found = Make(holeFeature);
+                            found |= Make(holeFeature);
                         }
                     }
 
@@ -197,7 +195,7 @@ namespace Hole.Color.Inv.Actions
                         {
                             HoleFeature holeFeature = (HoleFeature)feature;
                             StandardAddInServer._logger.Info("mirror parent hole found " + holeFeature.Name);
-                            found = Make(holeFeature);
+                            found |= Make(holeFeature);
                         }
                     }
 

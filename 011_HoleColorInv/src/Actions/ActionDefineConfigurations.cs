@@ -44,8 +44,8 @@ namespace Hole.Color.Inv.Actions
                 IEnumerable<TappedHoleConfigurationRecord> tappedHoleConfigurations = _configurationViewModel.TappedHoleConfigurations;
 
                 // Saves the category chosen in the dialog along with the library that was loaded,
-                // not necessarily the category that was loaded.
-                _configurationsManager.SaveXMLFile(toleranceConfigurations, tappedHoleConfigurations, _configurationViewModel.SelectedCategory, null, _library);
+                // not necessarily the category that was loaded, and keeps the saved kind of fit.
+                _configurationsManager.SaveXMLFile(toleranceConfigurations, tappedHoleConfigurations, _configurationViewModel.SelectedCategory, _configurationsManager.LoadXMLToleranceLimitFitsType(), _library);
             }
         }
         protected bool Load()

@@ -7,6 +7,10 @@ namespace Hole.Color.Inv.Commands
 {
     internal class AssignToleranceCommand : Command
     {
+        public AssignToleranceCommand(InventorAddIn addIn) : base(addIn)
+        {
+        }
+
         /// <summary>
         /// Runs the dialog synchronously, so Stop only runs after the user closes it.
         /// </summary>

@@ -7,6 +7,10 @@ namespace Hole.Color.Inv.Commands
 {
     internal class AutoColorCommand : Command
     {
+        public AutoColorCommand(InventorAddIn addIn) : base(addIn)
+        {
+        }
+
         /// <summary>
         /// ChangeColors runs to completion before Stop is called, so the command stays active for
         /// the whole recolouring.

@@ -6,6 +6,10 @@ namespace Hole.Color.Inv.Commands
 {
     internal class DefineConfigurationsCommand : Command
     {
+        public DefineConfigurationsCommand(InventorAddIn addIn) : base(addIn)
+        {
+        }
+
         /// <summary>
         /// Saving, if any, happens inside ShowConfigurations before Stop ends the command.
         /// </summary>

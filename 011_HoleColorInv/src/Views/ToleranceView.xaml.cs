@@ -17,5 +17,13 @@ namespace Hole.Color.Inv.Views
                     (s, a) => AboutDialog.ShowDialog(Properties.Resources.Name,
                         Properties.Resources.DescriptionAssignTolerance, addIn.Version, addIn.AppIcon, addIn)));
         }
+
+        /// <summary>
+        /// Closing the dialog, whichever way, ends the picking.
+        /// </summary>
+        private void OnClosed(object sender, System.EventArgs e)
+        {
+            ((ToleranceViewModel)DataContext).OnDialogClosed();
+        }
     }
 }

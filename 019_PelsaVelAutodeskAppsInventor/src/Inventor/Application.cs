@@ -159,6 +159,15 @@ namespace Inventor
             set;
         }
 
+        /// <summary>
+        /// The libraries of materials and appearances.
+        /// </summary>
+        AssetLibraries AssetLibraries
+        {
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+            get;
+        }
+
         [System.Runtime.InteropServices.DispIdAttribute(50332034)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]

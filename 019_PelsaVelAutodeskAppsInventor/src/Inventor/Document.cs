@@ -30,6 +30,12 @@ namespace Inventor
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332166)]
 		void Activate();
 
+		/// <summary>
+		/// Recomputes the document after changes.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		void Update();
+
 		[DispId(50332191)]
 		PropertySets PropertySets {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332191)] [return: MarshalAs(UnmanagedType.Interface)] get;}
 

@@ -12,6 +12,15 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface InteractionEvents
     {
+        /// <summary>
+        /// The picks of this interaction.
+        /// </summary>
+        SelectEvents SelectEvents
+        {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+
         void Start();
 
         void Stop();

@@ -6,5 +6,9 @@ namespace Inventor
     /// </summary>
     public enum ObjectTypeEnum
     {
+        kCircularPatternFeatureObject = 83909632,
+        kHoleFeatureObject = 83912192,
+        kMirrorFeatureObject = 83913216,
+        kRectangularPatternFeatureObject = 83913728,
     }
 }

@@ -11,6 +11,11 @@ namespace Inventor
 	[System.Runtime.InteropServices.GuidAttribute("A94DCF5E-90E9-4F60-BB55-F65B4618ECD5")]
 	public interface ObjectsEnumerator : System.Collections.IEnumerable {
 		
+		int Count {
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
+			get;
+		}
+
 		/// <summary>
 		/// DispId 0 is the default member, so the indexer maps to the object's default late-bound
 		/// call; the index is passed through unchanged.

@@ -1,0 +1,14 @@
+using System.Runtime.InteropServices;
+
+namespace Inventor
+{
+    /// <summary>
+    /// A face of a body.
+    /// No copy declared it; members are added as the code needs them.
+    /// </summary>
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface Face
+    {
+        Asset Appearance { get; set; }
+    }
+}

@@ -46,6 +46,8 @@ namespace AutoCAD.Extensions.DatabaseServices
 
         public static bool operator !=(ObjectId<T> a, ObjectId<T> b) => !a.Equals(b);
 
+        public static explicit operator ObjectId<T>(ObjectId objectId) => new ObjectId<T>(objectId);
+
         public override string ToString() => OId.ToString();
     }
 }

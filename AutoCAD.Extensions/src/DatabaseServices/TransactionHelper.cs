@@ -18,6 +18,15 @@ namespace AutoCAD.Extensions.DatabaseServices
             }
         }
 
+        /// <summary>
+        /// Throws unless a transaction of the working database is running; the caller names itself.
+        /// </summary>
+        public static void Check(string caller)
+        {
+            if (HostApplicationServices.WorkingDatabase.TransactionManager.TopTransaction == null)
+                throw new InvalidOperationException(caller + " needs a running transaction.");
+        }
+
         public static void Wrap(Action<Transaction> action) => Wrap<object>(transaction =>
         {
             action(transaction);

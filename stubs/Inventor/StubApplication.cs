@@ -33,6 +33,10 @@ namespace Inventor.Stub
 
         public Documents Documents { get; }
 
+        AssetLibraries Application.AssetLibraries => AssetLibraries;
+
+        public StubAssetLibraries AssetLibraries { get; } = new StubAssetLibraries();
+
         public string StatusBarText { get; set; }
 
         public bool SilentOperation { get; set; }

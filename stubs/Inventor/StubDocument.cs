@@ -30,6 +30,16 @@ namespace Inventor.Stub
 
         public BrowserPanes BrowserPanes => throw new NotImplementedException();
 
+        /// <summary>
+        /// How often the document was recomputed.
+        /// </summary>
+        public int UpdateCount { get; private set; }
+
+        public void Update()
+        {
+            UpdateCount++;
+        }
+
         public void Activate()
         {
             Application.ActiveDocument = this;

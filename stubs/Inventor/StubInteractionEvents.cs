@@ -9,6 +9,8 @@ namespace Inventor.Stub
 
         public bool IsRunning { get; private set; }
 
+        public SelectEvents SelectEvents { get; } = new StubSelectEvents();
+
         public void Start()
         {
             IsRunning = true;

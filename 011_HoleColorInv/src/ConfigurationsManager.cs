@@ -256,10 +256,10 @@ namespace Hole.Color.Inv
         {
             // The file lives two levels above the application path, in a folder per Inventor
             // language code, so each UI language has its own configuration.
-            string filename = StandardAddInServer.GetApplicationsPath()
-                + @"\..\..\" + Inv.Properties.Settings.Default.XMLFilePath
-                + @"\" + _addIn.InventorApplication.LanguageCode
-                + @"\" + Inv.Properties.Settings.Default.XMLFileName;
+            string filename = Path.Combine(StandardAddInServer.GetApplicationsPath(),
+                "..", "..", Inv.Properties.Settings.Default.XMLFilePath,
+                _addIn.InventorApplication.LanguageCode,
+                Inv.Properties.Settings.Default.XMLFileName);
 
             // EN: Check if the xml file does not exists then create a new one
             // DE: Prüfe, ob die XML-Datei nicht existiert und lege sie in diesem Fall neu an.

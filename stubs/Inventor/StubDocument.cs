@@ -1,7 +1,9 @@
 // Stands in for Inventor.Document (_Document): an open document; Save writes a plain file at its
-// FullFileName and raises the save events.
+// FullFileName (its kind, name and the files it refers to) and raises the save events.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace Inventor.Stub
 {
@@ -26,7 +28,27 @@ namespace Inventor.Stub
 
         public stdole.IPictureDisp Thumbnail => null;
 
-        public PropertySets PropertySets => throw new NotImplementedException();
+        private string _displayName;
+
+        /// <summary>
+        /// The file name, unless set.
+        /// </summary>
+        public string DisplayName
+        {
+            get { return _displayName ?? Path.GetFileName(FullFileName); }
+            set { _displayName = value; }
+        }
+
+        /// <summary>
+        /// The documents this one refers to (occurrences add theirs; a drawing's views, the models).
+        /// </summary>
+        public List<Document> ReferencedDocumentList { get; } = new List<Document>();
+
+        public DocumentsEnumerator ReferencedDocuments => new StubDocumentsEnumerator(ReferencedDocumentList);
+
+        private StubPropertySets _propertySets;
+
+        public PropertySets PropertySets => _propertySets ?? (_propertySets = new StubPropertySets(this));
 
         public BrowserPanes BrowserPanes => throw new NotImplementedException();
 
@@ -45,8 +67,41 @@ namespace Inventor.Stub
             {
                 return;
             }
-            File.WriteAllText(FullFileName, DocumentType + " " + Path.GetFileName(FullFileName) + Environment.NewLine);
+            File.WriteAllLines(FullFileName, new[] { DocumentType + " " + Path.GetFileName(FullFileName) }
+                .Concat(ReferencedDocumentList.Select(d => "references " + d.FullFileName)));
             events.RaiseSaveDocument(this, EventTimingEnum.kAfter);
+        }
+
+        /// <summary>
+        /// Without SaveCopyAs the document takes the new name and is saved there; the documents
+        /// that refer to it refer to the document itself, so they write the new name on their
+        /// next save. The old file stays.
+        /// </summary>
+        public void SaveAs(string FileName, bool SaveCopyAs)
+        {
+            if (SaveCopyAs)
+            {
+                File.Copy(FullFileName, FileName, true);
+                return;
+            }
+            FullFileName = FileName;
+            Save();
+        }
+
+        /// <summary>
+        /// Saves first unless SkipSave; the document is then no longer open.
+        /// </summary>
+        public void Close(bool SkipSave = false)
+        {
+            if (!SkipSave)
+            {
+                Save();
+            }
+            ((StubDocuments)Application.Documents).Items.Remove(this);
+            if (Application.ActiveDocument == this)
+            {
+                Application.ActiveDocument = null;
+            }
         }
     }
 }

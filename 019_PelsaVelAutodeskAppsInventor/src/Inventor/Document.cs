@@ -42,6 +42,23 @@ namespace Inventor
 		[DispId(50332229)]
 		stdole.IPictureDisp Thumbnail {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332229)] [return: MarshalAs(UnmanagedType.Interface)] get;}
 
+		string DisplayName { get; set; }
+
+		/// <summary>
+		/// The documents this one refers to directly (occurrences, drawing views).
+		/// </summary>
+		DocumentsEnumerator ReferencedDocuments { get; }
+
+		void Save();
+
+		/// <summary>
+		/// Without SaveCopyAs the document itself takes the new name, and the documents that
+		/// refer to it follow; with it, a copy is written and the document keeps its name.
+		/// </summary>
+		void SaveAs(string FileName, bool SaveCopyAs);
+
+		void Close(bool SkipSave = false);
+
 	}
 	#endregion Document
 }

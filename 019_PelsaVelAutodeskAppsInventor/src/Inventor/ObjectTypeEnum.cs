@@ -6,5 +6,9 @@ namespace Inventor
     /// </summary>
     public enum ObjectTypeEnum
     {
+        kAssemblyComponentDefinitionObject,
+        kPartComponentDefinitionObject,
+        kSheetMetalComponentDefinitionObject,
+        kWeldmentComponentDefinitionObject,
     }
 }

@@ -24,6 +24,12 @@ namespace Rename.Structures.Inv
 	public partial class StandardAddInServer :
 		InvClass, IRibbonPanelProvider
 	{
+		internal static Logger _logger;
+		// The version the framework's CheckInventorVersion accepts.
+		private const string T_INV_VERSION = "2017";
+		private System.Drawing.Icon _icon32;
+		private RenameCommand _renameCommand;
+
 		public override String AppDisplayName
 		{
 			get { return global::Rename.Structures.Inv.Properties.Resources.Name; }

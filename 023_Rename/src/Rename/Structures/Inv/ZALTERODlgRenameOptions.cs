@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Application = Inventor.Application;
+using BaseDialog = Pelsavel.Framework.UI.WindowsForms.BaseDialog;
 
 
 namespace Rename.Structures.Inv

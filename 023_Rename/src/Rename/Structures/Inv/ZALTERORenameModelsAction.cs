@@ -16,6 +16,7 @@ namespace Rename.Structures.Inv
         List<ZALTERODocument> _acSortedDocs;
         ZALTERODlgRenameOptions _cDlg;
         ZALTERODlgProgress _cPrgDlg;
+        InventorAddIn _addIn;
 
         /// <summary>
         /// Reads the structure of the active document. If no document is open, a message is shown

@@ -8,6 +8,8 @@ namespace Rename.Structures.Inv.Commands
     {
         ZALTERODlgRenameOptions _actionDlg;
 
+        public RenameCommand(InventorAddIn addIn) : base(addIn) { }
+
         #region ICommand Members
 
         /// <summary>

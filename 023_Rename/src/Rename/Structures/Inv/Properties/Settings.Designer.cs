@@ -36,7 +36,7 @@ namespace Rename.Structures.Inv.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("c:\\Temp\\")]
+        [global::System.Configuration.DefaultSettingValueAttribute("${tempdir}")]
         public string _loggerPath {
             get {
                 return ((string)(this["_loggerPath"]));

@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+namespace Inventor
+{
+    /// <summary>
+    /// The definition of a part (ComponentOccurrence.Definition of a part occurrence).
+    /// No copy declared it; members are added as the code needs them.
+    /// </summary>
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface PartComponentDefinition
+    {
+        /// <summary>
+        /// True for a Content Center part.
+        /// </summary>
+        bool IsContentMember { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Runtime.InteropServices;
+
+namespace Inventor
+{
+    /// <summary>
+    /// One property (iProperty) of a property set.
+    /// No copy declared it; members are added as the code needs them.
+    /// </summary>
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface Property
+    {
+        object Value { get; set; }
+    }
+}

@@ -1,17 +1,16 @@
-// Stands in for Inventor.AssemblyComponentDefinition: the occurrences of an assembly.
-using System.Collections.Generic;
-
+// Stands in for Inventor.AssemblyComponentDefinition: the definition of an assembly with its
+// occurrences.
 namespace Inventor.Stub
 {
-    public class StubAssemblyComponentDefinition : AssemblyComponentDefinition, ComponentDefinition
+    public class StubAssemblyComponentDefinition : ComponentDefinition, AssemblyComponentDefinition
     {
-        public StubAssemblyComponentDefinition(StubAssemblyDocument document, IEnumerable<StubComponentOccurrence> occurrences)
+        public StubAssemblyComponentDefinition(StubAssemblyDocument document)
         {
             Document = document;
-            Occurrences = new StubObjectCollection(occurrences);
+            Occurrences = new StubComponentOccurrences(document);
         }
 
-        public ObjectTypeEnum Type => default(ObjectTypeEnum);
+        public ObjectTypeEnum Type => ObjectTypeEnum.kAssemblyComponentDefinitionObject;
 
         public object Document { get; }
 

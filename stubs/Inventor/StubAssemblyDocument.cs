@@ -1,20 +1,28 @@
-// Stands in for Inventor.AssemblyDocument: an assembly with an occurrence of each given document.
-using System;
+// Stands in for Inventor.AssemblyDocument (.iam): a document with occurrences of parts and
+// sub-assemblies.
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Inventor.Stub
 {
     public class StubAssemblyDocument : StubDocument, AssemblyDocument
     {
-        public StubAssemblyDocument(StubApplication application, string fullFileName, params StubDocument[] components)
+        public StubAssemblyDocument(StubApplication application, string fullFileName)
             : base(application, fullFileName, DocumentTypeEnum.kAssemblyDocumentObject)
         {
-            ComponentDefinition = new StubAssemblyComponentDefinition(this, components.Select(c => new StubComponentOccurrence(
-                (ComponentDefinition)((c as PartDocument)?.ComponentDefinition ?? (object)((AssemblyDocument)c).ComponentDefinition))));
+            ComponentDefinition = new StubAssemblyComponentDefinition(this);
         }
 
         public AssemblyComponentDefinition ComponentDefinition { get; }
 
-        public DocumentsEnumerator AllReferencedDocuments => throw new NotImplementedException();
+        /// <summary>
+        /// Every document below the assembly, each once.
+        /// </summary>
+        public DocumentsEnumerator AllReferencedDocuments => new StubDocumentsEnumerator(AllBelow(this).Distinct());
+
+        private static IEnumerable<Document> AllBelow(StubDocument document)
+        {
+            return document.ReferencedDocumentList.SelectMany(d => new[] { d }.Concat(AllBelow((StubDocument)d)));
+        }
     }
 }

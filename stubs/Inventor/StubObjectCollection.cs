@@ -1,12 +1,12 @@
 // Stands in for Inventor's plain collections (ObjectsEnumerator, ObjectCollection, the pattern and
-// mirror feature collections, pattern elements, faces, asset categories, occurrences): objects to
+// mirror feature collections, pattern elements, faces, asset categories): objects to
 // walk and count, and to get by 1-based position.
 using System.Collections.Generic;
 
 namespace Inventor.Stub
 {
     public class StubObjectCollection : StubCollection<object>, ObjectsEnumerator, ObjectCollection, RectangularPatternFeatures, CircularPatternFeatures,
-        MirrorFeatures, FeaturePatternElements, Faces, AssetCategories, ComponentOccurrences
+        MirrorFeatures, FeaturePatternElements, Faces, AssetCategories
     {
         public StubObjectCollection(IEnumerable<object> items) : base(o => null)
         {

@@ -1,17 +1,20 @@
-// Stands in for Inventor.PartDocument: a part with its features and the appearances it holds.
+// Stands in for a part document (.ipt): a document with its part definition (its features) and the
+// appearances it holds.
 using System.Linq;
 
 namespace Inventor.Stub
 {
     public class StubPartDocument : StubDocument, PartDocument
     {
-        public StubPartDocument(StubApplication application, string fullFileName, params object[] features)
+        public StubPartDocument(StubApplication application, string fullFileName, bool isContentMember = false, params object[] features)
             : base(application, fullFileName, DocumentTypeEnum.kPartDocumentObject)
         {
-            ComponentDefinition = new StubPartComponentDefinition(this, features);
+            ComponentDefinition = new StubPartComponentDefinition(this, isContentMember, features);
         }
 
-        public PartComponentDefinition ComponentDefinition { get; }
+        public StubPartComponentDefinition ComponentDefinition { get; }
+
+        PartComponentDefinition PartDocument.ComponentDefinition => ComponentDefinition;
 
         public Assets AppearanceAssets { get; } = new StubAssets(Enumerable.Empty<StubAsset>());
     }

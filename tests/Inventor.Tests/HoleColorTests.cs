@@ -91,7 +91,7 @@ namespace Inventor.Tests
 
         private static StubPartDocument OpenPart(StubApplication application, params object[] features)
         {
-            return (StubPartDocument)((StubDocuments)application.Documents).Add(new StubPartDocument(application, "/tmp/part.ipt", features));
+            return (StubPartDocument)((StubDocuments)application.Documents).Add(new StubPartDocument(application, "/tmp/part.ipt", false, features));
         }
 
         private static string Colour(Asset asset) => asset?.DisplayName;
@@ -121,8 +121,10 @@ namespace Inventor.Tests
             var circle = new StubPatternFeature(ObjectTypeEnum.kCircularPatternFeatureObject, "Pattern2", 3, plain);
             var mirror = new StubPatternFeature(ObjectTypeEnum.kMirrorFeatureObject, "Mirror1", 1, tapped);
             var addIn = Start(out var application);
-            var part = new StubPartDocument(application, "/tmp/part.ipt", fitted, plain, tapped, pattern, circle, mirror);
-            var assembly = ((StubDocuments)application.Documents).Add(new StubAssemblyDocument(application, "/tmp/assembly.iam", part));
+            var part = new StubPartDocument(application, "/tmp/part.ipt", false, fitted, plain, tapped, pattern, circle, mirror);
+            var assembly = new StubAssemblyDocument(application, "/tmp/assembly.iam");
+            ((StubComponentOccurrences)assembly.ComponentDefinition.Occurrences).Add(part);
+            ((StubDocuments)application.Documents).Add(assembly);
             // as Activate makes the button once the licence is valid
             var command = new AutoColorCommand(addIn);
             command.CreateButton("Dye automatically", "UICADsysHoleColorDyeAuto", CommandTypesEnum.kFilePropertyEditCmdType, addIn.AddInGuid.ToString(), "", "", null, ButtonDisplayEnum.kDisplayTextInLearningMode);

@@ -10,5 +10,9 @@ namespace Inventor
         kHoleFeatureObject = 83912192,
         kMirrorFeatureObject = 83913216,
         kRectangularPatternFeatureObject = 83913728,
+        kAssemblyComponentDefinitionObject,
+        kPartComponentDefinitionObject,
+        kSheetMetalComponentDefinitionObject,
+        kWeldmentComponentDefinitionObject,
     }
 }

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Pelsavel.Framework.UI.WindowsForms;
 using PelsaVel.Autodesk.Apps.Inventor;
 using PelsaVel.Framework.UI.WPF.Dialogs;
+using BaseDialog = Pelsavel.Framework.UI.WindowsForms.BaseDialog;
 
 namespace BOM.Thumb_Export.Inv
 {

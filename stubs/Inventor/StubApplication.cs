@@ -47,5 +47,15 @@ namespace Inventor.Stub
         public DesignProjectManager DesignProjectManager => throw new NotImplementedException();
 
         public ProgressBar CreateProgressBar(bool DisplayInStatusBar, int NumberOfSteps, string Title, bool AllowCancel = false, int HWND = 0) => throw new NotImplementedException();
+
+        /// <summary>
+        /// The files the user picks in the next file dialogs, in turn.
+        /// </summary>
+        public System.Collections.Generic.Queue<string> FileDialogChoices { get; } = new System.Collections.Generic.Queue<string>();
+
+        public void CreateFileDialog(out FileDialog Dialog)
+        {
+            Dialog = new StubFileDialog(this);
+        }
     }
 }

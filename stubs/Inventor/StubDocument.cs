@@ -24,7 +24,26 @@ namespace Inventor.Stub
 
         public string FullDocumentName => FullFileName;
 
-        public stdole.IPictureDisp Thumbnail => null;
+        /// <summary>
+        /// The preview saved in the document's file: the picture the file holds, else none.
+        /// </summary>
+        public stdole.IPictureDisp Thumbnail
+        {
+            get
+            {
+                try
+                {
+                    using (var image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(FullFileName))))
+                    {
+                        return new StubPicture(image);
+                    }
+                }
+                catch (Exception exception) when (exception is IOException || exception is ArgumentException || exception is UnauthorizedAccessException)
+                {
+                    return null;
+                }
+            }
+        }
 
         public PropertySets PropertySets => throw new NotImplementedException();
 

@@ -9,5 +9,9 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface DocumentDescriptor
     {
+        /// <summary>
+        /// The document described; a Document when it is loaded.
+        /// </summary>
+        object ReferencedDocument { get; }
     }
 }

@@ -28,6 +28,7 @@ namespace Inventor.Tests
         {
             Directory.CreateDirectory(_dir);
             var settings = Settings.Default;
+            // Mono saves the settings it never loaded as empty values; Reset gives each its default.
             settings.Reset();
             settings.TargetFilePath = _dir;
             settings.TemplateFileName = "";

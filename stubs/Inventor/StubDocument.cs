@@ -26,7 +26,7 @@ namespace Inventor.Stub
 
         public stdole.IPictureDisp Thumbnail => null;
 
-        public PropertySets PropertySets => throw new NotImplementedException();
+        public PropertySets PropertySets { get; } = new StubPropertySets();
 
         public BrowserPanes BrowserPanes => throw new NotImplementedException();
 

@@ -9,5 +9,9 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface PropertySets
     {
+        /// <summary>
+        /// A set by its name, e.g. "Design Tracking Properties".
+        /// </summary>
+        PropertySet this[object Index] { get; }
     }
 }

@@ -1,6 +1,7 @@
 // Host example: does Inventor's part for one add-in on the stand-in Inventor. It loads the add-in
 // assembly, creates its ApplicationAddInServer, activates it, prints the ribbons, tabs, panels and
-// buttons, optionally clicks a button or saves a document, deactivates it and prints what is left.
+// buttons, optionally clicks a button or saves a document (part, assembly or drawing by its
+// extension), deactivates it and prints what is left.
 // The licence-server stand-in runs meanwhile, so the add-in's licence check is refused.
 //   InventorHost <add-in.dll> [--fire <button internal name>] [--save <file>]
 using System;
@@ -49,7 +50,7 @@ namespace Inventor.Stub.Host
                     else if (args[i] == "--save")
                     {
                         Console.WriteLine("Save " + args[i + 1]);
-                        var document = ((StubDocuments)application.Documents).Add(new StubDocument(application, Path.GetFullPath(args[i + 1]), DocumentTypeEnum.kPartDocumentObject));
+                        var document = ((StubDocuments)application.Documents).Add(NewDocument(application, Path.GetFullPath(args[i + 1])));
                         document.Save();
                     }
                 }
@@ -63,6 +64,21 @@ namespace Inventor.Stub.Host
             server.Deactivate();
             Print(application);
             return 0;
+        }
+
+        /// <summary>
+        /// A new document of the kind its extension names: .iam assembly, .idw or .dwg drawing, else
+        /// part.
+        /// </summary>
+        private static StubDocument NewDocument(StubApplication application, string fullFileName)
+        {
+            switch (Path.GetExtension(fullFileName).ToLowerInvariant())
+            {
+                case ".iam": return new StubAssemblyDocument(application, fullFileName);
+                case ".idw":
+                case ".dwg": return new StubDrawingDocument(application, fullFileName);
+                default: return new StubPartDocument(application, fullFileName);
+            }
         }
 
         /// <summary>

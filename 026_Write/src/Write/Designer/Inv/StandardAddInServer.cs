@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 using Inventor;
@@ -17,7 +18,10 @@ namespace Write.Designer.Inv
 	public class StandardAddInServer : InventorAddIn, IRibbonPanelProvider
     {
 		#region CONSTANTS and MEMBER
-		private static readonly NLog.Logger _logger;
+		internal static readonly NLog.Logger _logger;
+
+		// the Inventor version the framework checks
+		private const string T_INV_VERSION = "2017";
 
         //Graphic Resources
         private static readonly Icon _icon32 = PelsaVel.Autodesk.Apps.Inventor.StandardAddInServerHelper.LoadIconResource(Properties.Settings.Default.Icon32);
@@ -49,9 +53,9 @@ namespace Write.Designer.Inv
             try
             {
 				PelsaVel.LoggerConfiguration.ZALTEROLoggerConfiguration.CreateNLogConfiguration(
-					path: Properties.Settings.Default.LoggerPath + _logger.Name + ".log",
-					loggerName: _logger.Name, 
-					logLevel: PelsaVel.LoggerConfiguration.NLogLogLevel.Trace);
+					sLoggerFilePath: Properties.Settings.Default.LoggerPath + _logger.Name + ".log",
+					sLoggerName: _logger.Name, 
+					eLogLevel: PelsaVel.LoggerConfiguration.NLogLogLevel.Trace);
 			}
             catch (Exception)
             {
@@ -60,15 +64,53 @@ namespace Write.Designer.Inv
         #endregion
 
         public StandardAddInServer() :
-			base(logger: _logger, initializeUI: true)
+			base(logger: _logger, initializeAssemblyResolver: true)
 		{
+		}
+
+		/// <summary>
+		/// Without a licence only the licence and about buttons are added and the save event stays
+		/// unsubscribed.
+		/// </summary>
+		public override void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)
+		{
+			base.Activate(addInSiteObject, firstTime);
+
+			Logger.Info("Activate AddIn");
+			Logger.Info("Invertor version: " + InventorApplication.SoftwareVersion.DisplayVersion);
+
+			if (!CheckInventorVersion())
+			{
+				MsgBox(string.Format(Properties.Resources.InventorVersionRequired, T_INV_VERSION));
+				Logger.Info("Invertor version is not " + InventorApplication.SoftwareVersion.DisplayVersion);
+				return;
+			}
+
+			if (!CheckLicense(30))
+			{
+				LicenseInfoCommand.Add(this, InventorRibbons.ToolsTab);
+				AboutCommand.Add(this, InventorRibbons.ToolsTab);
+				Logger.Info("No license. No commands will be created...");
+				return;
+			}
+
+			InventorApplication.ApplicationEvents.OnSaveDocument += OnSaveDocument;
+
+			LicenseInfoCommand.Add(this, InventorRibbons.ToolsTab);
+			AboutCommand.Add(this, InventorRibbons.ToolsTab);
+		}
+
+		public override void Deactivate()
+		{
+			InventorApplication.ApplicationEvents.OnSaveDocument -= OnSaveDocument;
+			base.Deactivate();
 		}
 
         #region IRibbonPanelProvider
 		public RibbonPanel GetRibbonPanel(Command command, RibbonTab ribbonTab)
         {
             return UIManager.GetOrCreateRibbonPanel(
-				tab: ribbonTab,
+				ribbonTab: ribbonTab,
 				displayName: Write.Designer.Inv.Properties.Resources.Name,
 				internalName: "PelsaVel_WRITE_DESIGNER_ADDIN_PANEL_22020",
 				clientId: AddInGuid.ToString()); ;

@@ -21,5 +21,23 @@ namespace Write.Designer.Inv.Properties {
                 return ((string)(this["iPropNameToChange"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("${tempdir}")]
+        public string LoggerPath {
+            get {
+                return ((string)(this["LoggerPath"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Write.Designer.Inv.WriteDesigner.ico")]
+        public string Icon32 {
+            get {
+                return ((string)(this["Icon32"]));
+            }
+        }
     }
 }

@@ -1,0 +1,16 @@
+// Stands in for Inventor.Property: one iProperty with its value.
+namespace Inventor.Stub
+{
+    public class StubProperty : Property
+    {
+        public StubProperty(string name, object value)
+        {
+            Name = name;
+            Value = value;
+        }
+
+        public string Name { get; }
+
+        public object Value { get; set; }
+    }
+}

@@ -28,6 +28,8 @@ namespace Inventor.Stub
 
         public PropertySets PropertySets { get; } = new StubPropertySets();
 
+        public UnitsOfMeasure UnitsOfMeasure { get; } = new StubUnitsOfMeasure();
+
         public BrowserPanes BrowserPanes => throw new NotImplementedException();
 
         public void Activate()

@@ -7,11 +7,12 @@ namespace Inventor.Stub
     {
         public StubDrawingDocument(StubApplication application, string fullFileName) : base(application, fullFileName, DocumentTypeEnum.kDrawingDocumentObject)
         {
+            Sheets = new StubSheets(this);
         }
 
-        public Sheet ActiveSheet => throw new NotImplementedException();
+        public Sheet ActiveSheet { get; set; }
 
-        public Sheets Sheets => throw new NotImplementedException();
+        public Sheets Sheets { get; }
 
         public DrawingSettings DrawingSettings => throw new NotImplementedException();
     }

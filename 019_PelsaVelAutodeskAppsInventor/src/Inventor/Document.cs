@@ -42,6 +42,8 @@ namespace Inventor
 		[DispId(50332229)]
 		stdole.IPictureDisp Thumbnail {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332229)] [return: MarshalAs(UnmanagedType.Interface)] get;}
 
+		UnitsOfMeasure UnitsOfMeasure { get; }
+
 	}
 	#endregion Document
 }

@@ -9,5 +9,9 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface DocumentDescriptor
     {
+        /// <summary>
+        /// The document described, e.g. the model of a drawing view.
+        /// </summary>
+        object ReferencedDocument { get; }
     }
 }

@@ -63,6 +63,16 @@ namespace Inventor
             [DispId(0)]
             get;
         }
+
+        /// <summary>
+        /// The scale as the drawing shows it, e.g. "1:2".
+        /// </summary>
+        string ScaleString { get; }
+
+        /// <summary>
+        /// The model the view shows.
+        /// </summary>
+        DocumentDescriptor ReferencedDocumentDescriptor { get; }
         #endregion
     }
 }

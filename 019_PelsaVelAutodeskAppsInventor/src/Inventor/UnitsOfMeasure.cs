@@ -27,5 +27,10 @@ namespace Inventor
         [DispId(50346253)]
         [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
         double ConvertUnits([In] double Value, [In][MarshalAs(UnmanagedType.Struct)] object InputUnitsSpecifier, [In][MarshalAs(UnmanagedType.Struct)] object OutputUnitsSpecifier);
+
+        /// <summary>
+        /// The abbreviation of a unit, e.g. "mm".
+        /// </summary>
+        string GetStringFromType(UnitsTypeEnum UnitsType);
     }
 }

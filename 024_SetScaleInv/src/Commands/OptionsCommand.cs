@@ -10,6 +10,10 @@ namespace Set.Scale.Inv.Commands
     /// </summary>
     internal class OptionsCommand :  Command
     {
+        public OptionsCommand(InventorAddIn addIn) : base(addIn)
+        {
+        }
+
         /// <summary>
         /// The Start.
         /// </summary>
@@ -31,10 +35,6 @@ namespace Set.Scale.Inv.Commands
             // confirmation.
             if (dlg.DialogResult.HasValue && dlg.DialogResult.Value)
             {
-                // The command is stopped before the settings are copied, so it ends the same way
-                // whether or not the values are saved.
-                Stop();
-                
                 Properties.Settings.Default.PreDefinedPlaceholderIPropertyNameScale = vM.PreDefinedPlaceholderScale;
                 Properties.Settings.Default.PreDefinedPlaceholderIPropertyNameUnit = vM.PreDefinedPlaceholderUnit;
                 Properties.Settings.Default.SpaceBehindDelimeterForScale = vM.SpaceBehindDelimiterForScale;
@@ -49,6 +49,8 @@ namespace Set.Scale.Inv.Commands
                 // the user settings so they survive a restart.
                 Properties.Settings.Default.Save();
             }
+            // Stop runs whether or not the dialog was confirmed.
+            Stop();
 
         }
     }

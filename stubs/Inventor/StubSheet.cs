@@ -1,0 +1,29 @@
+// Stands in for Inventor.Sheet: a sheet of a drawing with its views.
+using System;
+
+namespace Inventor.Stub
+{
+    public class StubSheet : Sheet
+    {
+        private readonly StubDrawingDocument _drawing;
+
+        public StubSheet(StubDrawingDocument drawing, string name)
+        {
+            _drawing = drawing;
+            Name = name;
+        }
+
+        public string Name { get; }
+
+        public ObjectTypeEnum Type => default(ObjectTypeEnum);
+
+        public DrawingViews DrawingViews { get; } = new StubDrawingViews();
+
+        public PartsLists PartsLists => throw new NotImplementedException();
+
+        public void Activate()
+        {
+            _drawing.ActiveSheet = this;
+        }
+    }
+}

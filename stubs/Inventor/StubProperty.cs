@@ -1,4 +1,4 @@
-// Stands in for Inventor.Property: one iProperty with its value.
+// Stands in for Inventor.Property: one iProperty.
 namespace Inventor.Stub
 {
     public class StubProperty : Property

@@ -1,4 +1,4 @@
-// Stands in for Inventor.PropertySet: one set of iProperties, looked up by name.
+// Stands in for Inventor.PropertySet: the properties of one set, by name.
 namespace Inventor.Stub
 {
     public class StubPropertySet : StubCollection<StubProperty>, PropertySet

@@ -1,16 +1,20 @@
-// Stands in for Inventor.PropertySets: the iProperty sets of a document; a new document has
-// Inventor's four standard sets, found by name or by display name.
+// Stands in for Inventor.PropertySets: the iProperty sets of a document, found by name or by
+// display name. A new document has Inventor's four standard sets; its "Design Tracking
+// Properties" hold the "Part Number", which is the file name without extension.
+using System.IO;
 using System.Linq;
 
 namespace Inventor.Stub
 {
     public class StubPropertySets : StubCollection<StubPropertySet>, PropertySets
     {
-        public StubPropertySets() : base(s => s.Name)
+        public StubPropertySets(StubDocument document) : base(s => s.Name)
         {
+            var designTracking = new StubPropertySet("Design Tracking Properties", "Design Tracking Properties");
+            designTracking.Items.Add(new StubProperty("Part Number", Path.GetFileNameWithoutExtension(document.FullFileName)));
             Items.Add(new StubPropertySet("Inventor Summary Information", "Summary Information"));
             Items.Add(new StubPropertySet("Inventor Document Summary Information", "Document Summary Information"));
-            Items.Add(new StubPropertySet("Design Tracking Properties", "Design Tracking Properties"));
+            Items.Add(designTracking);
             Items.Add(new StubPropertySet("Inventor User Defined Properties", "User Defined Properties"));
         }
 

@@ -11,13 +11,14 @@ namespace Inventor.Stub
         {
             _drawing = drawing;
             Name = name;
+            DrawingViews = new StubDrawingViews(drawing);
         }
 
         public string Name { get; }
 
         public ObjectTypeEnum Type => default(ObjectTypeEnum);
 
-        public DrawingViews DrawingViews { get; } = new StubDrawingViews();
+        public DrawingViews DrawingViews { get; }
 
         public PartsLists PartsLists => throw new NotImplementedException();
 

@@ -76,7 +76,7 @@ namespace Inventor.Tests
             part.Save();
 
             Assert.Equal("", Value(part, "Design Tracking Properties", "modifiedusername"));
-            Assert.Single(part.PropertySets["Design Tracking Properties"]);
+            Assert.Null(Value(part, "Design Tracking Properties", "ModifiedUserName"));
             Assert.IsType<DateTime>(Value(part, "User Defined Properties", "DateLastSave"));
         }
 

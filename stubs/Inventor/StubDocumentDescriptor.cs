@@ -1,9 +1,9 @@
-// Stands in for Inventor.DocumentDescriptor: a reference to a document, e.g. a view's model.
+// Stands in for Inventor.DocumentDescriptor: describes a document that another one refers to.
 namespace Inventor.Stub
 {
     public class StubDocumentDescriptor : DocumentDescriptor
     {
-        public StubDocumentDescriptor(object referencedDocument)
+        public StubDocumentDescriptor(Document referencedDocument)
         {
             ReferencedDocument = referencedDocument;
         }

@@ -1,4 +1,4 @@
-// Stands in for Inventor.Sheet: a sheet of a drawing with its views.
+// Stands in for Inventor.Sheet: a drawing sheet with its views and parts lists.
 using System;
 
 namespace Inventor.Stub
@@ -14,13 +14,17 @@ namespace Inventor.Stub
             DrawingViews = new StubDrawingViews(drawing);
         }
 
-        public string Name { get; }
-
         public ObjectTypeEnum Type => default(ObjectTypeEnum);
 
-        public DrawingViews DrawingViews { get; }
+        public string Name { get; }
 
-        public PartsLists PartsLists => throw new NotImplementedException();
+        public StubPartsLists PartsLists { get; } = new StubPartsLists();
+
+        PartsLists Sheet.PartsLists => PartsLists;
+
+        public StubDrawingViews DrawingViews { get; }
+
+        DrawingViews Sheet.DrawingViews => DrawingViews;
 
         public void Activate()
         {

@@ -10,17 +10,11 @@ namespace Inventor.Stub
             _drawing = drawing;
         }
 
-        /// <summary>
-        /// A new sheet "Sheet:n" at the end; the first one is the active sheet.
-        /// </summary>
-        public StubSheet Add()
+        public StubSheet Add(string name)
         {
-            var sheet = new StubSheet(_drawing, "Sheet:" + (Count + 1));
+            CheckNewName(name);
+            var sheet = new StubSheet(_drawing, name);
             Items.Add(sheet);
-            if (Count == 1)
-            {
-                sheet.Activate();
-            }
             return sheet;
         }
     }

@@ -30,12 +30,11 @@ namespace Inventor.Tests
             var assembly = new StubAssemblyDocument(_application, "b.iam");
             assembly.UnitsOfMeasure.LengthUnits = UnitsTypeEnum.kInchLengthUnits;
             _drawing = new StubDrawingDocument(_application, "c.idw");
-            var sheets = (StubSheets)_drawing.Sheets;
-            var views = (StubDrawingViews)sheets.Add().DrawingViews;
+            var views = _drawing.Sheets.Add("Sheet:1").DrawingViews;
             views.Add(new StubDrawingView("VIEW1", 0.5, part));
             views.Add(new StubDrawingView("VIEW2", 0.5, part));
             views.Add(new StubDrawingView("A", 2, part));
-            ((StubDrawingViews)sheets.Add().DrawingViews).Add(new StubDrawingView("VIEW3", 0.2, assembly));
+            _drawing.Sheets.Add("Sheet:2").DrawingViews.Add(new StubDrawingView("VIEW3", 0.2, assembly));
         }
 
         public void Dispose()
@@ -69,7 +68,7 @@ namespace Inventor.Tests
             Assert.Equal("mm, in", Value("Unit"));
             Assert.False(_application.SilentOperation);
 
-            ((StubDrawingView)_drawing.Sheets.Cast<Sheet>().Last().DrawingViews.Cast<DrawingView>().Single()).Scale = 0.1;
+            _drawing.Sheets.Items[1].DrawingViews.Items[0].Scale = 0.1;
             _drawing.Save();
 
             Assert.Equal("1:2, 2:1, 1:10", Value("Scale"));

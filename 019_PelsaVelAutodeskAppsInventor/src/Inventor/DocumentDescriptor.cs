@@ -10,7 +10,7 @@ namespace Inventor
     public interface DocumentDescriptor
     {
         /// <summary>
-        /// The document described, e.g. the model of a drawing view.
+        /// The document described; a Document when it is loaded.
         /// </summary>
         object ReferencedDocument { get; }
     }

@@ -32,7 +32,7 @@ namespace Mesh2Sketch.Helper.Inv
         /// The logger name also becomes the log file name, e.g. LoggerPath +
         /// "Mesh2SketchInv2022.log".
         /// </summary>
-        private static readonly NLog.Logger _logger = LogManager.GetLogger("Mesh2SketchInv2022");
+        internal static readonly NLog.Logger _logger = LogManager.GetLogger("Mesh2SketchInv2022");
 
         private static ClientSettingsSection _cSettings = null;
 
@@ -50,6 +50,10 @@ namespace Mesh2Sketch.Helper.Inv
         public override Icon AppIcon => _icon32;
 
         public ApplSettings ApplSettings => _applSettings;
+
+        public StandardAddInServer() : base(_logger, true)
+        {
+        }
 
         /// <summary>
         /// Runs once before first use; a failure in the logging setup is swallowed so that loading

@@ -6,6 +6,10 @@ namespace Mesh2Sketch.Helper.Inv.Commands
 {
     class CreatePointsCommand : Command
     {
+        public CreatePointsCommand(PelsaVel.Autodesk.Apps.Inventor.InventorAddIn addIn) : base(addIn)
+        {
+        }
+
         public override void Start()
         {
             base.Start();

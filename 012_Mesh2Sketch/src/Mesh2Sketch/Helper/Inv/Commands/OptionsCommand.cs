@@ -6,6 +6,10 @@ namespace Mesh2Sketch.Helper.Inv.Commands
 {
     class OptionsCommand : Command
     {
+        public OptionsCommand(PelsaVel.Autodesk.Apps.Inventor.InventorAddIn addIn) : base(addIn)
+        {
+        }
+
         public override void Start()
         {
             base.Start();

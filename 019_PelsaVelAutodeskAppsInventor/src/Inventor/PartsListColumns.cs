@@ -1,0 +1,34 @@
+#pragma warning disable 1591
+
+namespace Inventor
+{
+	/// <summary>
+	/// Stub for the column collection; enumerable through the standard COM enumerator.
+	/// </summary>
+	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+	[System.Runtime.InteropServices.ComImport()]
+	[System.Runtime.InteropServices.GuidAttribute("A907AE89-A78F-11D5-8DF8-0010B541CAA8")]
+	[System.Reflection.DefaultMemberAttribute("Item")]
+	public interface PartsListColumns : System.Collections.IEnumerable {
+
+		/// <summary>
+		/// DispId 2130706438 is the host's Count member; the same number recurs on the other
+		/// collections.
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(2130706438)]
+		int Count {
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
+			get;
+		}
+		
+		/// <summary>
+		/// DispId -4 is the COM NewEnum member; the custom marshaler turns the returned
+		/// IEnumVARIANT into a .NET IEnumerator so foreach works.
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(-4)]
+		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
+		new System.Collections.IEnumerator GetEnumerator();
+	}
+}
+#pragma warning restore 1591

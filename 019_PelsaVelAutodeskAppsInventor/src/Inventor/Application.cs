@@ -163,5 +163,9 @@ namespace Inventor
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
         ProgressBar CreateProgressBar([System.Runtime.InteropServices.In] bool DisplayInStatusBar, [System.Runtime.InteropServices.In] int NumberOfSteps, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string Title, [System.Runtime.InteropServices.In] bool AllowCancel = false, [System.Runtime.InteropServices.In] int HWND = 0);
+
+        TransientObjects TransientObjects { get; }
+
+        ApplicationAddIns ApplicationAddIns { get; }
     }
 }

@@ -42,5 +42,7 @@ namespace Inventor
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
             set;
         }
+
+        bool Contains(Point2d Point);
     }
 }

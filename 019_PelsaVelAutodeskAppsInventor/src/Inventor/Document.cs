@@ -33,6 +33,8 @@ namespace Inventor
 		[DispId(50332191)]
 		PropertySets PropertySets {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332191)] [return: MarshalAs(UnmanagedType.Interface)] get;}
 
+		UnitsOfMeasure UnitsOfMeasure { get; }
+
 		[DispId(50332215)]
 		BrowserPanes BrowserPanes {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(50332215)] [return: MarshalAs(UnmanagedType.Interface)] get;}
 

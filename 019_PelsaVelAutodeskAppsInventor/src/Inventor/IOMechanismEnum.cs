@@ -5,5 +5,6 @@ namespace Inventor
     /// </summary>
     public enum IOMechanismEnum
     {
+        kFileBrowseIOMechanism,
     }
 }

@@ -19,5 +19,11 @@ namespace Inventor
         event InteractionEventsSink_OnTerminateEventHandler OnTerminate;
 
         event InteractionEventsSink_OnHelpEventHandler OnHelp;
+
+        SelectEvents SelectEvents { get; }
+
+        string StatusBarText { get; set; }
+
+        void SetCursor(CursorTypeEnum CursorType, object CursorData = null, object HotSpot = null);
     }
 }

@@ -9,5 +9,6 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface NameValueMap
     {
+        object this[object Index] { get; set; }
     }
 }

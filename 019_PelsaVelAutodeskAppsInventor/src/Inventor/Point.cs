@@ -9,5 +9,10 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Point
     {
+        double X { get; }
+
+        double Y { get; }
+
+        double Z { get; }
     }
 }

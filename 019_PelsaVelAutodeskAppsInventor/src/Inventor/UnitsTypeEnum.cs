@@ -5,5 +5,11 @@ namespace Inventor
     /// </summary>
     public enum UnitsTypeEnum
     {
+        kCentimeterLengthUnits,
+        kMillimeterLengthUnits,
+        kMeterLengthUnits,
+        kMicronLengthUnits,
+        kInchLengthUnits,
+        kFootLengthUnits,
     }
 }

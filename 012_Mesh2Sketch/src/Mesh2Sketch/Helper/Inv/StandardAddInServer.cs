@@ -34,6 +34,8 @@ namespace Mesh2Sketch.Helper.Inv
         /// </summary>
         internal static readonly NLog.Logger _logger = LogManager.GetLogger("Mesh2SketchInv2022");
 
+        private const string T_INV_VERSION = "2017";
+
         private static ClientSettingsSection _cSettings = null;
 
         private Icon _icon32;

@@ -42,10 +42,14 @@ namespace Inventor.Stub
         /// </summary>
         public int MainFrameHWND => 0;
 
-        public TransientGeometry TransientGeometry => throw new NotImplementedException();
+        public TransientGeometry TransientGeometry { get; } = new StubTransientGeometry();
+
+        public TransientObjects TransientObjects { get; } = new StubTransientObjects();
+
+        public ApplicationAddIns ApplicationAddIns { get; } = new StubApplicationAddIns();
 
         public DesignProjectManager DesignProjectManager => throw new NotImplementedException();
 
-        public ProgressBar CreateProgressBar(bool DisplayInStatusBar, int NumberOfSteps, string Title, bool AllowCancel = false, int HWND = 0) => throw new NotImplementedException();
+        public ProgressBar CreateProgressBar(bool DisplayInStatusBar, int NumberOfSteps, string Title, bool AllowCancel = false, int HWND = 0) => new StubProgressBar(Title, NumberOfSteps);
     }
 }

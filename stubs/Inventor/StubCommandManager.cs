@@ -1,4 +1,8 @@
-// Stands in for Inventor.CommandManager: the command definitions of Inventor and of the add-ins.
+// Stands in for Inventor.CommandManager: the command definitions of Inventor and of the add-ins,
+// and the interactions made for picking.
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Inventor.Stub
 {
     public class StubCommandManager : CommandManager
@@ -12,6 +16,21 @@ namespace Inventor.Stub
 
         public StubControlDefinitions ControlDefinitions { get; }
 
-        public InteractionEvents CreateInteractionEvents() => new StubInteractionEvents();
+        public List<StubInteractionEvents> Interactions { get; } = new List<StubInteractionEvents>();
+
+        public InteractionEvents CreateInteractionEvents()
+        {
+            var interaction = new StubInteractionEvents();
+            Interactions.Add(interaction);
+            return interaction;
+        }
+
+        /// <summary>
+        /// The user picks an entity: false when no running interaction takes it.
+        /// </summary>
+        public bool Pick(object entity)
+        {
+            return Interactions.Where(i => i.IsRunning).ToList().Any(i => ((StubSelectEvents)i.SelectEvents).Select(entity));
+        }
     }
 }

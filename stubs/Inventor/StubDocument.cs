@@ -30,6 +30,8 @@ namespace Inventor.Stub
 
         public BrowserPanes BrowserPanes => throw new NotImplementedException();
 
+        public UnitsOfMeasure UnitsOfMeasure { get; } = new StubUnitsOfMeasure();
+
         public void Activate()
         {
             Application.ActiveDocument = this;

@@ -7,7 +7,23 @@ namespace Inventor.Stub
 
         public event InteractionEventsSink_OnHelpEventHandler OnHelp;
 
+        public StubInteractionEvents()
+        {
+            SelectEvents = new StubSelectEvents(this);
+        }
+
         public bool IsRunning { get; private set; }
+
+        public SelectEvents SelectEvents { get; }
+
+        public string StatusBarText { get; set; }
+
+        public CursorTypeEnum Cursor { get; private set; }
+
+        public void SetCursor(CursorTypeEnum CursorType, object CursorData = null, object HotSpot = null)
+        {
+            Cursor = CursorType;
+        }
 
         public void Start()
         {

@@ -29,7 +29,17 @@ namespace Inventor.Stub.Host
 
         private static int Run(Assembly assembly, string[] args)
         {
-            var serverType = assembly.GetExportedTypes().Single(t => typeof(ApplicationAddInServer).IsAssignableFrom(t) && !t.IsAbstract);
+            Type[] types;
+            try
+            {
+                types = assembly.GetExportedTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                // Under Mono the add-in's WPF types (views, converters) do not load; the rest do.
+                types = e.Types.Where(t => t != null && t.IsPublic).ToArray();
+            }
+            var serverType = types.Single(t => typeof(ApplicationAddInServer).IsAssignableFrom(t) && !t.IsAbstract);
             var application = new StubApplication();
             var server = (ApplicationAddInServer)Activator.CreateInstance(serverType);
 

@@ -1,5 +1,7 @@
 // Stands in for Inventor.PartComponentDefinition: the definition of a part, a Content Center part
-// or not.
+// or not, with its work planes, meshes, sketches and work points.
+using System.Collections.Generic;
+
 namespace Inventor.Stub
 {
     public class StubPartComponentDefinition : ComponentDefinition, PartComponentDefinition
@@ -12,8 +14,16 @@ namespace Inventor.Stub
 
         public ObjectTypeEnum Type => ObjectTypeEnum.kPartComponentDefinitionObject;
 
-        public object Document { get; }
+        public dynamic Document { get; }
 
         public bool IsContentMember { get; }
+
+        public PlanarSketches Sketches { get; } = new StubPlanarSketches();
+
+        public WorkPoints WorkPoints { get; } = new StubWorkPoints();
+
+        public List<StubWorkPlane> WorkPlanes { get; } = new List<StubWorkPlane>();
+
+        public List<StubMeshFeatureSet> MeshFeatureSets { get; } = new List<StubMeshFeatureSet>();
     }
 }

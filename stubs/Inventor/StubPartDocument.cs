@@ -1,7 +1,7 @@
 // Stands in for a part document (.ipt): a document with its part definition.
 namespace Inventor.Stub
 {
-    public class StubPartDocument : StubDocument
+    public class StubPartDocument : StubDocument, PartDocument
     {
         public StubPartDocument(StubApplication application, string fullFileName, bool isContentMember = false)
             : base(application, fullFileName, DocumentTypeEnum.kPartDocumentObject)
@@ -9,6 +9,6 @@ namespace Inventor.Stub
             ComponentDefinition = new StubPartComponentDefinition(this, isContentMember);
         }
 
-        public StubPartComponentDefinition ComponentDefinition { get; }
+        public PartComponentDefinition ComponentDefinition { get; }
     }
 }

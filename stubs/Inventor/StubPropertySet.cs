@@ -11,5 +11,13 @@ namespace Inventor.Stub
         public string Name { get; }
 
         public Property this[object Index] => Get(Index);
+
+        public Property Add(object PropertyValue, object Name = null)
+        {
+            CheckNewName(Name as string);
+            var property = new StubProperty(Name as string, PropertyValue);
+            Items.Add(property);
+            return property;
+        }
     }
 }

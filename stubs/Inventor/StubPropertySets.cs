@@ -14,5 +14,13 @@ namespace Inventor.Stub
         }
 
         public PropertySet this[object Index] => Get(Index);
+
+        public PropertySet Add(string Name, object InternalName = null)
+        {
+            CheckNewName(Name);
+            var set = new StubPropertySet(Name);
+            Items.Add(set);
+            return set;
+        }
     }
 }

@@ -168,5 +168,9 @@ namespace Inventor
         /// Creates an Inventor file dialog.
         /// </summary>
         void CreateFileDialog(out FileDialog Dialog);
+
+        TransientObjects TransientObjects { get; }
+
+        ApplicationAddIns ApplicationAddIns { get; }
     }
 }

@@ -9,6 +9,9 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Property
     {
-        object Value { get; set; }
+        /// <summary>
+        /// A VARIANT, as Inventor hands it to .NET (dynamic).
+        /// </summary>
+        dynamic Value { get; set; }
     }
 }

@@ -263,7 +263,7 @@ namespace Helmert
 				// redundancy is set to 0, because the text format stores neither.
 				return new PelsaVel.Mathe.Transformationen.Koordinatentransformationen.TransformationsParameter(trs, qsp, zsp, skf,
 					new PelsaVel.Mathe.Transformationen.Koordinatentransformationen.Rotation(default(PelsaVel.Mathe.GrundElemente.Angle), default(PelsaVel.Mathe.GrundElemente.Angle), new PelsaVel.Mathe.GrundElemente.Angle(phi)),
-					qsp, true, 0u, PelsaVel.Mathe.Transformationen.Koordinatentransformationen.Dimensions.D2, true, true);
+					qsp, false, 0u, PelsaVel.Mathe.Transformationen.Koordinatentransformationen.Dimensions.D2, true, true);
 			}
 			catch (Exception ex)
 			{

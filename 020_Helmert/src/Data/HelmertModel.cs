@@ -1,6 +1,5 @@
 using AutoCAD.Extensions.ApplicationServices;
 using AutoCAD.Extensions.DatabaseServices;
-using AutoCAD.Extensions.EditorServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using PelsaVel.Mathe.Algebra;
 using PelsaVel.Mathe.Transformationen.Koordinatentransformationen;
@@ -11,7 +10,6 @@ using Helmert.Data.Points;
 using Helmert.Functions.Points;
 using Helmert.Properties;
 using Helmert.UI;
-using PostSharp.Aspects;
 using PostSharp.Patterns.Model;
 using System;
 using System.Collections.Generic;

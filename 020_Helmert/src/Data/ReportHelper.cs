@@ -13,7 +13,7 @@ namespace Helmert.Data
             get
             {
                 var ci = (CultureInfo)CultureInfo.CurrentUICulture.Clone();
-                ci.NumberFormat.NumberDecimalDigits = (int)Properties.Settings.Default.reportNachkomma;
+                ci.NumberFormat.NumberDecimalDigits = (int)Helmert.Properties.Settings.Default.reportNachkomma;
                 return ci;
             }
         }

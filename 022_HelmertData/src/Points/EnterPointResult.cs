@@ -25,6 +25,8 @@ namespace Helmert.Data.Points
         }
 
         public Keyword Keyword { get; }
+
+        public bool IsFinish => Keyword is FinishedKeyword;
     }
 
     public class CancelResult : EnterPointResult

@@ -50,7 +50,7 @@ namespace Helmert.Data.Points
         /// <param name="location">The points location.</param>
         /// <param name="name">The points name.</param>
         /// <param name="createLabel">The creation of the name-label is requested.</param>
-        public EnteredPoint(Point3d location, string name, bool createLabel)
+        public EnteredPoint(Point3d location, string name, bool createLabel = false)
         {
             this.Location = location;
             this.Name = name;

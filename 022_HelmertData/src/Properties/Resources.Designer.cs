@@ -42,5 +42,35 @@ namespace Helmert.Data.Properties
         /// The object is not flat: its height cannot be kept in a 2D transformation with scale.
         /// </summary>
         internal static string errNot2d => ResourceManager.GetString("errNot2d", resourceCulture);
+
+        /// <summary>
+        /// Alternating
+        /// </summary>
+        internal static string KeywordAlternating => ResourceManager.GetString("KeywordAlternating", resourceCulture);
+
+        /// <summary>
+        /// Pick
+        /// </summary>
+        internal static string KeywordByPick => ResourceManager.GetString("KeywordByPick", resourceCulture);
+
+        /// <summary>
+        /// Finish
+        /// </summary>
+        internal static string KeywordFinished => ResourceManager.GetString("KeywordFinished", resourceCulture);
+
+        /// <summary>
+        /// SourcesFirst
+        /// </summary>
+        internal static string KeywordFstSrcThenTgt => ResourceManager.GetString("KeywordFstSrcThenTgt", resourceCulture);
+
+        /// <summary>
+        /// Pick the source point
+        /// </summary>
+        internal static string PromptPickSource => ResourceManager.GetString("PromptPickSource", resourceCulture);
+
+        /// <summary>
+        /// Pick the target point of {0}
+        /// </summary>
+        internal static string PromptPickTarget => ResourceManager.GetString("PromptPickTarget", resourceCulture);
     }
 }

@@ -8,14 +8,11 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.EditorInput;
 using AutoCAD.Extensions.DatabaseServices;
-using AutoCAD.Extensions.Common;
-using AutoCAD.Extensions.Runtime;
 using AutoCAD.Extensions.UI.Runtime;
 using AutoCAD.Extensions.Civil.DatabaseServices;
 using Helmert.Data.Points;
 using System.Windows;
 using static System.FormattableString;
-using static AutoCAD.Extensions.Localization.Extensions;
 
 namespace Helmert.Functions.Points
 {

@@ -48,7 +48,7 @@ namespace AutoCAD.Extensions.UI.Controls
     /// <summary>
     /// Lists the layers of the working database.
     /// </summary>
-    public class LayerComboBox : ComboBox<LayerTableRecord>
+    public partial class LayerComboBox : ComboBox<LayerTableRecord>
     {
         public LayerComboBox() : base(new SelectLayer())
         {

@@ -26,6 +26,9 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
 
         public static event SystemVariableChangedEventHandler SystemVariableChanged;
 
+        /// <summary>Shows the WPF window as a modal dialog of AutoCAD.</summary>
+        public static bool? ShowModalWindow(System.Windows.Window formToShow) => formToShow.ShowDialog();
+
         public static object GetSystemVariable(string name) => SystemVariables.TryGetValue(name, out var value) ? value : throw new Runtime.Exception(ErrorStatus.InvalidInput);
 
         public static void SetSystemVariable(string name, object value)

@@ -20,13 +20,14 @@ namespace Autodesk.Civil.ApplicationServices
         public static CivilDocument ActiveDocument => CivilDocument.GetCivilDocument(HostApplicationServices.WorkingDatabase);
     }
 
-    public sealed class CivilDocument
+    public sealed partial class CivilDocument
     {
         private static readonly ConditionalWeakTable<Database, CivilDocument> Documents = new ConditionalWeakTable<Database, CivilDocument>();
 
         private CivilDocument(Database database)
         {
             CogoPoints = new CogoPointCollection(database);
+            PointGroups = new PointGroupCollection(database);
         }
 
         public static CivilDocument GetCivilDocument(Database database) => Documents.GetValue(database, db => new CivilDocument(db));
@@ -74,7 +75,7 @@ namespace Autodesk.Civil.DatabaseServices
     }
 
     /// <summary>The COGO points of a drawing, in model space; enumerates their ObjectIds.</summary>
-    public sealed class CogoPointCollection : IEnumerable
+    public sealed partial class CogoPointCollection : IEnumerable
     {
         private readonly Database _database;
         private readonly List<ObjectId> _ids = new List<ObjectId>();

@@ -123,7 +123,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
     }
 
-    public class Database : IDisposable
+    public partial class Database : IDisposable
     {
         private long _nextHandle = 1;
 
@@ -134,19 +134,23 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             TransactionManager = new TransactionManager();
             if (buildDefaultDrawing)
-            {
-                LayerTableId = AddObject(new LayerTable());
-                ((LayerTable)LayerTableId.GetDBObject()).Add(new LayerTableRecord { Name = "0" });
-                BlockTableId = AddObject(new BlockTable());
-                ((BlockTable)BlockTableId.GetDBObject()).Add(new BlockTableRecord { Name = BlockTableRecord.ModelSpace });
-            }
+                BuildDefaultDrawing();
+        }
+
+        /// <summary>The layer table with layer "0" and the block table with model space.</summary>
+        private void BuildDefaultDrawing()
+        {
+            LayerTableId = AddObject(new LayerTable());
+            ((LayerTable)LayerTableId.GetDBObject()).Add(new LayerTableRecord { Name = "0" });
+            BlockTableId = AddObject(new BlockTable());
+            ((BlockTable)BlockTableId.GetDBObject()).Add(new BlockTableRecord { Name = BlockTableRecord.ModelSpace });
         }
 
         public TransactionManager TransactionManager { get; }
 
-        public ObjectId LayerTableId { get; }
+        public ObjectId LayerTableId { get; private set; }
 
-        public ObjectId BlockTableId { get; }
+        public ObjectId BlockTableId { get; private set; }
 
         public string Filename { get; internal set; } = string.Empty;
 

@@ -57,9 +57,17 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptPointOptions(string message) : base(message)
         {
         }
+
+        public bool AllowNone { get; set; }
+
+        public bool AppendKeywordsToMessage { get; set; }
+
+        public KeywordCollection Keywords { get; } = new KeywordCollection();
+
+        internal string Prompt => AppendKeywordsToMessage ? Message + " " + Keywords.GetDisplayString(true) : Message;
     }
 
-    public sealed class Editor
+    public sealed partial class Editor
     {
         private readonly StringBuilder _output = new StringBuilder();
 
@@ -85,7 +93,7 @@ namespace Autodesk.AutoCAD.EditorInput
 
         public PromptPointResult GetPoint(string message) => GetPoint(new PromptPointOptions(message));
 
-        public PromptPointResult GetPoint(PromptPointOptions options) => Next(options.Message, new PromptPointResult(PromptStatus.Cancel, default));
+        public PromptPointResult GetPoint(PromptPointOptions options) => Next(options.Prompt, new PromptPointResult(PromptStatus.Cancel, default));
 
         public PromptResult GetKeywords(PromptKeywordOptions options) => Next(options.Prompt, new PromptResult(PromptStatus.Cancel));
 

@@ -133,6 +133,7 @@ namespace Helmert
 			string schemaName = "Helmert.Resources.PointPairs.xsd";
 			Stream schemaStream = typeof(DateiOps).Assembly.GetManifestResourceStream(schemaName);
 			xmlSettings.Schemas.Add("", XmlReader.Create(schemaStream));
+			xmlSettings.ValidationType = ValidationType.Schema;
 			XElement root = XElement.Load(XmlReader.Create(path, xmlSettings));
 			List<PointPair> piList = new List<PointPair>();
 			foreach (XElement el in root.Elements())
@@ -282,6 +283,7 @@ namespace Helmert
 			string schemaName = Assembly.GetExecutingAssembly().GetName().Name + ".Resources.TransformationsParameter.xsd";
 			Stream schemaStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(schemaName);
 			xmlSettings.Schemas.Add("", XmlReader.Create(schemaStream));
+			xmlSettings.ValidationType = ValidationType.Schema;
 			XElement root = XElement.Load(XmlReader.Create(path, xmlSettings));
 
 			XElement translation = root.Element("Translation");

@@ -47,7 +47,17 @@ namespace Autodesk.AutoCAD.Host
 
         private static int Run(Assembly assembly, string[] commands)
         {
-            var applications = assembly.GetExportedTypes().Where(IsExtensionApplication).ToList();
+            Type[] types;
+            try
+            {
+                types = assembly.GetExportedTypes();
+            }
+            catch (ReflectionTypeLoadException exception)
+            {
+                types = exception.Types.Where(t => t != null).ToArray();
+            }
+
+            var applications = types.Where(IsExtensionApplication).ToList();
             if (applications.Count == 0)
             {
                 Console.WriteLine("No IExtensionApplication in " + assembly.GetName().Name);

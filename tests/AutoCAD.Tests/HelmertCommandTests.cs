@@ -64,12 +64,14 @@ namespace AutoCAD.Tests
             listener.Stop();
             var document = Application.DocumentManager.Add("acad.dwt");
             ILicenseInfo licence = null;
+            var registryKey = @"Software\AutoCAD.Tests." + Guid.NewGuid().ToString("N");
             using (new LicenseServer($"http://127.0.0.1:{port}/"))
-            using (var manager = new AppLicenseManager { LicenseRegistryKey = @"Software\AutoCAD.Tests." + Guid.NewGuid().ToString("N") })
+            using (var manager = new AppLicenseManager { LicenseRegistryKey = registryKey })
             {
                 LicensingSettings.Default["LicenseServiceUri"] = $"http://127.0.0.1:{port}/AppLicenseService.svc";
                 document.HandleException(() => licence = manager.CheckLicense("AutoCAD.Helmert", 2021, "PelsaVel Helmert", 30));
             }
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(registryKey, false);
 
             Assert.False(licence.IsValid);
             Assert.False(licence.IsTrialLicense);

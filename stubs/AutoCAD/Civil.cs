@@ -45,7 +45,7 @@ namespace Autodesk.Civil.DatabaseServices
         public string Name { get; set; } = string.Empty;
     }
 
-    public class CogoPoint : Entity
+    public partial class CogoPoint : Entity
     {
         public Point3d Location { get; private set; }
 

@@ -6,6 +6,8 @@ namespace Drawing.CenterLines.Inv
 {
     partial class CreateAction
     {
+        private readonly StandardAddInServer _addIn;
+
         /// <summary>
         /// Marker text that identifies items this add-in creates. It is a fixed public constant, so
         /// changing it stops older items from being recognized.

@@ -2,6 +2,7 @@ using PelsaVel.Autodesk.Apps.Inventor;
 using PelsaVel.Autodesk.Apps.Inventor.Commands;
 using PelsaVel.Framework.UI.WPF.Utilities;
 using PelsaVel.LoggerConfiguration;
+using Drawing.CenterLines.Inv.Commands;
 using Drawing.CenterLines.Inv.Properties;
 using Drawing.CenterLines.Inv.ViewModels;
 using Drawing.CenterLines.Inv.Views;
@@ -19,6 +20,15 @@ namespace Drawing.CenterLines.Inv
     [InventorAddIn("DrawingCenterLinesInventor", "CAD.Inventor.DrawingCenterLinesInventor")]
     public partial class StandardAddInServer : InventorAddIn, IRibbonPanelProvider
     {
+        private static readonly Logger _logger;
+        private CreateCommand _createCommand;
+        private OptionsCommand _optionsCommand;
+        private ApplSettings _applSettings;
+        private Icon _icon32;
+
+        // the Inventor version the framework checks
+        private const string T_INV_VERSION = "2017";
+
         public override string AppDisplayName => Properties.Resources.Name;
 
         public override string AppShortDescription => Properties.Resources.Description;
@@ -45,6 +55,68 @@ namespace Drawing.CenterLines.Inv
                 // Ignore exceptions due to NLog not configured!!!
             }
         }
+        public StandardAddInServer() : base(_logger, true)
+        {
+        }
+
+        /// <summary>
+        /// Loads the options, checks the licence and puts the Create and Options buttons on the
+        /// drawing ribbon; without a licence only Licence and About are added.
+        /// </summary>
+        public override void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)
+        {
+            base.Activate(addInSiteObject, firstTime);
+
+            _logger.Info("Activate AddIn");
+            _logger.Info("Invertor version: " + InventorApplication.SoftwareVersion.DisplayVersion);
+            if (!CheckInventorVersion())
+            {
+                MsgBox(string.Format(Resources.InventorVersionRequired, T_INV_VERSION));
+                return;
+            }
+
+            _applSettings = _applSettings ?? AppSettingsProvider.LoadSettings<ApplSettings>() ?? new ApplSettings();
+
+            _icon32 = _icon32 ?? new Icon(GetType(), "CenterLines.ico");
+
+            if (!CheckLicense(30))
+            {
+                LicenseInfoCommand.Add(this, InventorRibbons.Drawing);
+                AboutCommand.Add(this, InventorRibbons.Drawing);
+                _logger.Info("No license. No commands will be created...");
+                return;
+            }
+
+            _createCommand = new CreateCommand(this);
+            _createCommand.CreateButton(Resources.NameCommand, "UICADsysDrawingCenterLinesCreate", CommandTypesEnum.kShapeEditCmdType, AddInGuid.ToString(),
+                Resources.Description, Resources.Description, _icon32, ButtonDisplayEnum.kDisplayTextInLearningMode, false);
+            UIManager.AddCommand(_createCommand, InventorRibbons.Drawing, InventorRibbonTab.AddIns, this);
+
+            _optionsCommand = new OptionsCommand(this);
+            _optionsCommand.CreateButton(Resources.Options, "UICADsysDrawingCenterLinesOptions", CommandTypesEnum.kFilePropertyEditCmdType, AddInGuid.ToString(),
+                Resources.DescriptionOptions, Resources.DescriptionOptions, _icon32, ButtonDisplayEnum.kDisplayTextInLearningMode, false);
+            UIManager.AddCommand(_optionsCommand, InventorRibbons.Drawing, InventorRibbonTab.AddIns, this);
+
+            LicenseInfoCommand.Add(this, InventorRibbons.Drawing);
+            AboutCommand.Add(this, InventorRibbons.Drawing);
+
+            InventorApplication.ApplicationEvents.OnSaveDocument += OnSaveDocument;
+        }
+
+        /// <summary>
+        /// Stores the options for the next start and leaves the save event.
+        /// </summary>
+        public override void Deactivate()
+        {
+            if (_createCommand != null)
+                InventorApplication.ApplicationEvents.OnSaveDocument -= OnSaveDocument;
+
+            if (_applSettings != null)
+                AppSettingsProvider.SaveSettings(_applSettings);
+
+            base.Deactivate();
+        }
+
         public RibbonPanel GetRibbonPanel(Command command, RibbonTab ribbonTab)
         {
             // Reuses the panel if one with this internal name already exists on the tab, so

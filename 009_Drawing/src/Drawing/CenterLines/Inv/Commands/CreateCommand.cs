@@ -10,6 +10,8 @@ namespace Drawing.CenterLines.Inv.Commands
 {
     public partial class CreateCommand : Command
     {
+        private CreateAction _createAction;
+
         public CreateCommand(InventorAddIn addIn) : base(addIn)
         {
         }

@@ -10,6 +10,8 @@ namespace Drawing.CenterLines.Inv.ViewModels
 {
     public partial class OptionsViewModel : BindableBase
     {
+        private readonly StandardAddInServer _addIn;
+
         /// <summary>
         /// Copies the current settings into editable properties, so Cancel leaves the settings
         /// untouched.

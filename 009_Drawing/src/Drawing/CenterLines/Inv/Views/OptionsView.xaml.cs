@@ -22,8 +22,8 @@ namespace Drawing.CenterLines.Inv.Views
 
             // handle about dialog
             CommandBindings.Add(new CommandBinding(PelsaVelFooter.AboutCommand,
-                (s, a) => AboutDialog.ShowDialog(Resources.Name,
-                                                 Resources.DescriptionOptions,
+                (s, a) => AboutDialog.ShowDialog(Properties.Resources.Name,
+                                                 Properties.Resources.DescriptionOptions,
                                                  addIn.Version,
                                                  addIn.AppIcon,
                                                  addIn)));

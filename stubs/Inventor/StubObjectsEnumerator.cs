@@ -1,0 +1,12 @@
+// Stands in for Inventor.ObjectsEnumerator: a 1-based list of objects.
+namespace Inventor.Stub
+{
+    public class StubObjectsEnumerator : StubCollection<object>, ObjectsEnumerator
+    {
+        public StubObjectsEnumerator() : base(o => null)
+        {
+        }
+
+        public object this[int Index] => Get(Index);
+    }
+}

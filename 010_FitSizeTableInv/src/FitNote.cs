@@ -16,7 +16,7 @@ namespace FitSize.Table.Inv
             _tolerance = tolerance;
 
             //nominal size wird immer gerundet angegeben
-            _nominalSize = Math.Round(_note.OverrideModelValue, _note.Precision + 1);
+            _nominalSize = Math.Round(_note.OverrideModelValue, _note.Precision + 1) * GetUnitScale(units);
 
             _lower = Math.Round(tolerance.Lower, _note.TolerancePrecision + 1) * GetUnitScale(units);
             _upper = Math.Round(tolerance.Upper, _note.TolerancePrecision + 1) * GetUnitScale(units);

@@ -21,9 +21,22 @@ namespace FitSize.Table.Inv
     {
         #region Initialisation
 
+        internal static readonly Logger _logger;
+        private Icon _icon32;
+        private TableCommand _tableCommand;
+        private OptionsCommand _optionsCommand;
+
+        // the Inventor version the framework checks
+        private const string T_INV_VERSION = "2017";
+
+        /// <summary>
+        /// The name with the add-in's version, as Resources.Name sets it out.
+        /// </summary>
+        internal static string DisplayName => string.Format(Resources.Name, Resources.FitSizeTable, typeof(StandardAddInServer).Assembly.GetName().Version);
+
         public override string AppDisplayName
         {
-            get { return Resources.Name; }
+            get { return DisplayName; }
         }
 
         public override string AppShortDescription
@@ -59,6 +72,70 @@ namespace FitSize.Table.Inv
         }
         #endregion
 
+        public StandardAddInServer() : base(_logger, true)
+        {
+        }
+
+        /// <summary>
+        /// Checks the licence and puts the Table and Options buttons on the drawing ribbon; without
+        /// a licence only Licence and About are added.
+        /// </summary>
+        public override void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)
+        {
+            base.Activate(addInSiteObject, firstTime);
+
+            _logger.Info("Activate AddIn");
+            _logger.Info("Invertor version: " + InventorApplication.SoftwareVersion.DisplayVersion);
+            if (!CheckInventorVersion())
+            {
+                MsgBox(Resources.InventorVersionRequired);
+                return;
+            }
+
+            _icon32 = _icon32 ?? new Icon(GetType(), "FitSizeTable.ico");
+
+            if (!CheckLicense(30))
+            {
+                LicenseInfoCommand.Add(this, InventorRibbons.Drawing);
+                AboutCommand.Add(this, InventorRibbons.Drawing);
+                _logger.Info("No license. No commands will be created...");
+                return;
+            }
+
+            _tableCommand = new TableCommand(this);
+            _tableCommand.CreateButton(Resources.FitSizeTable, "UICADsysFitSizeTable", CommandTypesEnum.kShapeEditCmdType, AddInGuid.ToString(),
+                DisplayName, DisplayName, _icon32, ButtonDisplayEnum.kDisplayTextInLearningMode, false);
+            UIManager.AddCommand(_tableCommand, InventorRibbons.Drawing, InventorRibbonTab.AddIns, this);
+
+            _optionsCommand = new OptionsCommand(this);
+            _optionsCommand.CreateButton(Resources.Options, "UICADsysFitSizeTableOptions", CommandTypesEnum.kFilePropertyEditCmdType, AddInGuid.ToString(),
+                Resources.Options, Resources.Options, _icon32, ButtonDisplayEnum.kDisplayTextInLearningMode, false);
+            UIManager.AddCommand(_optionsCommand, InventorRibbons.Drawing, InventorRibbonTab.AddIns, this);
+
+            LicenseInfoCommand.Add(this, InventorRibbons.Drawing);
+            AboutCommand.Add(this, InventorRibbons.Drawing);
+
+            InventorApplication.ApplicationEvents.OnSaveDocument += OnSaveDocument;
+
+            // The upgrade runs once: the flag is cleared and saved right after Upgrade.
+            if (Settings.Default.UpdateSettings)
+            {
+                Settings.Default.Upgrade();
+                Settings.Default.UpdateSettings = false;
+                Settings.Default.Save();
+            }
+        }
+
+        /// <summary>
+        /// Leaves the save event.
+        /// </summary>
+        public override void Deactivate()
+        {
+            InventorApplication.ApplicationEvents.OnSaveDocument -= OnSaveDocument;
+
+            base.Deactivate();
+        }
+
         #region Methods
 
         /// <summary>Gets or creates the ribbon panel of this add-in on the given tab.</summary>
@@ -69,7 +146,7 @@ namespace FitSize.Table.Inv
         {
             // The panel id and the add-in GUID let an existing panel be found again instead of a
             // second one being created.
-            return UIManager.GetOrCreateRibbonPanel(ribbonTab, Resources.Name, "PelsaVel_FitSizeTable_Inv_DEF_ADDIN_PANEL_2019", AddInGuid.ToString());
+            return UIManager.GetOrCreateRibbonPanel(ribbonTab, DisplayName, "PelsaVel_FitSizeTable_Inv_DEF_ADDIN_PANEL_2019", AddInGuid.ToString());
         }
 
         /// <summary>Handle the save document event.</summary>
@@ -152,9 +229,9 @@ namespace FitSize.Table.Inv
         public static void MsgBox(string p, bool bIsError = false)
         {
             if (bIsError)
-                p.ShowError(Resources.Name, null);
+                p.ShowError(DisplayName, null);
             else
-                p.ShowInfo(Resources.Name);
+                p.ShowInfo(DisplayName);
         }
         #endregion
 

@@ -10,6 +10,8 @@ namespace FitSize.Table.Inv
 {
     internal partial class TableAction
     {
+        private readonly StandardAddInServer _addIn;
+
         /// <summary>
         /// Set at the start of each create or update run; the unit conversions in GetPosition,
         /// AddFitDimension and AddFitNote read this document's units of measure.
@@ -103,8 +105,8 @@ namespace FitSize.Table.Inv
         {
             try
             {
-                StandardAddInServer._logger.Info($"creating table for sheet {sheet.Name} is starting...");
                 if (sheet == null) return;
+                StandardAddInServer._logger.Info($"creating table for sheet {sheet.Name} is starting...");
                 // Dimension rows are read first and note rows are appended to that list. A note
                 // that repeats a dimension's size and fit is therefore dropped.
                 List<FitTextBase> rows = ReadHoleThreadNotesOnSheet(sheet, ReadToleranceDimensionOnSheet(sheet));
@@ -118,8 +120,8 @@ namespace FitSize.Table.Inv
             }
             catch (Exception e)
             {
-                StandardAddInServer.MsgBox(Properties.Resources.CreateNotPossible, false);
-                StandardAddInServer._logger.Info(Properties.Resources.CreateNotPossible + e.Message);
+                StandardAddInServer.MsgBox(string.Format(Properties.Resources.CreateNotPossible, _document.FullFileName), false);
+                StandardAddInServer._logger.Info(string.Format(Properties.Resources.CreateNotPossible, _document.FullFileName) + e.Message);
 
             }
         }
@@ -176,7 +178,7 @@ namespace FitSize.Table.Inv
             // first 2 collected rows are kept.
             if (_addIn.IsEvaluationLicense && rows.Count > 2)
             {
-                WindowExtensions.ShowWarning(string.Format(Properties.Resources.ToManyFilesForEvaluationVersion, 2), Properties.Resources.Name, null);
+                WindowExtensions.ShowWarning(string.Format(Properties.Resources.ToManyFilesForEvaluationVersion, rows.Count, 2), StandardAddInServer.DisplayName, null);
                 //only the first 2 will be created
                 rows = rows.Take(2).ToList();
             }

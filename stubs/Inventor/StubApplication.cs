@@ -42,7 +42,7 @@ namespace Inventor.Stub
         /// </summary>
         public int MainFrameHWND => 0;
 
-        public TransientGeometry TransientGeometry => throw new NotImplementedException();
+        public TransientGeometry TransientGeometry { get; } = new StubTransientGeometry();
 
         public DesignProjectManager DesignProjectManager => throw new NotImplementedException();
 

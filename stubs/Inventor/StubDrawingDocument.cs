@@ -28,5 +28,7 @@ namespace Inventor.Stub
         public StubDrawingSettings DrawingSettings { get; } = new StubDrawingSettings();
 
         DrawingSettings DrawingDocument.DrawingSettings => DrawingSettings;
+
+        public UnitsOfMeasure UnitsOfMeasure { get; } = new StubUnitsOfMeasure();
     }
 }

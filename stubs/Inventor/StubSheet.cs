@@ -24,6 +24,28 @@ namespace Inventor.Stub
 
         public PartsLists PartsLists => throw new NotImplementedException();
 
+        public StubCustomTables CustomTables { get; } = new StubCustomTables();
+
+        CustomTables Sheet.CustomTables => CustomTables;
+
+        public StubDrawingDimensions DrawingDimensions { get; } = new StubDrawingDimensions();
+
+        DrawingDimensions Sheet.DrawingDimensions => DrawingDimensions;
+
+        public StubDrawingNotes DrawingNotes { get; } = new StubDrawingNotes();
+
+        DrawingNotes Sheet.DrawingNotes => DrawingNotes;
+
+        /// <summary>
+        /// The border of an A3 sheet, 42 x 29.7 cm.
+        /// </summary>
+        public Border Border { get; set; } = new StubBorder(0, 0, 42, 29.7);
+
+        /// <summary>
+        /// None until one is set.
+        /// </summary>
+        public TitleBlock TitleBlock { get; set; }
+
         public void Activate()
         {
             Drawing.ActiveSheet = this;

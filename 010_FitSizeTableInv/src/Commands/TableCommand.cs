@@ -9,6 +9,8 @@ namespace FitSize.Table.Inv.Commands
     /// </summary>
     public partial class TableCommand : Command
     {
+        private TableAction _tableAction;
+
         public TableCommand(InventorAddIn addIn)
             : base(addIn)
         {

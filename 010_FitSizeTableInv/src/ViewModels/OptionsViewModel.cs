@@ -106,6 +106,8 @@ namespace FitSize.Table.Inv.ViewModels
         /// </summary>
         PositionTypeEnum _currentPositionOption;
 
+        private readonly StandardAddInServer _addIn;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="OptionsViewModel"/> class.
         /// </summary>
@@ -154,10 +156,8 @@ namespace FitSize.Table.Inv.ViewModels
         /// </summary>
         private void ShowAbout()
         {
-            // Resources.Name and DescriptionOptions are format strings with placeholders; filling
-            // them is left to AboutDialog.
             AboutDialog.ShowDialog(
-                Resources.Name,
+                StandardAddInServer.DisplayName,
                 Resources.DescriptionOptions,
                 _addIn.Version,
                 _addIn.AppIcon,

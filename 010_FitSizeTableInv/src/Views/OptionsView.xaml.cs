@@ -15,7 +15,7 @@ namespace FitSize.Table.Inv.Views
             InitializeComponent();
             // Wires the footer's About command to the about dialog, passing the add-in's name,
             // version and icon.
-            this.CommandBindings.Add(new CommandBinding(PelsaVelFooter.AboutCommand, (s, a) => AboutDialog.ShowDialog(FitSize.Table.Inv.Properties.Resources.Name, FitSize.Table.Inv.Properties.Resources.DescriptionOptions, addIn.Version, addIn.AppIcon, addIn)));
+            this.CommandBindings.Add(new CommandBinding(PelsaVelFooter.AboutCommand, (s, a) => AboutDialog.ShowDialog(StandardAddInServer.DisplayName, FitSize.Table.Inv.Properties.Resources.DescriptionOptions, addIn.Version, addIn.AppIcon, addIn)));
         }
     }
 }

@@ -9,5 +9,9 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface DimensionStyle
     {
+        /// <summary>
+        /// Whether values show their trailing zeros (1.50 rather than 1.5).
+        /// </summary>
+        bool TrailingZeroDisplay { get; }
     }
 }

@@ -71,6 +71,12 @@ namespace Inventor
             get;
         }
 
+        // Summary:
+        //     The units of the drawing, e.g. its length unit.
+        UnitsOfMeasure UnitsOfMeasure { get; }
+
+        string FullFileName { get; }
+
         #endregion
 
     }

@@ -9,5 +9,8 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Point2d
     {
+        double X { get; set; }
+
+        double Y { get; set; }
     }
 }

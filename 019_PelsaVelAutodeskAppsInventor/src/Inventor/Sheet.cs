@@ -47,6 +47,19 @@ namespace Inventor
             [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
             get;
         }
+
+        string Name { get; }
+
+        Inventor.CustomTables CustomTables { get; }
+
+        Inventor.DrawingDimensions DrawingDimensions { get; }
+
+        Inventor.DrawingNotes DrawingNotes { get; }
+
+        Inventor.Border Border { get; }
+
+        /// <summary>The title block of the sheet; null when it has none.</summary>
+        Inventor.TitleBlock TitleBlock { get; }
     }
 
 }

@@ -5,5 +5,14 @@ namespace Inventor
     /// </summary>
     public enum UnitsTypeEnum
     {
+        kCentimeterLengthUnits,
+        kMillimeterLengthUnits,
+        kMeterLengthUnits,
+        kMicronLengthUnits,
+        kInchLengthUnits,
+        kFootLengthUnits,
+        kYardLengthUnits,
+        kMileLengthUnits,
+        kNauticalMileLengthUnits,
     }
 }

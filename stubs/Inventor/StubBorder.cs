@@ -1,0 +1,13 @@
+// Stands in for Inventor.Border: the border of a sheet, with its extent.
+namespace Inventor.Stub
+{
+    public class StubBorder : Border
+    {
+        public StubBorder(double minX, double minY, double maxX, double maxY)
+        {
+            RangeBox = new StubBox2d { MinPoint = new StubPoint2d(minX, minY), MaxPoint = new StubPoint2d(maxX, maxY) };
+        }
+
+        public Box2d RangeBox { get; }
+    }
+}

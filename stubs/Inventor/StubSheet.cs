@@ -1,4 +1,5 @@
-// Stands in for Inventor.Sheet: a drawing sheet with its views.
+// Stands in for Inventor.Sheet: a drawing sheet with its views, parts lists, tables, dimensions
+// and notes.
 using System;
 
 namespace Inventor.Stub
@@ -22,7 +23,9 @@ namespace Inventor.Stub
 
         DrawingViews Sheet.DrawingViews => DrawingViews;
 
-        public PartsLists PartsLists => throw new NotImplementedException();
+        public StubPartsLists PartsLists { get; } = new StubPartsLists();
+
+        PartsLists Sheet.PartsLists => PartsLists;
 
         public StubCustomTables CustomTables { get; } = new StubCustomTables();
 

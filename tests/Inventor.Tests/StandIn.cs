@@ -7,6 +7,10 @@ using System.Net;
 using System.Net.Sockets;
 using LicensingSettings = PelsaVel.Autodesk.Apps.Licensing.Client.Properties.Settings;
 
+// The add-ins' user settings share one user.config per test process; saved from tests running in
+// parallel, the file breaks ("Root element is missing"). The tests run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Inventor.Tests
 {
     /// <summary>

@@ -133,6 +133,7 @@ namespace Helmert
 			string schemaName = "Helmert.Resources.PointPairs.xsd";
 			Stream schemaStream = typeof(DateiOps).Assembly.GetManifestResourceStream(schemaName);
 			xmlSettings.Schemas.Add("", XmlReader.Create(schemaStream));
+			xmlSettings.ValidationType = ValidationType.Schema;
 			XElement root = XElement.Load(XmlReader.Create(path, xmlSettings));
 			List<PointPair> piList = new List<PointPair>();
 			foreach (XElement el in root.Elements())
@@ -263,7 +264,7 @@ namespace Helmert
 				// redundancy is set to 0, because the text format stores neither.
 				return new PelsaVel.Mathe.Transformationen.Koordinatentransformationen.TransformationsParameter(trs, qsp, zsp, skf,
 					new PelsaVel.Mathe.Transformationen.Koordinatentransformationen.Rotation(default(PelsaVel.Mathe.GrundElemente.Angle), default(PelsaVel.Mathe.GrundElemente.Angle), new PelsaVel.Mathe.GrundElemente.Angle(phi)),
-					qsp, true, 0u, PelsaVel.Mathe.Transformationen.Koordinatentransformationen.Dimensions.D2, true, true);
+					qsp, false, 0u, PelsaVel.Mathe.Transformationen.Koordinatentransformationen.Dimensions.D2, true, true);
 			}
 			catch (Exception ex)
 			{
@@ -282,6 +283,7 @@ namespace Helmert
 			string schemaName = Assembly.GetExecutingAssembly().GetName().Name + ".Resources.TransformationsParameter.xsd";
 			Stream schemaStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(schemaName);
 			xmlSettings.Schemas.Add("", XmlReader.Create(schemaStream));
+			xmlSettings.ValidationType = ValidationType.Schema;
 			XElement root = XElement.Load(XmlReader.Create(path, xmlSettings));
 
 			XElement translation = root.Element("Translation");

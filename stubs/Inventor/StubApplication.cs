@@ -44,9 +44,13 @@ namespace Inventor.Stub
 
         public TransientGeometry TransientGeometry { get; } = new StubTransientGeometry();
 
+        public TransientObjects TransientObjects { get; } = new StubTransientObjects();
+
+        public ApplicationAddIns ApplicationAddIns { get; } = new StubApplicationAddIns();
+
         public DesignProjectManager DesignProjectManager => throw new NotImplementedException();
 
-        public ProgressBar CreateProgressBar(bool DisplayInStatusBar, int NumberOfSteps, string Title, bool AllowCancel = false, int HWND = 0) => throw new NotImplementedException();
+        public ProgressBar CreateProgressBar(bool DisplayInStatusBar, int NumberOfSteps, string Title, bool AllowCancel = false, int HWND = 0) => new StubProgressBar(Title, NumberOfSteps);
 
         /// <summary>
         /// The files the user picks in the next file dialogs, in turn.

@@ -15,7 +15,7 @@ namespace Inventor.Stub
         /// </summary>
         public StubComponentOccurrence Add(StubDocument document)
         {
-            var definition = document is StubAssemblyDocument assembly ? (ComponentDefinition)assembly.ComponentDefinition : ((StubPartDocument)document).ComponentDefinition;
+            var definition = document is StubAssemblyDocument assembly ? (ComponentDefinition)assembly.ComponentDefinition : (ComponentDefinition)((StubPartDocument)document).ComponentDefinition;
             var occurrence = new StubComponentOccurrence(definition, System.IO.Path.GetFileNameWithoutExtension(document.FullFileName) + ":" + (Items.Count + 1));
             Items.Add(occurrence);
             if (!_assembly.ReferencedDocumentList.Contains(document))

@@ -28,7 +28,5 @@ namespace Inventor.Stub
         public StubDrawingSettings DrawingSettings { get; } = new StubDrawingSettings();
 
         DrawingSettings DrawingDocument.DrawingSettings => DrawingSettings;
-
-        public UnitsOfMeasure UnitsOfMeasure { get; } = new StubUnitsOfMeasure();
     }
 }

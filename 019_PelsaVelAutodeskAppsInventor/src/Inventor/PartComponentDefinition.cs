@@ -13,5 +13,9 @@ namespace Inventor
         /// True for a Content Center part.
         /// </summary>
         bool IsContentMember { get; }
+
+        PlanarSketches Sketches { get; }
+
+        WorkPoints WorkPoints { get; }
     }
 }

@@ -13,5 +13,7 @@ namespace Inventor
         /// A property by its name, e.g. "Part Number".
         /// </summary>
         Property this[object Index] { get; }
+
+        Property Add(object PropertyValue, object Name = null);
     }
 }

@@ -1,4 +1,4 @@
-// Stands in for Inventor.Point2d: a transient 2D point (e.g. in a sketch).
+// Stands in for Inventor.Point2d: a transient 2D point (e.g. in a sketch or on a sheet).
 namespace Inventor.Stub
 {
     public class StubPoint2d : Point2d
@@ -9,9 +9,9 @@ namespace Inventor.Stub
             Y = y;
         }
 
-        public double X { get; }
+        public double X { get; set; }
 
-        public double Y { get; }
+        public double Y { get; set; }
 
         public override string ToString() => $"({X}, {Y})";
     }

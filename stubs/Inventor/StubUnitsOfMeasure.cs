@@ -14,6 +14,9 @@ namespace Inventor.Stub
             { UnitsTypeEnum.kMicronLengthUnits, 0.0001 },
             { UnitsTypeEnum.kInchLengthUnits, 2.54 },
             { UnitsTypeEnum.kFootLengthUnits, 30.48 },
+            { UnitsTypeEnum.kYardLengthUnits, 91.44 },
+            { UnitsTypeEnum.kMileLengthUnits, 160934.4 },
+            { UnitsTypeEnum.kNauticalMileLengthUnits, 185200 },
         };
 
         public ObjectTypeEnum Type => default(ObjectTypeEnum);

@@ -9,8 +9,8 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Point2d
     {
-        double X { get; }
+        double X { get; set; }
 
-        double Y { get; }
+        double Y { get; set; }
     }
 }

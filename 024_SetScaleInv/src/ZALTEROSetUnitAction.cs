@@ -4,7 +4,8 @@ using Inventor;
 namespace Set.Scale.Inv
 {
     /// <summary>
-    /// Writes the length units of the models the drawing views show into the unit iProperty.
+    /// Writes the length units of the models the drawing views show into the unit iProperty; a view
+    /// without a model (a draft view) has none.
     /// </summary>
     internal class ZALTEROSetUnitAction : ZALTEROSetPropertyAction
     {
@@ -20,7 +21,7 @@ namespace Set.Scale.Inv
             {
                 foreach (DrawingView view in sheet.DrawingViews)
                 {
-                    if (view.ReferencedDocumentDescriptor.ReferencedDocument is Document model)
+                    if (view.ReferencedDocumentDescriptor?.ReferencedDocument is Document model)
                         units.Add(model.UnitsOfMeasure.GetStringFromType(model.UnitsOfMeasure.LengthUnits));
                 }
             }

@@ -25,6 +25,8 @@ namespace Inventor.Stub
             internal set { _activeSheet = value; }
         }
 
-        public DrawingSettings DrawingSettings => throw new NotImplementedException();
+        public StubDrawingSettings DrawingSettings { get; } = new StubDrawingSettings();
+
+        DrawingSettings DrawingDocument.DrawingSettings => DrawingSettings;
     }
 }

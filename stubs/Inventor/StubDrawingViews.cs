@@ -1,26 +1,36 @@
-// Stands in for Inventor.DrawingViews: the views of a sheet, in the order they were placed.
+// Stands in for Inventor.DrawingViews: the views placed on a sheet.
 namespace Inventor.Stub
 {
     public class StubDrawingViews : StubCollection<StubDrawingView>, DrawingViews
     {
-        private readonly StubDrawingDocument _drawing;
+        private readonly StubSheet _sheet;
 
-        public StubDrawingViews(StubDrawingDocument drawing) : base(v => v.Name)
+        public StubDrawingViews(StubSheet sheet) : base(v => v.Name)
         {
-            _drawing = drawing;
+            _sheet = sheet;
         }
 
         /// <summary>
-        /// Places the view; the drawing then refers to its model.
+        /// Places a view of a model, or a draft view, which shows no model.
         /// </summary>
-        public StubDrawingView Add(StubDrawingView view)
+        public StubDrawingView Add(string name, bool draft = false)
         {
-            CheckNewName(view.Name);
+            var view = new StubDrawingView(_sheet, name, draft);
             Items.Add(view);
-            var model = (Document)view.ReferencedDocumentDescriptor.ReferencedDocument;
-            if (model != null && !_drawing.ReferencedDocumentList.Contains(model))
+            return view;
+        }
+
+        /// <summary>
+        /// Places a view of the model at the scale; the drawing then refers to the model.
+        /// </summary>
+        public StubDrawingView Add(string name, Document model, double scale)
+        {
+            CheckNewName(name);
+            var view = new StubDrawingView(_sheet, name, false, model, scale);
+            Items.Add(view);
+            if (!_sheet.Drawing.ReferencedDocumentList.Contains(model))
             {
-                _drawing.ReferencedDocumentList.Add(model);
+                _sheet.Drawing.ReferencedDocumentList.Add(model);
             }
             return view;
         }

@@ -9,6 +9,6 @@ namespace Inventor.Stub
             ComponentDefinition = new StubPartComponentDefinition(this, isContentMember);
         }
 
-        public StubPartComponentDefinition ComponentDefinition { get; }
+        public PartComponentDefinition ComponentDefinition { get; }
     }
 }

@@ -3,10 +3,13 @@ namespace Inventor.Stub
 {
     public class StubPropertySet : StubCollection<StubProperty>, PropertySet
     {
-        public StubPropertySet(string name, string displayName) : base(p => p.Name)
+        /// <summary>
+        /// Without a display name, the name is shown.
+        /// </summary>
+        public StubPropertySet(string name, string displayName = null) : base(p => p.Name)
         {
             Name = name;
-            DisplayName = displayName;
+            DisplayName = displayName ?? name;
         }
 
         public string Name { get; }
@@ -18,10 +21,10 @@ namespace Inventor.Stub
         /// <summary>
         /// Like Inventor, a name that is taken already fails.
         /// </summary>
-        public Property Add(object PropValue, string Name, object PropId)
+        public Property Add(object PropertyValue, object Name = null, object PropId = null)
         {
-            CheckNewName(Name);
-            var property = new StubProperty(Name, PropValue);
+            CheckNewName(Name as string);
+            var property = new StubProperty(Name as string, PropertyValue);
             Items.Add(property);
             return property;
         }

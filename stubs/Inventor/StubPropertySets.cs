@@ -10,7 +10,7 @@ namespace Inventor.Stub
     {
         public StubPropertySets(StubDocument document) : base(s => s.Name)
         {
-            var designTracking = new StubPropertySet("Design Tracking Properties", "Design Tracking Properties");
+            var designTracking = new StubPropertySet("Design Tracking Properties");
             designTracking.Items.Add(new StubProperty("Part Number", Path.GetFileNameWithoutExtension(document.FullFileName)));
             Items.Add(new StubPropertySet("Inventor Summary Information", "Summary Information"));
             Items.Add(new StubPropertySet("Inventor Document Summary Information", "Document Summary Information"));
@@ -19,5 +19,13 @@ namespace Inventor.Stub
         }
 
         public PropertySet this[object Index] => Items.FirstOrDefault(s => s.DisplayName == Index as string) ?? Get(Index);
+
+        public PropertySet Add(string Name, object InternalName = null)
+        {
+            CheckNewName(Name);
+            var set = new StubPropertySet(Name);
+            Items.Add(set);
+            return set;
+        }
     }
 }

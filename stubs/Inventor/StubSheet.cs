@@ -1,34 +1,57 @@
-// Stands in for Inventor.Sheet: a drawing sheet with its views and parts lists.
+// Stands in for Inventor.Sheet: a drawing sheet with its views, parts lists, tables, dimensions
+// and notes.
 using System;
 
 namespace Inventor.Stub
 {
     public class StubSheet : Sheet
     {
-        private readonly StubDrawingDocument _drawing;
-
         public StubSheet(StubDrawingDocument drawing, string name)
         {
-            _drawing = drawing;
+            Drawing = drawing;
             Name = name;
-            DrawingViews = new StubDrawingViews(drawing);
+            DrawingViews = new StubDrawingViews(this);
         }
+
+        public StubDrawingDocument Drawing { get; }
 
         public ObjectTypeEnum Type => default(ObjectTypeEnum);
 
         public string Name { get; }
 
-        public StubPartsLists PartsLists { get; } = new StubPartsLists();
-
-        PartsLists Sheet.PartsLists => PartsLists;
-
         public StubDrawingViews DrawingViews { get; }
 
         DrawingViews Sheet.DrawingViews => DrawingViews;
 
+        public StubPartsLists PartsLists { get; } = new StubPartsLists();
+
+        PartsLists Sheet.PartsLists => PartsLists;
+
+        public StubCustomTables CustomTables { get; } = new StubCustomTables();
+
+        CustomTables Sheet.CustomTables => CustomTables;
+
+        public StubDrawingDimensions DrawingDimensions { get; } = new StubDrawingDimensions();
+
+        DrawingDimensions Sheet.DrawingDimensions => DrawingDimensions;
+
+        public StubDrawingNotes DrawingNotes { get; } = new StubDrawingNotes();
+
+        DrawingNotes Sheet.DrawingNotes => DrawingNotes;
+
+        /// <summary>
+        /// The border of an A3 sheet, 42 x 29.7 cm.
+        /// </summary>
+        public Border Border { get; set; } = new StubBorder(0, 0, 42, 29.7);
+
+        /// <summary>
+        /// None until one is set.
+        /// </summary>
+        public TitleBlock TitleBlock { get; set; }
+
         public void Activate()
         {
-            _drawing.ActiveSheet = this;
+            Drawing.ActiveSheet = this;
         }
     }
 }

@@ -27,14 +27,15 @@ namespace Inventor.Tests
             _application.ApplicationEvents.OnSaveDocument += (ApplicationEventsSink_OnSaveDocumentEventHandler)Delegate.CreateDelegate(typeof(ApplicationEventsSink_OnSaveDocumentEventHandler), addIn, "OnSaveDocument");
 
             var part = new StubPartDocument(_application, "a.ipt");
+            part.UnitsOfMeasure.LengthUnits = UnitsTypeEnum.kMillimeterLengthUnits;
             var assembly = new StubAssemblyDocument(_application, "b.iam");
             assembly.UnitsOfMeasure.LengthUnits = UnitsTypeEnum.kInchLengthUnits;
             _drawing = new StubDrawingDocument(_application, "c.idw");
             var views = _drawing.Sheets.Add("Sheet:1").DrawingViews;
-            views.Add(new StubDrawingView("VIEW1", 0.5, part));
-            views.Add(new StubDrawingView("VIEW2", 0.5, part));
-            views.Add(new StubDrawingView("A", 2, part));
-            _drawing.Sheets.Add("Sheet:2").DrawingViews.Add(new StubDrawingView("VIEW3", 0.2, assembly));
+            views.Add("VIEW1", part, 0.5);
+            views.Add("VIEW2", part, 0.5);
+            views.Add("A", part, 2);
+            _drawing.Sheets.Add("Sheet:2").DrawingViews.Add("VIEW3", assembly, 0.2);
         }
 
         public void Dispose()

@@ -11,6 +11,9 @@ namespace Inventor
     {
         string Name { get; }
 
-        object Value { get; set; }
+        /// <summary>
+        /// A VARIANT, as Inventor hands it to .NET (dynamic).
+        /// </summary>
+        dynamic Value { get; set; }
     }
 }

@@ -18,6 +18,6 @@ namespace Inventor
         /// <summary>
         /// Adds a property with the value and name; fails when the name is taken.
         /// </summary>
-        Property Add(object PropValue, string Name, object PropId);
+        Property Add(object PropertyValue, object Name = null, object PropId = null);
     }
 }

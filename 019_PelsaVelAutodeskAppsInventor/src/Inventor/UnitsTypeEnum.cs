@@ -11,5 +11,8 @@ namespace Inventor
         kMicronLengthUnits,
         kInchLengthUnits,
         kFootLengthUnits,
+        kYardLengthUnits,
+        kMileLengthUnits,
+        kNauticalMileLengthUnits,
     }
 }

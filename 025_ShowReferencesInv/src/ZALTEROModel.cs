@@ -200,7 +200,8 @@ namespace Show.References.Inv
             stdole.IPictureDisp cImageObj = ((Inventor.NativeBrowserNodeDefinition)InventorDocument.BrowserPanes.ActivePane.TopNode.BrowserNodeDefinition).Icon;
             if (cImageObj == null)
             {
-                return StandardImageSource;
+                // No browser icon, so no type image; StandardImageSource would come back here.
+                return null;
             }
             return ZALTEROPictureDispConverter.ConvertIPictureDipsToImageSource(cImageObj, bIsTransparent);
         }

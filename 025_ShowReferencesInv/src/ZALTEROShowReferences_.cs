@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Show.References.Inv.Properties;
+using ProgressBar = Inventor.ProgressBar;
 /// <summary>
 /// Liest die inventor Dokumente Struktur aus,
 /// </summary>

@@ -9,5 +9,6 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface BrowserPane
     {
+        BrowserNode TopNode { get; }
     }
 }

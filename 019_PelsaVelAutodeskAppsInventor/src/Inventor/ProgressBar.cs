@@ -9,5 +9,10 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface ProgressBar
     {
+        string Message { get; set; }
+
+        void UpdateProgress();
+
+        void Close();
     }
 }

@@ -9,5 +9,8 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface PropertySets
     {
+        PropertySet this[object Index] { get; }
+
+        PropertySet Add(string Name, object InternalName = null);
     }
 }

@@ -1,10 +1,12 @@
 namespace Show.References.Inv.Commands
 {
+    using PelsaVel.Autodesk.Apps.Inventor;
     using PelsaVel.Autodesk.Apps.Inventor.Commands;
-    using ShowReferencesInventor;
 
     public class ShowCommand : Command
     {
+        public ShowCommand(InventorAddIn addIn) : base(addIn) { }
+
         #region Functions
 
         public override void Start()

@@ -29,7 +29,17 @@ namespace Inventor.Stub.Host
 
         private static int Run(Assembly assembly, string[] args)
         {
-            var serverType = assembly.GetExportedTypes().Single(t => typeof(ApplicationAddInServer).IsAssignableFrom(t) && !t.IsAbstract);
+            Type[] types;
+            try
+            {
+                types = assembly.GetExportedTypes();
+            }
+            catch (ReflectionTypeLoadException exception)
+            {
+                // WPF types (dialogs) do not load under Mono; the server is among the others.
+                types = exception.Types.Where(t => t != null && t.IsPublic).ToArray();
+            }
+            var serverType = types.Single(IsServer);
             var application = new StubApplication();
             var server = (ApplicationAddInServer)Activator.CreateInstance(serverType);
 
@@ -63,6 +73,18 @@ namespace Inventor.Stub.Host
             server.Deactivate();
             Print(application);
             return 0;
+        }
+
+        private static bool IsServer(Type type)
+        {
+            try
+            {
+                return typeof(ApplicationAddInServer).IsAssignableFrom(type) && !type.IsAbstract;
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
         }
 
         /// <summary>

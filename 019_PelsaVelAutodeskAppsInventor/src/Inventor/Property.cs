@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+namespace Inventor
+{
+    /// <summary>
+    /// One property of a property set.
+    /// No copy declared it; members are added as the code needs them.
+    /// </summary>
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface Property
+    {
+        /// <summary>
+        /// A VARIANT, as Inventor hands it to .NET (dynamic).
+        /// </summary>
+        dynamic Value { get; set; }
+    }
+}

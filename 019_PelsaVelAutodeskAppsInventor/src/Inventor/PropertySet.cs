@@ -9,8 +9,9 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface PropertySet
     {
+        /// <summary>
+        /// A property by its name, e.g. "Part Number".
+        /// </summary>
         Property this[object Index] { get; }
-
-        Property Add(object PropertyValue, object Name = null);
     }
 }

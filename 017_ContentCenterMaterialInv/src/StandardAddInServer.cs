@@ -15,7 +15,7 @@ namespace ContentCenter.Material.Inv
 {
     [GuidAttribute("D09BE886-6F10-4566-B78C-7A757A31765F")]
     [InventorAddInAttribute("ContentCenterMaterialInventor", "CAD.Inventor.ContentCenterMaterialInventor")]
-    public class StandardAddInServer : InventorAddIn, IRibbonPanelProvider
+    public partial class StandardAddInServer : InventorAddIn, IRibbonPanelProvider
     {
         #region Implementation of InventorAddIn
 
@@ -156,7 +156,7 @@ namespace ContentCenter.Material.Inv
         /// <param name="command">Command name in that panel is executed</param>
         /// <param name="ribbonTab">The <see cref="RibbonTab"/> that contains the <see cref="RibbonPanel"/>.</param>
         /// <returns>The panel for the RibbonPanelProvider</returns>
-        public RibbonPanel GetRibbonPanel(Command command, RibbonTab ribbonTab)
+        public RibbonPanel GetRibbonPanel(PelsaVel.Autodesk.Apps.Inventor.Commands.Command command, RibbonTab ribbonTab)
         {
             // The panel ID is fixed, so every command of this add-in on the same tab lands in one
             // shared panel instead of a new one per call.

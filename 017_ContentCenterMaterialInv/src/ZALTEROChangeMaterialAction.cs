@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Inventor;
+using ZALTERODlgProgress = Rename.Structures.Inv.ZALTERODlgProgress;
 
 namespace ContentCenter.Material.Inv
 {

@@ -247,9 +247,9 @@ namespace ContentCenter.Material.Inv
     private string GetTemporaryFileName(string sNewFileName)
     {
       int nIndex = sNewFileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
-      // Skips the separator plus one more character. For "C:\lib\M8_Steel.ipt" the index points at
-      // the backslash, so the temp name becomes "8_Steel.ipt" in the temp folder.
-      string sTempFileName = System.IO.Path.GetTempPath() + sNewFileName.Substring(nIndex + 2);
+      // Skips the separator. For "C:\lib\M8_Steel.ipt" the index points at the backslash, so the
+      // temp name becomes "M8_Steel.ipt" in the temp folder.
+      string sTempFileName = System.IO.Path.GetTempPath() + sNewFileName.Substring(nIndex + 1);
       return sTempFileName;
     }
 

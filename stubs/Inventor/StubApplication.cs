@@ -42,6 +42,13 @@ namespace Inventor.Stub
         /// </summary>
         public int MainFrameHWND => 0;
 
+        AssetLibrary Application.ActiveMaterialLibrary => MaterialLibrary;
+
+        /// <summary>
+        /// The active material library, empty until materials are added.
+        /// </summary>
+        public StubMaterialLibrary MaterialLibrary { get; } = new StubMaterialLibrary();
+
         public TransientGeometry TransientGeometry => throw new NotImplementedException();
 
         public DesignProjectManager DesignProjectManager => throw new NotImplementedException();

@@ -15,5 +15,9 @@ namespace Inventor.Stub
         public object Document { get; }
 
         public ComponentOccurrences Occurrences { get; }
+
+        public AssemblyDocument Parent => (AssemblyDocument)Document;
+
+        public object Application => ((StubDocument)Document).Application;
     }
 }

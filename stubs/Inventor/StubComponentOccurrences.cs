@@ -15,14 +15,19 @@ namespace Inventor.Stub
         /// </summary>
         public StubComponentOccurrence Add(StubDocument document)
         {
-            var definition = document is StubAssemblyDocument assembly ? (ComponentDefinition)assembly.ComponentDefinition : ((StubPartDocument)document).ComponentDefinition;
-            var occurrence = new StubComponentOccurrence(definition, System.IO.Path.GetFileNameWithoutExtension(document.FullFileName) + ":" + (Items.Count + 1));
+            var occurrence = new StubComponentOccurrence(DefinitionOf(document), System.IO.Path.GetFileNameWithoutExtension(document.FullFileName) + ":" + (Items.Count + 1),
+                (StubAssemblyComponentDefinition)_assembly.ComponentDefinition);
             Items.Add(occurrence);
             if (!_assembly.ReferencedDocumentList.Contains(document))
             {
                 _assembly.ReferencedDocumentList.Add(document);
             }
             return occurrence;
+        }
+
+        internal static ComponentDefinition DefinitionOf(StubDocument document)
+        {
+            return document is StubAssemblyDocument assembly ? (ComponentDefinition)assembly.ComponentDefinition : ((StubPartDocument)document).ComponentDefinition;
         }
     }
 }

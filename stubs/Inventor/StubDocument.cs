@@ -67,9 +67,16 @@ namespace Inventor.Stub
             {
                 return;
             }
-            File.WriteAllLines(FullFileName, new[] { DocumentType + " " + Path.GetFileName(FullFileName) }
-                .Concat(ReferencedDocumentList.Select(d => "references " + d.FullFileName)));
+            File.WriteAllLines(FullFileName, new[] { DocumentType + " " + Path.GetFileName(FullFileName) }.Concat(Content()));
             events.RaiseSaveDocument(this, EventTimingEnum.kAfter);
+        }
+
+        /// <summary>
+        /// What Save writes after the kind and name.
+        /// </summary>
+        protected virtual IEnumerable<string> Content()
+        {
+            return ReferencedDocumentList.Select(d => "references " + d.FullFileName);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 // Stands in for Inventor.Documents: the documents open in Inventor.
 using System.IO;
+using System.Linq;
 
 namespace Inventor.Stub
 {
@@ -23,7 +24,7 @@ namespace Inventor.Stub
         }
 
         /// <summary>
-        /// An open document is returned as it is; the stand-in reads no Inventor files.
+        /// An open document is returned as it is; of the files, the stand-in reads the parts it wrote.
         /// </summary>
         public _Document Open(string FullDocumentName, bool OpenVisible = true)
         {
@@ -34,7 +35,17 @@ namespace Inventor.Stub
                     return document;
                 }
             }
-            throw new FileNotFoundException("The stand-in opens no Inventor files", FullDocumentName);
+            if (File.Exists(FullDocumentName) && File.ReadLines(FullDocumentName).First().StartsWith(DocumentTypeEnum.kPartDocumentObject + " "))
+            {
+                var part = StubPartDocument.Read(_application, FullDocumentName);
+                Items.Add(part);
+                if (OpenVisible)
+                {
+                    part.Activate();
+                }
+                return part;
+            }
+            throw new FileNotFoundException("The stand-in opens no Inventor files but its parts", FullDocumentName);
         }
     }
 }

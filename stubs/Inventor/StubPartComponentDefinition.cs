@@ -4,10 +4,11 @@ namespace Inventor.Stub
 {
     public class StubPartComponentDefinition : ComponentDefinition, PartComponentDefinition
     {
-        public StubPartComponentDefinition(StubPartDocument document, bool isContentMember)
+        public StubPartComponentDefinition(StubPartDocument document, bool isContentMember, string material)
         {
             Document = document;
             IsContentMember = isContentMember;
+            Material = new StubMaterial(material);
         }
 
         public ObjectTypeEnum Type => ObjectTypeEnum.kPartComponentDefinitionObject;
@@ -15,5 +16,9 @@ namespace Inventor.Stub
         public object Document { get; }
 
         public bool IsContentMember { get; }
+
+        public Material Material { get; set; }
+
+        public object Application => ((StubDocument)Document).Application;
     }
 }

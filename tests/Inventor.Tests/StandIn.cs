@@ -7,6 +7,10 @@ using System.Net;
 using System.Net.Sockets;
 using LicensingSettings = PelsaVel.Autodesk.Apps.Licensing.Client.Properties.Settings;
 
+// The add-ins' WinForms dialogs run their modal loops in these tests; Mono's WinForms takes them
+// one at a time, so the test classes do not run in parallel.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Inventor.Tests
 {
     /// <summary>

@@ -159,6 +159,11 @@ namespace Inventor
             set;
         }
 
+        /// <summary>
+        /// The material library in use.
+        /// </summary>
+        AssetLibrary ActiveMaterialLibrary { get; }
+
         [System.Runtime.InteropServices.DispIdAttribute(50332034)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]

@@ -22,5 +22,10 @@ namespace Inventor
             [return: MarshalAs(UnmanagedType.Interface)]
             get;
         }        
+
+        /// <summary>
+        /// The assembly the definition belongs to.
+        /// </summary>
+        AssemblyDocument Parent { get; }
     }
 }

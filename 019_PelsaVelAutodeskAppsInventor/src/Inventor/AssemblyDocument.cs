@@ -9,7 +9,7 @@ namespace Inventor
 	#region AssemblyDocument
 	[ComImport, Guid("29F0D465-C114-11D2-B77F-0060B0F159EF"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[DefaultMember("Type")]
-	public interface AssemblyDocument
+	public interface AssemblyDocument : _Document
 	{
 		[DispId(0)]
 		ObjectTypeEnum Type {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0)] get;}

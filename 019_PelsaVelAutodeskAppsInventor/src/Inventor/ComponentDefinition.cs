@@ -18,12 +18,16 @@ namespace Inventor
 		ObjectTypeEnum Type {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2130706435)] get;}
 
 		/// <summary>
-		/// This comes back as a plain IDispatch object, so callers must cast it to whichever
-		/// document interface they expect.
+		/// This comes back as a plain IDispatch object, which .NET hands on as dynamic: callers
+		/// take it as whichever document interface they expect.
 		/// </summary>
 		[DispId(67113270)]
-		object Document {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(67113270)] [return: MarshalAs(UnmanagedType.IDispatch)] get;}
+		dynamic Document {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(67113270)] [return: MarshalAs(UnmanagedType.IDispatch)] get;}
 
+		/// <summary>
+		/// The Inventor application, as a plain IDispatch object.
+		/// </summary>
+		object Application { get; }
 	}
 	#endregion ComponentDefinition
 }

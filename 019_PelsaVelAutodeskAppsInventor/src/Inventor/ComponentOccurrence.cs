@@ -13,6 +13,18 @@ namespace Inventor
 		[DispId(67113779)]
 		ComponentDefinition Definition {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(67113779)] [return: MarshalAs(UnmanagedType.Interface)] get;}
 
+		/// <summary>
+		/// The occurrence's name in its assembly, e.g. "M8:1".
+		/// </summary>
+		string Name { get; }
+
+		AssemblyComponentDefinition Parent { get; }
+
+		/// <summary>
+		/// Places the given file instead; with ReplaceAll every occurrence of the same document
+		/// in the assembly is replaced.
+		/// </summary>
+		void Replace(string FileName, bool ReplaceAll);
 	}
 	#endregion ComponentOccurrence
 }

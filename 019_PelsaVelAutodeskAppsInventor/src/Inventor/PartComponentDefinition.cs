@@ -13,5 +13,7 @@ namespace Inventor
         /// True for a Content Center part.
         /// </summary>
         bool IsContentMember { get; }
+
+        Material Material { get; set; }
     }
 }

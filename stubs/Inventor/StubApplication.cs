@@ -49,10 +49,24 @@ namespace Inventor.Stub
         /// </summary>
         public StubMaterialLibrary MaterialLibrary { get; } = new StubMaterialLibrary();
 
-        public TransientGeometry TransientGeometry => throw new NotImplementedException();
+        public TransientGeometry TransientGeometry { get; } = new StubTransientGeometry();
+
+        public TransientObjects TransientObjects { get; } = new StubTransientObjects();
+
+        public ApplicationAddIns ApplicationAddIns { get; } = new StubApplicationAddIns();
 
         public DesignProjectManager DesignProjectManager => throw new NotImplementedException();
 
-        public ProgressBar CreateProgressBar(bool DisplayInStatusBar, int NumberOfSteps, string Title, bool AllowCancel = false, int HWND = 0) => throw new NotImplementedException();
+        public ProgressBar CreateProgressBar(bool DisplayInStatusBar, int NumberOfSteps, string Title, bool AllowCancel = false, int HWND = 0) => new StubProgressBar(Title, NumberOfSteps);
+
+        /// <summary>
+        /// The files the user picks in the next file dialogs, in turn.
+        /// </summary>
+        public System.Collections.Generic.Queue<string> FileDialogChoices { get; } = new System.Collections.Generic.Queue<string>();
+
+        public void CreateFileDialog(out FileDialog Dialog)
+        {
+            Dialog = new StubFileDialog(this);
+        }
     }
 }

@@ -27,7 +27,7 @@ namespace Inventor.Stub
 
         internal static ComponentDefinition DefinitionOf(StubDocument document)
         {
-            return document is StubAssemblyDocument assembly ? (ComponentDefinition)assembly.ComponentDefinition : ((StubPartDocument)document).ComponentDefinition;
+            return document is StubAssemblyDocument assembly ? (ComponentDefinition)assembly.ComponentDefinition : (ComponentDefinition)((StubPartDocument)document).ComponentDefinition;
         }
     }
 }

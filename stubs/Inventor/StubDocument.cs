@@ -26,7 +26,26 @@ namespace Inventor.Stub
 
         public string FullDocumentName => FullFileName;
 
-        public stdole.IPictureDisp Thumbnail => null;
+        /// <summary>
+        /// The preview saved in the document's file: the picture the file holds, else none.
+        /// </summary>
+        public stdole.IPictureDisp Thumbnail
+        {
+            get
+            {
+                try
+                {
+                    using (var image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(FullFileName))))
+                    {
+                        return new StubPicture(image);
+                    }
+                }
+                catch (Exception exception) when (exception is IOException || exception is ArgumentException || exception is UnauthorizedAccessException)
+                {
+                    return null;
+                }
+            }
+        }
 
         private string _displayName;
 
@@ -51,6 +70,8 @@ namespace Inventor.Stub
         public PropertySets PropertySets => _propertySets ?? (_propertySets = new StubPropertySets(this));
 
         public BrowserPanes BrowserPanes => throw new NotImplementedException();
+
+        public UnitsOfMeasure UnitsOfMeasure { get; } = new StubUnitsOfMeasure();
 
         public void Activate()
         {

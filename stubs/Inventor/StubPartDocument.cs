@@ -15,9 +15,7 @@ namespace Inventor.Stub
             ComponentDefinition = new StubPartComponentDefinition(this, isContentMember, material);
         }
 
-        public StubPartComponentDefinition ComponentDefinition { get; }
-
-        PartComponentDefinition PartDocument.ComponentDefinition => ComponentDefinition;
+        public PartComponentDefinition ComponentDefinition { get; }
 
         public Materials Materials => new StubMaterials(Application.MaterialLibrary);
 

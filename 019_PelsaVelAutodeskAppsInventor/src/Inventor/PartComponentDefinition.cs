@@ -15,5 +15,9 @@ namespace Inventor
         bool IsContentMember { get; }
 
         Material Material { get; set; }
+
+        PlanarSketches Sketches { get; }
+
+        WorkPoints WorkPoints { get; }
     }
 }

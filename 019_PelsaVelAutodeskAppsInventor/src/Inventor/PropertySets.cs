@@ -13,5 +13,7 @@ namespace Inventor
         /// A set by its name, e.g. "Design Tracking Properties".
         /// </summary>
         PropertySet this[object Index] { get; }
+
+        PropertySet Add(string Name, object InternalName = null);
     }
 }

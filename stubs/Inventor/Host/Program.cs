@@ -34,12 +34,12 @@ namespace Inventor.Stub.Host
             {
                 types = assembly.GetExportedTypes();
             }
-            catch (ReflectionTypeLoadException exception)
+            catch (ReflectionTypeLoadException e)
             {
-                // WPF types (dialogs) do not load under Mono; the server is among the others.
-                types = exception.Types.Where(t => t != null && t.IsPublic).ToArray();
+                // Under Mono the add-in's WPF types (views, converters) do not load; the rest do.
+                types = e.Types.Where(t => t != null && t.IsPublic).ToArray();
             }
-            var serverType = types.Single(IsServer);
+            var serverType = types.Single(t => typeof(ApplicationAddInServer).IsAssignableFrom(t) && !t.IsAbstract);
             var application = new StubApplication();
             var server = (ApplicationAddInServer)Activator.CreateInstance(serverType);
 
@@ -73,18 +73,6 @@ namespace Inventor.Stub.Host
             server.Deactivate();
             Print(application);
             return 0;
-        }
-
-        private static bool IsServer(Type type)
-        {
-            try
-            {
-                return typeof(ApplicationAddInServer).IsAssignableFrom(type) && !type.IsAbstract;
-            }
-            catch (TypeLoadException)
-            {
-                return false;
-            }
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace Inventor.Stub.Host
                 // Under Mono the add-in's WPF types (views, converters) do not load; the rest do.
                 types = e.Types.Where(t => t != null && t.IsPublic).ToArray();
             }
-            var serverType = types.Single(t => typeof(ApplicationAddInServer).IsAssignableFrom(t) && !t.IsAbstract);
+            var serverType = types.Single(IsServer);
             var application = new StubApplication();
             var server = (ApplicationAddInServer)Activator.CreateInstance(serverType);
 
@@ -73,6 +73,19 @@ namespace Inventor.Stub.Host
             server.Deactivate();
             Print(application);
             return 0;
+        }
+
+        private static bool IsServer(Type type)
+        {
+            try
+            {
+                return typeof(ApplicationAddInServer).IsAssignableFrom(type) && !type.IsAbstract;
+            }
+            catch (TypeLoadException)
+            {
+                // a type whose base holds WPF fields (025's graph vertices) does not load under Mono
+                return false;
+            }
         }
 
         /// <summary>

@@ -12,5 +12,7 @@ namespace Inventor.Stub
         public ObjectTypeEnum Type => default(ObjectTypeEnum);
 
         public object Document { get; }
+
+        public object Application => ((StubDocument)Document).Application;
     }
 }

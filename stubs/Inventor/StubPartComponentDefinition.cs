@@ -6,10 +6,11 @@ namespace Inventor.Stub
 {
     public class StubPartComponentDefinition : ComponentDefinition, PartComponentDefinition
     {
-        public StubPartComponentDefinition(StubPartDocument document, bool isContentMember)
+        public StubPartComponentDefinition(StubPartDocument document, bool isContentMember, string material)
         {
             Document = document;
             IsContentMember = isContentMember;
+            Material = new StubMaterial(material);
         }
 
         public ObjectTypeEnum Type => ObjectTypeEnum.kPartComponentDefinitionObject;
@@ -17,6 +18,10 @@ namespace Inventor.Stub
         public dynamic Document { get; }
 
         public bool IsContentMember { get; }
+
+        public Material Material { get; set; }
+
+        public object Application => ((StubDocument)Document).Application;
 
         public PlanarSketches Sketches { get; } = new StubPlanarSketches();
 

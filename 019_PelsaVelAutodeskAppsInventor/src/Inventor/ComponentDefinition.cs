@@ -24,6 +24,10 @@ namespace Inventor
 		[DispId(67113270)]
 		dynamic Document {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(67113270)] [return: MarshalAs(UnmanagedType.IDispatch)] get;}
 
+		/// <summary>
+		/// The Inventor application, as a plain IDispatch object.
+		/// </summary>
+		object Application { get; }
 	}
 	#endregion ComponentDefinition
 }

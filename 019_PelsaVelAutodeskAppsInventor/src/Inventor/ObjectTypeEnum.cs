@@ -6,9 +6,9 @@ namespace Inventor
     /// </summary>
     public enum ObjectTypeEnum
     {
-        kAssemblyComponentDefinitionObject,
-        kPartComponentDefinitionObject,
-        kSheetMetalComponentDefinitionObject,
-        kWeldmentComponentDefinitionObject,
+        kPartComponentDefinitionObject = 83886592,
+        kAssemblyComponentDefinitionObject = 100675072,
+        kWeldmentComponentDefinitionObject = 100722432,
+        kSheetMetalComponentDefinitionObject = 150995200,
     }
 }

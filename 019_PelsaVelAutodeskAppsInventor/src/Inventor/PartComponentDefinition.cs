@@ -14,6 +14,8 @@ namespace Inventor
         /// </summary>
         bool IsContentMember { get; }
 
+        Material Material { get; set; }
+
         PlanarSketches Sketches { get; }
 
         WorkPoints WorkPoints { get; }

@@ -10,5 +10,10 @@ namespace Inventor
     public interface PartDocument : _Document
     {
         PartComponentDefinition ComponentDefinition { get; }
+
+        /// <summary>
+        /// The materials the part can take.
+        /// </summary>
+        Materials Materials { get; }
     }
 }

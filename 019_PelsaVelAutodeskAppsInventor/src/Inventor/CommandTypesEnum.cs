@@ -5,11 +5,11 @@ namespace Inventor
     /// </summary>
     public enum CommandTypesEnum
     {
-        kShapeEditCmdType = 1,
-        kQueryOnlyCmdType = 2,
-        kFileOperationsCmdType = 4,
-        kFilePropertyEditCmdType = 8,
-        kUpdateWithReferencesCmdType = 16,
-        kNonShapeEditCmdType = 32,
+        kShapeEditCmdType,
+        kQueryOnlyCmdType,
+        kFileOperationsCmdType,
+        kFilePropertyEditCmdType,
+        kUpdateWithReferencesCmdType,
+        kNonShapeEditCmdType,
     }
 }

@@ -5,8 +5,8 @@ namespace Inventor
     /// </summary>
     public enum DocumentTypeEnum
     {
-        kPartDocumentObject = 12290,
-        kAssemblyDocumentObject = 12291,
-        kDrawingDocumentObject = 12292,
+        kPartDocumentObject,
+        kAssemblyDocumentObject,
+        kDrawingDocumentObject,
     }
 }

@@ -6,9 +6,9 @@ namespace Inventor
     /// </summary>
     public enum ObjectTypeEnum
     {
-        kPartComponentDefinitionObject = 83886592,
-        kAssemblyComponentDefinitionObject = 100675072,
-        kWeldmentComponentDefinitionObject = 100722432,
-        kSheetMetalComponentDefinitionObject = 150995200,
+        kPartComponentDefinitionObject,
+        kAssemblyComponentDefinitionObject,
+        kWeldmentComponentDefinitionObject,
+        kSheetMetalComponentDefinitionObject,
     }
 }

@@ -85,8 +85,8 @@ namespace Inventor.Tests
         {
             var application = Start();
             var part = new StubPartDocument(application, "a.ipt");
-            // a presentation (.ipn), which is no part, assembly or drawing
-            var presentation = new StubDocument(application, "d.ipn", (DocumentTypeEnum)12293);
+            // another kind of document (a presentation, .ipn): no part, assembly or drawing
+            var presentation = new StubDocument(application, "d.ipn", (DocumentTypeEnum)(-1));
 
             var code = ((StubApplicationEvents)application.ApplicationEvents).RaiseSaveDocument(part, EventTimingEnum.kAfter);
             presentation.Save();

@@ -20,5 +20,7 @@ namespace Inventor.Stub
         public bool IsReadOnly => true;
 
         public AssetCategories AppearanceAssetCategories { get; }
+
+        public AssetsEnumerator MaterialAssets => throw new System.NotImplementedException();
     }
 }

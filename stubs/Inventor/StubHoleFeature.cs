@@ -1,9 +1,13 @@
-// Stands in for Inventor.HoleFeature: a hole, tapped when it has a nominal size, with its diameter
-// parameter and its appearance.
+// Stands in for Inventor.HoleFeature: a hole with its diameter parameter (cm), tapped when it has a
+// nominal size, and its appearance.
 namespace Inventor.Stub
 {
     public class StubHoleFeature : HoleFeature, PartFeature
     {
+        public StubHoleFeature(double diameter) : this(null, diameter)
+        {
+        }
+
         public StubHoleFeature(string name, double diameter, string nominalSize = null)
         {
             Name = name;

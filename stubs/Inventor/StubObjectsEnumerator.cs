@@ -3,8 +3,9 @@ namespace Inventor.Stub
 {
     public class StubObjectsEnumerator : StubCollection<object>, ObjectsEnumerator
     {
-        public StubObjectsEnumerator() : base(o => null)
+        public StubObjectsEnumerator(params object[] items) : base(o => null)
         {
+            Items.AddRange(items);
         }
 
         public object this[int Index] => Get(Index);

@@ -1,6 +1,8 @@
-// Stands in for Inventor.PropertySets: the iProperty sets of a document. A new document has
-// "Design Tracking Properties" with its "Part Number", which is the file name without extension.
+// Stands in for Inventor.PropertySets: the iProperty sets of a document, found by name or by
+// display name. A new document has Inventor's four standard sets; its "Design Tracking
+// Properties" hold the "Part Number", which is the file name without extension.
 using System.IO;
+using System.Linq;
 
 namespace Inventor.Stub
 {
@@ -10,9 +12,20 @@ namespace Inventor.Stub
         {
             var designTracking = new StubPropertySet("Design Tracking Properties");
             designTracking.Items.Add(new StubProperty("Part Number", Path.GetFileNameWithoutExtension(document.FullFileName)));
+            Items.Add(new StubPropertySet("Inventor Summary Information", "Summary Information"));
+            Items.Add(new StubPropertySet("Inventor Document Summary Information", "Document Summary Information"));
             Items.Add(designTracking);
+            Items.Add(new StubPropertySet("Inventor User Defined Properties", "User Defined Properties"));
         }
 
-        public PropertySet this[object Index] => Get(Index);
+        public PropertySet this[object Index] => Items.FirstOrDefault(s => s.DisplayName == Index as string) ?? Get(Index);
+
+        public PropertySet Add(string Name, object InternalName = null)
+        {
+            CheckNewName(Name);
+            var set = new StubPropertySet(Name);
+            Items.Add(set);
+            return set;
+        }
     }
 }

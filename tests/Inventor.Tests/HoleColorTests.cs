@@ -91,7 +91,7 @@ namespace Inventor.Tests
 
         private static StubPartDocument OpenPart(StubApplication application, params object[] features)
         {
-            return (StubPartDocument)((StubDocuments)application.Documents).Add(new StubPartDocument(application, "/tmp/part.ipt", false, features));
+            return (StubPartDocument)((StubDocuments)application.Documents).Add(new StubPartDocument(application, "/tmp/part.ipt", false, "Generic", features));
         }
 
         private static string Colour(Asset asset) => asset?.DisplayName;
@@ -121,7 +121,7 @@ namespace Inventor.Tests
             var circle = new StubPatternFeature(ObjectTypeEnum.kCircularPatternFeatureObject, "Pattern2", 3, plain);
             var mirror = new StubPatternFeature(ObjectTypeEnum.kMirrorFeatureObject, "Mirror1", 1, tapped);
             var addIn = Start(out var application);
-            var part = new StubPartDocument(application, "/tmp/part.ipt", false, fitted, plain, tapped, pattern, circle, mirror);
+            var part = new StubPartDocument(application, "/tmp/part.ipt", false, "Generic", fitted, plain, tapped, pattern, circle, mirror);
             var assembly = new StubAssemblyDocument(application, "/tmp/assembly.iam");
             ((StubComponentOccurrences)assembly.ComponentDefinition.Occurrences).Add(part);
             ((StubDocuments)application.Documents).Add(assembly);
@@ -156,7 +156,7 @@ namespace Inventor.Tests
 
             // the tolerance dialog lets the user pick features of the active part
             action.Pick();
-            action.SelectEvents.Select(hole);
+            Assert.True(action.SelectEvents.Select(hole));
             Assert.Same(hole, action.Picked.Single());
             Assert.Equal(SelectionFilterEnum.kPartFeatureFilter, action.SelectEvents.Filters.Single());
 

@@ -168,6 +168,11 @@ namespace Inventor
             get;
         }
 
+        /// <summary>
+        /// The material library in use.
+        /// </summary>
+        AssetLibrary ActiveMaterialLibrary { get; }
+
         [System.Runtime.InteropServices.DispIdAttribute(50332034)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
@@ -177,5 +182,9 @@ namespace Inventor
         /// Creates an Inventor file dialog.
         /// </summary>
         void CreateFileDialog(out FileDialog Dialog);
+
+        TransientObjects TransientObjects { get; }
+
+        ApplicationAddIns ApplicationAddIns { get; }
     }
 }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace Inventor
 {
     /// <summary>
-    /// A library of materials and appearances.
+    /// A library of materials and appearances (Application.ActiveMaterialLibrary, AssetLibraries).
     /// No copy declared it; members are added as the code needs them.
     /// </summary>
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -14,5 +14,6 @@ namespace Inventor
         string InternalName { get; }
         bool IsReadOnly { get; }
         AssetCategories AppearanceAssetCategories { get; }
+        AssetsEnumerator MaterialAssets { get; }
     }
 }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Inventor
 {
     /// <summary>
-    /// The assets of a category.
+    /// The assets of a library (e.g. its materials) or of a category.
     /// No copy declared it; members are added as the code needs them.
     /// </summary>
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

@@ -10,5 +10,10 @@ namespace Inventor
     public interface Face
     {
         Asset Appearance { get; set; }
+
+        /// <summary>
+        /// The feature that made the face, e.g. a HoleFeature.
+        /// </summary>
+        object CreatedByFeature { get; }
     }
 }

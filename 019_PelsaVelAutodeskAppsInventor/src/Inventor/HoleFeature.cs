@@ -12,6 +12,7 @@ namespace Inventor
         ObjectTypeEnum Type { get; }
         string Name { get; }
         bool Tapped { get; }
+
         /// <summary>
         /// A HoleTapInfo for a tapped hole.
         /// </summary>

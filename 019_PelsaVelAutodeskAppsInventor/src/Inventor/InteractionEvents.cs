@@ -12,15 +12,6 @@ namespace Inventor
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface InteractionEvents
     {
-        /// <summary>
-        /// The picks of this interaction.
-        /// </summary>
-        SelectEvents SelectEvents
-        {
-            [return: MarshalAs(UnmanagedType.Interface)]
-            get;
-        }
-
         void Start();
 
         void Stop();
@@ -28,5 +19,11 @@ namespace Inventor
         event InteractionEventsSink_OnTerminateEventHandler OnTerminate;
 
         event InteractionEventsSink_OnHelpEventHandler OnHelp;
+
+        SelectEvents SelectEvents { get; }
+
+        string StatusBarText { get; set; }
+
+        void SetCursor(CursorTypeEnum CursorType, object CursorData = null, object HotSpot = null);
     }
 }

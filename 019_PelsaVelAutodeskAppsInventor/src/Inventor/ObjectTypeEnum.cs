@@ -6,13 +6,13 @@ namespace Inventor
     /// </summary>
     public enum ObjectTypeEnum
     {
+        kPartComponentDefinitionObject,
+        kAssemblyComponentDefinitionObject,
+        kWeldmentComponentDefinitionObject,
+        kSheetMetalComponentDefinitionObject,
         kCircularPatternFeatureObject = 83909632,
         kHoleFeatureObject = 83912192,
         kMirrorFeatureObject = 83913216,
         kRectangularPatternFeatureObject = 83913728,
-        kAssemblyComponentDefinitionObject,
-        kPartComponentDefinitionObject,
-        kSheetMetalComponentDefinitionObject,
-        kWeldmentComponentDefinitionObject,
     }
 }

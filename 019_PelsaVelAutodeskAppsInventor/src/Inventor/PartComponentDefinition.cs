@@ -15,5 +15,11 @@ namespace Inventor
         /// True for a Content Center part.
         /// </summary>
         bool IsContentMember { get; }
+
+        Material Material { get; set; }
+
+        PlanarSketches Sketches { get; }
+
+        WorkPoints WorkPoints { get; }
     }
 }

@@ -2,15 +2,18 @@ using System.Runtime.InteropServices;
 
 namespace Inventor
 {
-    public delegate void SelectEventsSink_OnSelectEventHandler([In][MarshalAs(UnmanagedType.Interface)] ObjectsEnumerator JustSelectedEntities, [In] SelectionDeviceEnum SelectionDevice, [In][MarshalAs(UnmanagedType.Interface)] Point ModelPosition, [In][MarshalAs(UnmanagedType.Interface)] Point2d ViewPosition, [In][MarshalAs(UnmanagedType.Interface)] View View);
+    public delegate void SelectEventsSink_OnSelectEventHandler(ObjectsEnumerator JustSelectedEntities, SelectionDeviceEnum SelectionDevice, Point ModelPosition, Point2d ViewPosition, View View);
 
     /// <summary>
-    /// The picks of an interaction (InteractionEvents.SelectEvents). No copy declared it.
+    /// Picking within an interaction (InteractionEvents.SelectEvents).
+    /// No copy declared it; members are added as the code needs them.
     /// </summary>
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface SelectEvents
     {
         void AddSelectionFilter(SelectionFilterEnum Filter);
+
+        bool SingleSelectEnabled { get; set; }
 
         /// <summary>
         /// Clears what is selected, so the same object can be picked again.

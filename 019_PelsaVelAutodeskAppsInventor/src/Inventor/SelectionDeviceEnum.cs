@@ -1,7 +1,7 @@
 namespace Inventor
 {
     /// <summary>
-    /// How a pick was made (SelectEvents.OnSelect). No copy declared it.
+    /// How an object was picked (SelectEvents.OnSelect). No copy declared it; members are added as the code needs them.
     /// </summary>
     public enum SelectionDeviceEnum
     {

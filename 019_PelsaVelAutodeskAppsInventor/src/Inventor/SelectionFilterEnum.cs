@@ -1,10 +1,12 @@
 namespace Inventor
 {
     /// <summary>
-    /// What a pick may select (SelectEvents.AddSelectionFilter). No copy declared it.
+    /// What SelectEvents lets the user pick (SelectEvents.AddSelectionFilter). No copy declared it; members are added as the code needs them.
     /// </summary>
     public enum SelectionFilterEnum
     {
+        kPartMeshFeatureFilter,
+        kWorkPlaneFilter,
         kPartFeatureFilter,
     }
 }

@@ -11,6 +11,13 @@ namespace Inventor
     {
         ToleranceTypeEnum ToleranceType { get; }
         string HoleTolerance { get; }
+        string ShaftTolerance { get; }
+
+        /// <summary>
+        /// The deviations of the fit from the nominal value, in cm.
+        /// </summary>
+        double Upper { get; }
+        double Lower { get; }
 
         /// <summary>
         /// Gives the parameter a fit: the kind of display and the hole and shaft tolerances.

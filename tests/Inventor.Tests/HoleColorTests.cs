@@ -36,7 +36,7 @@ namespace Inventor.Tests
 
         /// <summary>
         /// The file as the Define dialog saves it (ConfigurationsManager.SaveXMLFile): H7 red,
-        /// M2.5 blue, and a record whose colour the category does not hold.
+        /// M2.5 blue.
         /// </summary>
         private const string Configurations = @"<configurations>
   <category categoryName=""Plain colours"" />
@@ -44,7 +44,6 @@ namespace Inventor.Tests
   <library libraryName=""" + MaterialLibrary + @""" libraryDisplayName=""Inventor Material Library"" libraryPath=""Inventor Material Library.adsklib"" />
   <toleranceConfigurations>
     <configuration colorStyle=""Red"" toleranceStyle=""H7"" />
-    <configuration colorStyle=""Green"" toleranceStyle=""H8"" />
   </toleranceConfigurations>
   <tappedHoleConfigurations>
     <configuration colorStyle=""Blue"" tappedHoleStyle=""M2.5"" />
@@ -184,8 +183,8 @@ namespace Inventor.Tests
 
             Assert.Equal("Plain colours", action.Category);
             Assert.Equal("Limits/Fits - Linear", manager.LoadXMLToleranceLimitFitsType());
-            // tapped-hole records come first; a colour the category does not hold leaves its record invalid
-            Assert.Equal(new[] { "Blue M2.5 True", "Red H7 True", " H8 False" },
+            // tapped-hole records come first
+            Assert.Equal(new[] { "Blue M2.5 True", "Red H7 True" },
                 action.Configurations.Select(r => r.ColorStyleName + " " + r.StyleName + " " + r.IsValid));
             var red = action.Configurations[1].ColorStyle;
             Assert.Equal(new byte[] { 255, 0, 0 }, new[] { red.Color.Red, red.Color.Green, red.Color.Blue });

@@ -34,16 +34,13 @@ namespace Hole.Color.Inv.Actions
 			}
 
             InventorDocument oTinCore = InventorDataManager.ReadInventorStructure();
-            if (oTinCore == null)
-                return;
 
             StandardAddInServer._logger.Info("set color to holes for all ToleranceConfigurationRecords");
             // All tolerance records are applied before any tapped-hole record. Where both match a
-            // hole, the tapped-hole colour is applied last. As in the dialogs, invalid records
-            // (colour or style not found) are left out.
+            // hole, the tapped-hole colour is applied last.
             foreach (ConfigurationRecord record in _configurations)
             {
-                if (!(record is ToleranceConfigurationRecord) || !record.IsValid)
+                if (!(record is ToleranceConfigurationRecord))
                     continue;
 
                 oTinCore.SetColorToHoles(record, _category, _addIn.InventorApplication);
@@ -52,7 +49,7 @@ namespace Hole.Color.Inv.Actions
             StandardAddInServer._logger.Info("set color to holes for all TappedHoleConfigurationRecords");
             foreach (ConfigurationRecord record in _configurations)
             {
-                if (!(record is TappedHoleConfigurationRecord) || !record.IsValid)
+                if (!(record is TappedHoleConfigurationRecord))
                     continue;
 
                 oTinCore.SetColorToHoles(record, _category, _addIn.InventorApplication);

@@ -10,9 +10,9 @@ namespace Inventor
         kAssemblyComponentDefinitionObject,
         kWeldmentComponentDefinitionObject,
         kSheetMetalComponentDefinitionObject,
-        kCircularPatternFeatureObject = 83909632,
-        kHoleFeatureObject = 83912192,
-        kMirrorFeatureObject = 83913216,
-        kRectangularPatternFeatureObject = 83913728,
+        kCircularPatternFeatureObject,
+        kHoleFeatureObject,
+        kMirrorFeatureObject,
+        kRectangularPatternFeatureObject,
     }
 }

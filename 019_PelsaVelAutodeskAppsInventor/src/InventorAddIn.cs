@@ -318,9 +318,8 @@ namespace PelsaVel.Autodesk.Apps.Inventor
             {
                 AppLicenseManager.ShowTrialInfo(trialLicense, AppDisplayName, this, InventorVersion);
             }
-            // Commands are disabled only when a trial exists and is no longer valid. With no trial
-            // at all, command state is left unchanged.
-            if (trialLicense != null && !trialLicense.IsValid)
+            // Commands are disabled when there is no trial or it is no longer valid.
+            if (trialLicense == null || !trialLicense.IsValid)
             {
                 EnableCommands(enable: false);
             }

@@ -102,9 +102,11 @@ namespace Inventor.Tests
             Assert.True(command.ButtonDefinition.Enabled);
             Assert.False(about.ButtonDefinition.Enabled);
 
-            // the service refuses the trial too: no trial, so the commands stay as they are
+            // the service refuses the trial too: with no valid trial the job commands are disabled
+            about.IsLicensed = true;
             addIn.LicenseWasDeactivated();
-            Assert.True(command.ButtonDefinition.Enabled);
+            Assert.False(command.ButtonDefinition.Enabled);
+            Assert.True(about.ButtonDefinition.Enabled);
         }
 
         [Fact]

@@ -89,7 +89,7 @@ namespace Inventor.Tests
         /// Fires the rename button; while the dialog is shown, user works it. Returns when the
         /// dialog has closed.
         /// </summary>
-        private void FireRename(Action<Form> user)
+        private void FireRename(Action<Form> user, bool again = false)
         {
             Exception failure = null;
             EventHandler onIdle = null;
@@ -104,9 +104,13 @@ namespace Inventor.Tests
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             // The command's dialog as Start makes it; Mono's ListBox refuses a DataSource while its
             // SelectionMode is None, as the new-names list has it.
-            var renameDialog = new ZALTERODlgRenameOptions(_command.AddIn);
-            Find<ListBox>(renameDialog, "listBox_FileNames_New").SelectionMode = SelectionMode.One;
-            typeof(RenameCommand).GetField("_actionDlg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_command, renameDialog);
+            // A later start keeps the dialog of the first, as the command does.
+            if (!again)
+            {
+                var renameDialog = new ZALTERODlgRenameOptions(_command.AddIn);
+                Find<ListBox>(renameDialog, "listBox_FileNames_New").SelectionMode = SelectionMode.One;
+                typeof(RenameCommand).GetField("_actionDlg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_command, renameDialog);
+            }
             System.Windows.Forms.Application.Idle += onIdle;
             _application.Button("UICADsysRename").Execute();
             if (failure != null) throw new Exception("in the dialog", failure);
@@ -142,6 +146,30 @@ namespace Inventor.Tests
             Assert.Equal("Plate_new", ((Document)_application.Documents.Open(In("new", "Plate_new.ipt"))).PropertySets["Design Tracking Properties"]["Part Number"].Value);
             Assert.False(System.IO.File.Exists(In("new", "Bolt.ipt")));
             Assert.False(_command.IsRunning);
+        }
+
+        [Fact]
+        public void ASecondStartOnAnotherAssemblyRenamesItsModelsWithTheKeptPathAndRules()
+        {
+            var lid = Add(new StubPartDocument(_application, Path.Combine(_dir, "CDLid.ipt")));
+            var box = Add(new StubAssemblyDocument(_application, Path.Combine(_dir, "CDBox.iam")));
+            Occurrences(box).Add(lid);
+            lid.Save();
+            box.Save();
+            ((StubDocument)_application.Documents.Open(In("ABTop.iam"))).Activate();
+            FireRename(dialog =>
+            {
+                Find<TextBox>(dialog, "textBox_NewPath").Text = In("new");
+                Find<TextBox>(dialog, "textBox_AttachBack").Text = "_new";
+                Find<Button>(dialog, "button_OK").PerformClick();
+            });
+            box.Activate();
+
+            FireRename(dialog => Find<Button>(dialog, "button_OK").PerformClick(), again: true);
+
+            Assert.True(System.IO.File.Exists(In("new", "CDLid_new.ipt")));
+            Assert.Equal(new[] { "references " + In("new", "CDLid_new.ipt") }, Lines(In("new", "CDBox_new.iam")));
+            Assert.False(System.IO.File.Exists(In("new", "CDLid.ipt")));
         }
 
         [Fact]

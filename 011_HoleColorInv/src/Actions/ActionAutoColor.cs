@@ -34,6 +34,7 @@ namespace Hole.Color.Inv.Actions
 			}
 
             InventorDocument oTinCore = InventorDataManager.ReadInventorStructure();
+            if (oTinCore == null) return;
 
             StandardAddInServer._logger.Info("set color to holes for all ToleranceConfigurationRecords");
             // All tolerance records are applied before any tapped-hole record. Where both match a

@@ -149,12 +149,11 @@ namespace Rename.Structures.Inv
                 listBox_FileNames_New.DataSource = _cListBoxFileMemberNew;
                 listBox_FileNames_New.DisplayMember = "DisplayName";
                 listBox_FileNames_New.ValueMember = "Id";
-                // If a target path or some rules already exist, the new names are rebuilt at once.
-                // Otherwise the check boxes are only filled from each document's ShouldRename.
+                // The check boxes are filled from each document's ShouldRename. If a target path or
+                // some rules already exist, the new names are rebuilt at once.
+                UpdateAllCheckboxes();
                 if (!string.IsNullOrEmpty(textBox_NewPath.Text) || _cListBoxEntryMember.Count > 0)
                     Changed();
-                else
-                    UpdateAllCheckboxes();
                 // This pushes each list check state back into its document, so the documents and
                 // the list agree after the rebind.
                 SetCheckedUncheckedtoDocuments();

@@ -130,6 +130,7 @@ namespace Show.References.Inv
             _acLayoutAlgorithmTypes.Add(new ZALTEROLayoutAlgorithmType("LinLog", Resources.LinLog));
             _acLayoutAlgorithmTypes.Add(new ZALTEROLayoutAlgorithmType("CompoundFDP", Resources.CompoundFDP));
             _acLayoutAlgorithmTypes.Add(new ZALTEROLayoutAlgorithmType("KK", Resources.KK));
+            LayoutAlgorithmType = Resources.Tree;
             
 
             _cCont = new ZALTEROContainerForWPF(_addIn, this);

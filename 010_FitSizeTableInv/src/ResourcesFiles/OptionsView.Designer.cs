@@ -59,7 +59,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to Preset for new position unknown.
         /// </summary>
-        internal static string CheckboxOldPosition {
+        public static string CheckboxOldPosition {
             get {
                 return ResourceManager.GetString("CheckboxOldPosition", resourceCulture);
             }
@@ -68,7 +68,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to Refresh new table position after save document..
         /// </summary>
-        internal static string CheckboxRefreshBySaveEvent {
+        public static string CheckboxRefreshBySaveEvent {
             get {
                 return ResourceManager.GetString("CheckboxRefreshBySaveEvent", resourceCulture);
             }
@@ -77,7 +77,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to Table position.
         /// </summary>
-        internal static string GroupPosition {
+        public static string GroupPosition {
             get {
                 return ResourceManager.GetString("GroupPosition", resourceCulture);
             }
@@ -86,7 +86,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to Table sort.
         /// </summary>
-        internal static string GroupSort {
+        public static string GroupSort {
             get {
                 return ResourceManager.GetString("GroupSort", resourceCulture);
             }
@@ -95,7 +95,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to Offset.
         /// </summary>
-        internal static string LabelOffset {
+        public static string LabelOffset {
             get {
                 return ResourceManager.GetString("LabelOffset", resourceCulture);
             }
@@ -104,7 +104,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to x:.
         /// </summary>
-        internal static string LabelOffsetX {
+        public static string LabelOffsetX {
             get {
                 return ResourceManager.GetString("LabelOffsetX", resourceCulture);
             }
@@ -113,7 +113,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to y:.
         /// </summary>
-        internal static string LabelOffsetY {
+        public static string LabelOffsetY {
             get {
                 return ResourceManager.GetString("LabelOffsetY", resourceCulture);
             }
@@ -122,7 +122,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to Table position:.
         /// </summary>
-        internal static string LabelPosition {
+        public static string LabelPosition {
             get {
                 return ResourceManager.GetString("LabelPosition", resourceCulture);
             }
@@ -131,7 +131,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to Options.
         /// </summary>
-        internal static string OptionsWindow {
+        public static string OptionsWindow {
             get {
                 return ResourceManager.GetString("OptionsWindow", resourceCulture);
             }
@@ -140,7 +140,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to left down.
         /// </summary>
-        internal static string RadioLeftDown {
+        public static string RadioLeftDown {
             get {
                 return ResourceManager.GetString("RadioLeftDown", resourceCulture);
             }
@@ -149,7 +149,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to left up.
         /// </summary>
-        internal static string RadioLeftUp {
+        public static string RadioLeftUp {
             get {
                 return ResourceManager.GetString("RadioLeftUp", resourceCulture);
             }
@@ -158,7 +158,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to right down.
         /// </summary>
-        internal static string RadioRightDown {
+        public static string RadioRightDown {
             get {
                 return ResourceManager.GetString("RadioRightDown", resourceCulture);
             }
@@ -167,7 +167,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to right up.
         /// </summary>
-        internal static string RadioRightUp {
+        public static string RadioRightUp {
             get {
                 return ResourceManager.GetString("RadioRightUp", resourceCulture);
             }
@@ -176,7 +176,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to Ascending.
         /// </summary>
-        internal static string RadioSortAscending {
+        public static string RadioSortAscending {
             get {
                 return ResourceManager.GetString("RadioSortAscending", resourceCulture);
             }
@@ -185,7 +185,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to Descending.
         /// </summary>
-        internal static string RadioSortDescending {
+        public static string RadioSortDescending {
             get {
                 return ResourceManager.GetString("RadioSortDescending", resourceCulture);
             }
@@ -194,7 +194,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to 1. Sort:.
         /// </summary>
-        internal static string TextBlockSort1 {
+        public static string TextBlockSort1 {
             get {
                 return ResourceManager.GetString("TextBlockSort1", resourceCulture);
             }
@@ -203,7 +203,7 @@ namespace FitSize.Table.Inv.ResourcesFiles {
         /// <summary>
         ///   Looks up a localized string similar to 2. Sort:.
         /// </summary>
-        internal static string TextBlockSort2 {
+        public static string TextBlockSort2 {
             get {
                 return ResourceManager.GetString("TextBlockSort2", resourceCulture);
             }

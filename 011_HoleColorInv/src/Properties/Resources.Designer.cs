@@ -192,7 +192,7 @@ namespace Hole.Color.Inv.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Hole Color.
         /// </summary>
-        internal static string Name {
+        public static string Name {
             get {
                 return ResourceManager.GetString("Name", resourceCulture);
             }
@@ -201,7 +201,7 @@ namespace Hole.Color.Inv.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Assign tolerances.
         /// </summary>
-        internal static string NameAssignTolerances {
+        public static string NameAssignTolerances {
             get {
                 return ResourceManager.GetString("NameAssignTolerances", resourceCulture);
             }
@@ -210,7 +210,7 @@ namespace Hole.Color.Inv.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Define configurations.
         /// </summary>
-        internal static string NameDefine {
+        public static string NameDefine {
             get {
                 return ResourceManager.GetString("NameDefine", resourceCulture);
             }

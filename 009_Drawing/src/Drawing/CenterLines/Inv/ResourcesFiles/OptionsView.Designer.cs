@@ -60,7 +60,7 @@ namespace Drawing.CenterLines.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Draw center lines in all existing sheets of the document ähnelt.
         /// </summary>
-        internal static string TCenterLinesInAllSheets {
+        public static string TCenterLinesInAllSheets {
             get {
                 return ResourceManager.GetString("TCenterLinesInAllSheets", resourceCulture);
             }
@@ -69,7 +69,7 @@ namespace Drawing.CenterLines.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Automaticly create center lines in all sheets when opening document ähnelt.
         /// </summary>
-        internal static string TCenterLinesWhenSaving {
+        public static string TCenterLinesWhenSaving {
             get {
                 return ResourceManager.GetString("TCenterLinesWhenSaving", resourceCulture);
             }
@@ -78,7 +78,7 @@ namespace Drawing.CenterLines.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Center Lines ähnelt.
         /// </summary>
-        internal static string TOptionsWindow {
+        public static string TOptionsWindow {
             get {
                 return ResourceManager.GetString("TOptionsWindow", resourceCulture);
             }
@@ -87,7 +87,7 @@ namespace Drawing.CenterLines.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Overwrite existing settings ähnelt.
         /// </summary>
-        internal static string TOverwriteExistingSettings {
+        public static string TOverwriteExistingSettings {
             get {
                 return ResourceManager.GetString("TOverwriteExistingSettings", resourceCulture);
             }

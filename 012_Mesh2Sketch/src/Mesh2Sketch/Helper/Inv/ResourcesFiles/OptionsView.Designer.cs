@@ -59,7 +59,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Grid X ähnelt.
         /// </summary>
-        internal static string CheckboxHor {
+        public static string CheckboxHor {
             get {
                 return ResourceManager.GetString("CheckboxHor", resourceCulture);
             }
@@ -68,7 +68,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Grid Y ähnelt.
         /// </summary>
-        internal static string CheckboxVer {
+        public static string CheckboxVer {
             get {
                 return ResourceManager.GetString("CheckboxVer", resourceCulture);
             }
@@ -77,7 +77,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Notches ähnelt.
         /// </summary>
-        internal static string LabelCountHor {
+        public static string LabelCountHor {
             get {
                 return ResourceManager.GetString("LabelCountHor", resourceCulture);
             }
@@ -86,7 +86,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Notches ähnelt.
         /// </summary>
-        internal static string LabelCountVer {
+        public static string LabelCountVer {
             get {
                 return ResourceManager.GetString("LabelCountVer", resourceCulture);
             }
@@ -95,7 +95,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Cut Grid at axis ähnelt.
         /// </summary>
-        internal static string LabelGridHorOrVer {
+        public static string LabelGridHorOrVer {
             get {
                 return ResourceManager.GetString("LabelGridHorOrVer", resourceCulture);
             }
@@ -104,7 +104,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die When using Generative Patterns ähnelt.
         /// </summary>
-        internal static string LabelHeadlineCut {
+        public static string LabelHeadlineCut {
             get {
                 return ResourceManager.GetString("LabelHeadlineCut", resourceCulture);
             }
@@ -113,7 +113,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Notch width ähnelt.
         /// </summary>
-        internal static string LabelOffsetHor {
+        public static string LabelOffsetHor {
             get {
                 return ResourceManager.GetString("LabelOffsetHor", resourceCulture);
             }
@@ -122,7 +122,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Notch width ähnelt.
         /// </summary>
-        internal static string LabelOffsetVer {
+        public static string LabelOffsetVer {
             get {
                 return ResourceManager.GetString("LabelOffsetVer", resourceCulture);
             }
@@ -131,7 +131,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Options ähnelt.
         /// </summary>
-        internal static string OptionsWindow {
+        public static string OptionsWindow {
             get {
                 return ResourceManager.GetString("OptionsWindow", resourceCulture);
             }
@@ -140,7 +140,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die number ähnelt.
         /// </summary>
-        internal static string RadioCount {
+        public static string RadioCount {
             get {
                 return ResourceManager.GetString("RadioCount", resourceCulture);
             }
@@ -149,7 +149,7 @@ namespace Mesh2Sketch.Helper.Inv.ResourcesFiles {
         /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die value ähnelt.
         /// </summary>
-        internal static string RadioValue {
+        public static string RadioValue {
             get {
                 return ResourceManager.GetString("RadioValue", resourceCulture);
             }

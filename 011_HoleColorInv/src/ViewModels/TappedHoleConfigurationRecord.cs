@@ -6,13 +6,11 @@ namespace Hole.Color.Inv.ViewModels
     public class TappedHoleConfigurationRecord : ConfigurationRecord
     {
         /// <summary>
-        /// Inventor's language, in which the sizes are written.
+        /// The loader hands in Inventor's language; the sizes are compared in it by the actions,
+        /// which read it from the application.
         /// </summary>
-        private readonly string _languageCode;
-
         public TappedHoleConfigurationRecord(string languageCode)
         {
-            _languageCode = languageCode;
         }
 
         public TappedHoleStyle TappedHoleStyle

@@ -46,11 +46,12 @@ namespace Hole.Color.Inv
                 XDocument doc = XDocument.Load(filename);
                 StandardAddInServer._logger.Info("LoadXMLConfigurations called. Filename: " + filename);
 
-                // Only the tolerance list decides emptiness: a file with tapped-hole entries but
-                // an empty or missing tolerance list returns null, not an empty sequence.
+                // A file whose tolerance and tapped-hole lists are both empty or missing returns
+                // null, not an empty sequence.
                 var element = doc.Root.Element("toleranceConfigurations");
+                var tappedElement = doc.Root.Element("tappedHoleConfigurations");
 
-                if (element == null || element.IsEmpty)
+                if ((element == null || element.IsEmpty) && (tappedElement == null || tappedElement.IsEmpty))
                 {
                     return null;
                 }

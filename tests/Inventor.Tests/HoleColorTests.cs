@@ -8,6 +8,7 @@ using PelsaVel.Autodesk.Apps.Inventor;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using HoleColorServer = Hole.Color.Inv.StandardAddInServer;
 using HoleColorSettings = Hole.Color.Inv.Properties.Settings;
@@ -81,12 +82,15 @@ namespace Inventor.Tests
             var addIn = StandIn.Activate<HoleColorServer>(out application);
             application.LanguageCode = "de-DE";
             application.AssetLibraries.Items.Add(Library);
-            // where ConfigurationsManager.GetFilePath looks
-            var file = Path.Combine(HoleColorServer.GetApplicationsPath(), "..", "..", HoleColorSettings.Default.XMLFilePath, "de-DE", HoleColorSettings.Default.XMLFileName);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, Configurations);
+            Directory.CreateDirectory(Path.GetDirectoryName(ConfigurationFile));
+            File.WriteAllText(ConfigurationFile, Configurations);
             return addIn;
         }
+
+        /// <summary>
+        /// Where ConfigurationsManager.GetFilePath looks on a German Inventor.
+        /// </summary>
+        private static string ConfigurationFile => Path.Combine(HoleColorServer.GetApplicationsPath(), "..", "..", HoleColorSettings.Default.XMLFilePath, "de-DE", HoleColorSettings.Default.XMLFileName);
 
         private static StubPartDocument OpenPart(StubApplication application, params object[] features)
         {
@@ -119,10 +123,15 @@ namespace Inventor.Tests
             var pattern = new StubPatternFeature(ObjectTypeEnum.kRectangularPatternFeatureObject, "Pattern1", 2, fitted);
             var circle = new StubPatternFeature(ObjectTypeEnum.kCircularPatternFeatureObject, "Pattern2", 3, plain);
             var mirror = new StubPatternFeature(ObjectTypeEnum.kMirrorFeatureObject, "Mirror1", 1, tapped);
+            var otherFitted = new StubHoleFeature("Hole1", 0.8);
+            otherFitted.HoleDiameter.Tolerance.SetToFits(ToleranceTypeEnum.kLimitsFitsStackedTolerance, "H7", "");
+            var otherPattern = new StubPatternFeature(ObjectTypeEnum.kRectangularPatternFeatureObject, "Pattern1", 2, otherFitted);
             var addIn = Start(out var application);
             var part = new StubPartDocument(application, "/tmp/part.ipt", false, "Generic", fitted, plain, tapped, pattern, circle, mirror);
+            var otherPart = new StubPartDocument(application, "/tmp/other.ipt", false, "Generic", otherFitted, otherPattern);
             var assembly = new StubAssemblyDocument(application, "/tmp/assembly.iam");
             ((StubComponentOccurrences)assembly.ComponentDefinition.Occurrences).Add(part);
+            ((StubComponentOccurrences)assembly.ComponentDefinition.Occurrences).Add(otherPart);
             ((StubDocuments)application.Documents).Add(assembly);
             // as Activate makes the button once the licence is valid
             var command = new AutoColorCommand(addIn);
@@ -139,6 +148,9 @@ namespace Inventor.Tests
             Assert.All(circle.PatternElements.Cast<FeaturePatternElement>().SelectMany(e => e.Faces.Cast<Face>()), f => Assert.Null(f.Appearance));
             // the library's appearances were copied into the part once each
             Assert.Equal(new[] { "Prism-101", "Prism-102" }, part.AppearanceAssets.Cast<Asset>().Select(a => a.Name));
+            // the other part's pattern faces carry that part's own copy
+            Assert.All(otherPattern.PatternElements.Cast<FeaturePatternElement>().SelectMany(e => e.Faces.Cast<Face>()),
+                f => Assert.Same(otherPart.AppearanceAssets.Cast<Asset>().Single(a => a.Name == "Prism-101"), f.Appearance));
             Assert.Equal(1, assembly.UpdateCount);
             Assert.False(command.IsRunning);
         }
@@ -189,6 +201,12 @@ namespace Inventor.Tests
             var red = action.Configurations[1].ColorStyle;
             Assert.Equal(new byte[] { 255, 0, 0 }, new[] { red.Color.Red, red.Color.Green, red.Color.Blue });
             Assert.Equal("de-DE", ((TappedHoleConfigurationRecord)action.Configurations[0]).TappedHoleStyle.Culture);
+
+            // a table of tapped-hole records alone is read as well
+            File.WriteAllText(ConfigurationFile, Regex.Replace(Configurations, "<toleranceConfigurations>.*</toleranceConfigurations>", "<toleranceConfigurations />", RegexOptions.Singleline));
+            action = new TestAction(addIn);
+            Assert.True(action.Load());
+            Assert.Equal(new[] { "Blue M2.5" }, action.Configurations.Select(r => r.ColorStyleName + " " + r.StyleName));
         }
 
         [Fact]

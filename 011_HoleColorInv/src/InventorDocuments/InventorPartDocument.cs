@@ -133,9 +133,9 @@ namespace Hole.Color.Inv.InventorDocuments
                     {
                         foreach (Face face in element.Faces)
                         {
-                            // SetColorToFace stores the resolved asset on colorStyle.Asset. Only
-                            // the first face pays for the lookup or import, and later faces reuse
-                            // it. Its own catch means one failing face does not stop the rest.
+                            // SetColorToFace looks up this document's asset for every face and
+                            // imports it only for the first. Its own catch means one failing face
+                            // does not stop the rest.
                             SetColorToFace(face, colorStyle, categoryName, inventorApplication);
                         }
                     }
@@ -195,16 +195,12 @@ namespace Hole.Color.Inv.InventorDocuments
             {
                 StandardAddInServer._logger.Info($"set color to hole called for hole {hole.Name} of {Document.FullFileName}");
 
-                // get asset, if the document has not any asset import the asset
+                // get the asset of this document, if the document has not any asset import the asset
+                // The style is shared by every document, so its asset is looked up again here.
+                colorStyle.Asset = GetDocumentAsset(colorStyle);
                 if (colorStyle.Asset == null)
                 {
-                    // The asset is cached on the style. Once set, this method and SetColorToFace
-                    // skip both the lookup and the import.
-                    colorStyle.Asset = GetDocumentAsset(colorStyle);
-                    if (colorStyle.Asset == null)
-                    {
-                        colorStyle.Asset = InventorDataManager.ImportAsset(colorStyle.Name, categoryName, inventorApplication, (PartDocument)Document);
-                    }
+                    colorStyle.Asset = InventorDataManager.ImportAsset(colorStyle.Name, categoryName, inventorApplication, (PartDocument)Document);
                 }
 
                 if (colorStyle.Asset == null)
@@ -230,14 +226,11 @@ namespace Hole.Color.Inv.InventorDocuments
             {
                 StandardAddInServer._logger.Info($"set color to face of pattern of {Document.FullFileName}");
 
-                // get asset, if the document has not any asset import the asset
+                // get the asset of this document, if the document has not any asset import the asset
+                colorStyle.Asset = GetDocumentAsset(colorStyle);
                 if (colorStyle.Asset == null)
                 {
-                    colorStyle.Asset = GetDocumentAsset(colorStyle);
-                    if (colorStyle.Asset == null)
-                    {
-                        colorStyle.Asset = InventorDataManager.ImportAsset(colorStyle.Name, categoryName, inventorApplication, (PartDocument)Document);
-                    }
+                    colorStyle.Asset = InventorDataManager.ImportAsset(colorStyle.Name, categoryName, inventorApplication, (PartDocument)Document);
                 }
 
                 if (colorStyle.Asset == null)

@@ -78,6 +78,11 @@ namespace Inventor.Tests
 			var again = StandIn.Activate<StandardAddInServer>(out _);
 			Assert.False(again.ApplSettings.DeleteHelpSketch);
 			Deactivate(again);
+
+			// the same server loaded again makes its icon anew
+			addIn.Activate(new StubApplicationAddInSite(application), false);
+			Assert.NotNull(addIn.AppIcon.ToBitmap());
+			Deactivate(addIn);
 		}
 
 		private static string SettingsFile(StandardAddInServer addIn) => Path.Combine(addIn.AddInDirectory, addIn.AddInName + ".config");

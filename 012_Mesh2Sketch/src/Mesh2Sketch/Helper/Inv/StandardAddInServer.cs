@@ -101,7 +101,7 @@ namespace Mesh2Sketch.Helper.Inv
             }
             catch (Exception e)
             {
-                var sConfigFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + " Mesh2SketchInventor.config";
+                var sConfigFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Mesh2SketchInventor.config");
                 WindowExtensions.ShowError(string.Format(Properties.Resources.WrongConfigFile, sConfigFile), Properties.Resources.Name, e);
                 return;
             }
@@ -157,7 +157,8 @@ namespace Mesh2Sketch.Helper.Inv
         public override void Deactivate()
         {
             //Dispose u. a.
-            _icon32.Dispose();
+            _icon32?.Dispose();
+            _icon32 = null;
 
             //Releasing of external ressources
             AppSettingsProvider.SaveSettings(_applSettings);
@@ -228,7 +229,7 @@ namespace Mesh2Sketch.Helper.Inv
                 {
                     Configuration config = ConfigurationManager.OpenExeConfiguration(System.Reflection.Assembly.GetExecutingAssembly().Location);
                     ApplicationSettingsGroup appSettings = config.GetSectionGroup("applicationSettings") as ApplicationSettingsGroup;
-                    _cSettings = appSettings.Sections["iProp.Def.Inv.Properties.Settings"] as ClientSettingsSection;
+                    _cSettings = appSettings.Sections["Mesh2Sketch.Helper.Inv.Properties.Settings"] as ClientSettingsSection;
                 }
                 catch (Exception)
                 {

@@ -77,11 +77,17 @@ namespace Mesh2Sketch.Helper.Inv.Actions
                 _interaction.SetCursor(CursorTypeEnum.kCursorTypeWindows, 32514);
 
                 StandardAddInServer._logger.Info($"Make called for '{_plane.Name}' and '{_mesh.Parent.Name}'");
-                Make(pBar);
-                StandardAddInServer._logger.Info($"Make finished");
-                _interaction.SetCursor(CursorTypeEnum.kCursorTypeDefault);
-                _addIn.InventorApplication.StatusBarText = "";
-                pBar.Close();
+                try
+                {
+                    Make(pBar);
+                    StandardAddInServer._logger.Info($"Make finished");
+                }
+                finally
+                {
+                    _interaction.SetCursor(CursorTypeEnum.kCursorTypeDefault);
+                    _addIn.InventorApplication.StatusBarText = "";
+                    pBar.Close();
+                }
             }
         }
 
@@ -149,8 +155,9 @@ namespace Mesh2Sketch.Helper.Inv.Actions
             oDataMedium = _addIn.InventorApplication.TransientObjects.CreateDataMedium();
             if (oDataMedium == null) { StandardAddInServer._logger.Error("dataMedium is null!!!"); return false; }
             // GetTempFileName creates an empty ".tmp" file, and swapping the extension gives the
-            // translator a separate ".stl" path to write.
+            // translator a separate ".stl" path to write; the empty file is removed.
             string fileName = Path.GetTempFileName().Replace(".tmp",".stl");
+            File.Delete(Path.ChangeExtension(fileName, ".tmp"));
             string tempPath = Path.GetTempPath();
             // fileName is already a full path, so Path.Combine returns it unchanged and tempPath
             // does not alter the result.

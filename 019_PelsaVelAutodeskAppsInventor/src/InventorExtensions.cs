@@ -45,8 +45,9 @@ namespace PelsaVel.Autodesk.Apps.Inventor
                 case InventorRibbonTab.Tools: return "id_TabTools";
                 case InventorRibbonTab.Model: return "id_TabModel";
                 case InventorRibbonTab.Sketch: return "id_TabSketch";
-                case InventorRibbonTab.GetStarted: return "id_GetStarted";
-                // GetStartedWhatsNew has no mapping and ends up here.
+                // What's New is a panel of the Get Started tab.
+                case InventorRibbonTab.GetStarted:
+                case InventorRibbonTab.GetStartedWhatsNew: return "id_GetStarted";
                 default: throw new NotSupportedException("unsupported ribbon tab: " + ribbonTab.ToString());
             }
         }

@@ -11,7 +11,7 @@ namespace PelsaVel.Autodesk.Apps.Inventor
         Sketch = 3,
         GetStarted = 4,
         /// <summary>
-        /// Has no tab name in GetRibbonTabName, which throws NotSupportedException for it.
+        /// The Get Started tab, where Inventor shows what is new.
         /// </summary>
         GetStartedWhatsNew = 5,
         /// <summary>

@@ -23,8 +23,11 @@ namespace PelsaVel.Autodesk.Apps.Inventor
             }
 
             // The icon is converted to a bitmap first, so the bitmap overload's conversion path
-            // applies.
-            return ToIPictureDisp(icon.ToBitmap());
+            // applies; the picture holds its own copy, so the bitmap is released.
+            using (Bitmap bitmap = icon.ToBitmap())
+            {
+                return ToIPictureDisp(bitmap);
+            }
         }
 
         /// <summary>

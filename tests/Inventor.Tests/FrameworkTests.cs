@@ -117,7 +117,7 @@ namespace Inventor.Tests
             {
                 Assert.NotNull(application.Ribbon(ribbon.GetRibbonName()));
             }
-            Assert.Throws<NotSupportedException>(() => InventorRibbonTab.GetStartedWhatsNew.GetRibbonTabName());
+            Assert.Equal("id_GetStarted", InventorRibbonTab.GetStartedWhatsNew.GetRibbonTabName());
         }
     }
 }

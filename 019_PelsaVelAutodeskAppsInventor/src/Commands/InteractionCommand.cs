@@ -34,9 +34,10 @@ namespace PelsaVel.Autodesk.Apps.Inventor.Commands
             }
             catch (Exception ex)
             {
-                // An interaction that fails to start is reported, but the command is still marked
+                // An interaction that fails to start is reported, and the command is not marked
                 // running.
                 MessageBox.Show(ex.Message);
+                return;
             }
 
             base.Start();

@@ -152,10 +152,11 @@ namespace FitSize.Table.Inv
                     return;
                 }
 
-                foreach (Inventor.Row r in table.Rows)
+                foreach (Inventor.Row r in table.Rows.Cast<Inventor.Row>().ToList())
                 {
                     // Every visible row is removed and only the marker row stays, so the table is
-                    // refilled from scratch.
+                    // refilled from scratch. The rows are walked as a copy, since deleting shifts
+                    // the live collection.
                     if (r[1].Value != _T_Table_Ident)
                         r.Delete();
                 }

@@ -50,7 +50,7 @@ namespace FitSize.Table.Inv.Commands
             if (doc is DrawingDocument)
             {
                 // True updates the table on every sheet of the drawing.
-                tableAction.CreateOrUpdate((DrawingDocument)doc, true);
+                tableAction.CreateOrUpdate((DrawingDocument)doc, bForAllSheets);
             }
         }
     }

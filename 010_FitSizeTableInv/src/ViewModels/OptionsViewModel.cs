@@ -212,8 +212,11 @@ namespace FitSize.Table.Inv.ViewModels
                         _combo2Enabled = false;
                     }
 
-                    // The field is assigned directly and no change notification is raised.
+                    // The field is assigned directly; the second sort and its combo are told
+                    // of the change they may have had.
                     _sort1 = value;
+                    OnPropertyChanged(nameof(Sort2));
+                    OnPropertyChanged(nameof(Combo2Enabled));
                 }
             }
         }

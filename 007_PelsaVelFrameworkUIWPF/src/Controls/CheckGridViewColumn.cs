@@ -165,6 +165,8 @@ namespace PelsaVel.Framework.UI.WPF.Controls
 
                     // This path is resolved against each row's item.
                     cellTemplateContent.SetBinding(CheckBox.IsCheckedProperty, new Binding(column.DisplayMemberPath));
+                    // A row's click changes the sum the header shows.
+                    cellTemplateContent.AddHandler(CheckBox.ClickEvent, new RoutedEventHandler((s, a) => column.OnPropertyChanged(new PropertyChangedEventArgs(nameof(AllItemsChecked)))));
 
                     cellTemplate.VisualTree = cellTemplateContent;
 

@@ -123,9 +123,9 @@ namespace PelsaVel.Framework.UI.WPF.Controls
                     if (newItemType.IsAbstract)
                         throw new InvalidOperationException("Could not infer Type of new Item through ItemsSource. Specify NewItem.");
 
-                    //for string generate null as value
+                    //for string generate an empty string as value
                     if (newItemType == typeof(string))
-                        newItem = () => null;
+                        newItem = () => string.Empty;
                     else
                         newItem = () => Activator.CreateInstance(newItemType);
                 }
@@ -135,8 +135,8 @@ namespace PelsaVel.Framework.UI.WPF.Controls
                 { throw new InvalidOperationException("Could not infer Type of new Item through ItemsSource. Specify NewItem.", ex); }
 
 
-            // A null result adds nothing, and that is always so for string items. Other inferred
-            // types need a public parameterless constructor for Activator.
+            // A null result adds nothing. Other inferred types need a public parameterless
+            // constructor for Activator.
             object newItemValue = newItem();
 
             if (newItemValue != null)

@@ -59,8 +59,9 @@ namespace PelsaVel.Framework.UI.WPF.Controls
             get 
             {
                 // Filter entries alternate label and pattern, so the odd indices hold the
-                // patterns. Example: "Text (*.txt)|*.txt|All (*.*)|*.*" yields "*.txt" and "*.*".
-                return FileDialogFilter.Split('|').Where((string ext, int i) => i % 2 == 1);
+                // patterns, each of which may list several separated by ';'. Example:
+                // "Text (*.txt)|*.txt|Images|*.png;*.jpg" yields "*.txt", "*.png" and "*.jpg".
+                return FileDialogFilter.Split('|').Where((string ext, int i) => i % 2 == 1).SelectMany(ext => ext.Split(';'));
             }
         }
         [Description("Label of the Browse Button"), Category("Common")]
@@ -182,10 +183,10 @@ namespace PelsaVel.Framework.UI.WPF.Controls
 
         /// <summary>
         /// A new command is built on each read. The dialog opens in the folder of the current text,
-        /// or in its own default when the text is blank. Text changes only when the dialog is
+        /// or in its own default when the text is blank or no path. Text changes only when the dialog is
         /// confirmed.
         /// </summary>
-        public ICommand BrowseCommand { get { return new DelegateCommand(() => { FileDialog fd = new FileDialogType(); fd.Title = DialogTitle; fd.Filter = FileDialogFilter; fd.InitialDirectory = String.IsNullOrWhiteSpace(Text) ? "" : System.IO.Path.GetDirectoryName(Text); if (fd.ShowDialog() == true) { Text = fd.FileName; } }); } }
+        public ICommand BrowseCommand { get { return new DelegateCommand(() => { FileDialog fd = new FileDialogType(); fd.Title = DialogTitle; fd.Filter = FileDialogFilter; fd.InitialDirectory = String.IsNullOrWhiteSpace(Text) || Text.IndexOfAny(System.IO.Path.GetInvalidPathChars()) >= 0 ? "" : System.IO.Path.GetDirectoryName(Text); if (fd.ShowDialog() == true) { Text = fd.FileName; } }); } }
 
         #endregion Commands
 

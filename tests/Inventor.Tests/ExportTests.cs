@@ -82,6 +82,8 @@ namespace Inventor.Tests
                 Assert.Equal(new[] { 2, 6 }, pictures.Select(p => p.From.Row));
                 Assert.All(pictures, p => Assert.Equal(0, p.From.Column));
             }
+            // The PDF shows the exported parts lists, not the blank template.
+            Assert.Contains("Bolt", File.ReadAllText(template + ".pdf"));
         }
 
         [Fact]
@@ -109,6 +111,42 @@ namespace Inventor.Tests
             {
                 Assert.Equal("Bolt", package.Workbook.Worksheets[1].Cells["C3"].Text);
             }
+        }
+
+        [Fact]
+        public void AnExistingNameTypedAfterBrowsingIsOverwrittenOnlyWhenTheUserSaysYes()
+        {
+            var typed = Path.Combine(_dir, "Typed.xlsx");
+            File.WriteAllText(typed, "old");
+            _application.FileDialogChoices.Enqueue(Path.Combine(_dir, "Chosen.xlsx"));
+            var dialog = OpenDialog();
+            Button(dialog, "BUTTON_TARGET").PerformClick();
+            var box = dialog.Controls.Find("TEXT_TARGET", true)[0];
+            box.Text = typed;
+            typeof(CSBOMExportDialog).GetMethod("TEXT_TARGET_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { box, EventArgs.Empty });
+            // The overwrite question is a modal message box: answer No when it shows.
+            var asked = false;
+            EventHandler onIdle = (s, e) =>
+            {
+                var question = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != dialog && f.Modal);
+                if (question != null)
+                {
+                    asked = true;
+                    question.DialogResult = DialogResult.No;
+                }
+            };
+            System.Windows.Forms.Application.Idle += onIdle;
+            try
+            {
+                Button(dialog, "BUTTON_EXPORT").PerformClick();
+            }
+            finally
+            {
+                System.Windows.Forms.Application.Idle -= onIdle;
+            }
+
+            Assert.True(asked);
+            Assert.Equal("old", File.ReadAllText(typed));
         }
 
         [Fact]

@@ -113,6 +113,7 @@ namespace BOM.Thumb_Export.Inv
 			{
 				if (System.IO.Directory.Exists(sDir))							// Directory exists?
 				{
+					_exportFileChanged &= TEXT_TARGET.Text == _sTargetFileName;	// A typed name gets the overwrite question
 					_sTargetFileName = TEXT_TARGET.Text;						// Set new target file
 					// Only the folder is remembered. The file name is rebuilt from the drawing at
 					// the next start.

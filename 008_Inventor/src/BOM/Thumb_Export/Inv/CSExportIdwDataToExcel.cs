@@ -93,11 +93,11 @@ namespace BOM.Thumb_Export.Inv
                 rEcel.GenerateExcelOutput(sTargetFileName, "", rExcelTable);
 
                 Excel.Application rExcelApp = new Excel.ApplicationClass();
-                // An empty template name skips the PDF. The PDF is named after the template file,
-                // not the target, with ".pdf" appended, so "T.xlsx" becomes "T.xlsx.pdf".
+                // An empty template name skips the PDF. The PDF shows the target workbook but is
+                // named after the template file with ".pdf" appended, so "T.xlsx" becomes "T.xlsx.pdf".
                 if (!string.IsNullOrEmpty(sTemplateFileName))
                 {
-                    Excel.Workbook wb = rExcelApp.Workbooks.Open(sTemplateFileName);
+                    Excel.Workbook wb = rExcelApp.Workbooks.Open(sTargetFileName);
                     wb.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, sTemplateFileName+".pdf");
                 }
 

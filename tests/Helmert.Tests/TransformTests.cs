@@ -133,6 +133,14 @@ namespace Helmert.Tests
     }
 
     [Fact]
+    public void Report_format_leaves_the_current_culture_as_it_was()
+    {
+      var digits = CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalDigits;
+      Assert.Equal(digits + 3, TransformableObject<Line>.GetReportFormat(digits + 3).NumberFormat.NumberDecimalDigits);
+      Assert.Equal(digits, CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalDigits);
+    }
+
+    [Fact]
     public void One_pair_gives_invalid_parameters()
     {
       var tp = Pairs(new Point3d(1, 1, 0)).CalculateHelmertTp(Dimensions.D2, true);

@@ -51,9 +51,8 @@ namespace Helmert.Data.TransformableObjects
     }
     public static System.Globalization.CultureInfo GetReportFormat(int numberDecimalDigits)
     {
-      // This changes the number format of the current UI culture object in place rather than a
-      // copy.
-      System.Globalization.CultureInfo result = System.Globalization.CultureInfo.CurrentUICulture;
+      // Changes the number format of a copy, so the current UI culture stays as it was.
+      System.Globalization.CultureInfo result = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.CurrentUICulture.Clone();
       result.NumberFormat.NumberDecimalDigits = numberDecimalDigits;
       return result;
     }

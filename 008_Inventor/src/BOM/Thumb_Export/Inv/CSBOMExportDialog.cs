@@ -302,7 +302,7 @@ namespace BOM.Thumb_Export.Inv
 				Inventor.FileDialog oFileDialog;
 				_addIn.InventorApplication.CreateFileDialog(out oFileDialog);
 
-				oFileDialog.Filter = Inv.Properties.Resources.ExcelFiles + " (*.xls;*.xlsx)|*xls;*.xlsx|All files (*.*)|*.*";
+				oFileDialog.Filter = Inv.Properties.Resources.ExcelFiles + " (*.xls;*.xlsx)|*.xls;*.xlsx|All files (*.*)|*.*";
 				oFileDialog.FilterIndex = 1;
 				oFileDialog.DialogTitle = Inv.Properties.Resources.SelectExcelTrgFile;
 				oFileDialog.InitialDirectory = System.IO.Path.GetDirectoryName(_sTargetFileName);

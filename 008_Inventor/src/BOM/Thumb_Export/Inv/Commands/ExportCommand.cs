@@ -27,11 +27,14 @@ namespace BOM.Thumb_Export.Inv.Commands
 
             StandardAddInServer._logger.Info("Creating dialog starts.");
             CSBOMExportDialog rDlg = new CSBOMExportDialog(AddIn);
-            // Show is modeless and returns at once, so Stop runs while the dialog is still open.
-            rDlg.Show();
-            StandardAddInServer._logger.Info("Dialog closed.");
+            // Show is modeless and returns at once, so the command stops when the dialog closes.
+            rDlg.FormClosed += (s, e) =>
+            {
+                StandardAddInServer._logger.Info("Dialog closed.");
 
-            Stop();
+                Stop();
+            };
+            rDlg.Show();
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Toolbox.Inv
 
 		/// <summary>
 		/// Loaded once on the first licensed-or-not activation after the version check and shared
-		/// by all instances; disposed in Deactivate.
+		/// by all instances; disposed and cleared in Deactivate.
 		/// </summary>
 		private static Icon _icon32 = null;
 
@@ -174,6 +174,7 @@ namespace Toolbox.Inv
 		public override void Deactivate()
 		{
 			_icon32?.Dispose();
+			_icon32 = null;
 
 			UserInterfaceManager man = InventorApplication.UserInterfaceManager;
 			foreach (Ribbon ribbon in man.Ribbons) {

@@ -193,8 +193,9 @@ namespace BOM.Thumb_Export.Inv
         /// </summary>
         public override void Deactivate()
         {
-            // The icon field is not set to null after disposal.
+            // The icon field is static: cleared, so the next Activate loads the icon again.
             _icon32?.Dispose();
+            _icon32 = null;
 
             base.Deactivate();
         }

@@ -49,10 +49,11 @@ namespace PelsaVel.LoggerConfiguration
                     }
 
                     NLog.LogManager.ReconfigExistingLoggers();
-                    // Lowers or raises the global threshold to the lowest level in this file's
-                    // rules alone. An empty rule list or a rule with no levels makes Min throw,
-                    // and the catch below then drops that after loggers were already reconfigured.
-                    NLog.LogManager.GlobalThreshold = NLog.LogLevel.FromOrdinal(config.LoggingRules.Min(r => r.Levels.Min(l => l.Ordinal)));
+                    // Only ever lowers the global threshold, to the lowest level in this file's
+                    // rules, so other plug-ins keep their lower levels. An empty rule list or a rule
+                    // with no levels makes Min throw, and the catch below then drops that after
+                    // loggers were already reconfigured.
+                    NLog.LogManager.GlobalThreshold = NLog.LogLevel.FromOrdinal(Math.Min(NLog.LogManager.GlobalThreshold.Ordinal, config.LoggingRules.Min(r => r.Levels.Min(l => l.Ordinal))));
 
                 }
                 catch (Exception)

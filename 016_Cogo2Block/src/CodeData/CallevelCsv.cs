@@ -22,10 +22,10 @@ namespace Cogo2Block.CodeData {
         /// The first line is a header and is skipped. Each data line holds five semicolon-separated
         /// fields, and the fifth must be an integer. Fields beyond five are ignored. The counter
         /// matches file line numbers, so the first data line is 2. A badly formatted or short line
-        /// is reported and skipped. Any other exception stops the read.
+        /// is reported and skipped. Any other exception stops the read and closes the file.
         /// </summary>
         public void open() {
-            StreamReader sr = new StreamReader(path);
+            using StreamReader sr = new StreamReader(path);
             sr.ReadLine();
             string tmpLine = sr.ReadLine();
             int i = 1;

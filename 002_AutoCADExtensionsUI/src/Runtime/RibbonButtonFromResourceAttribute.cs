@@ -54,7 +54,8 @@ namespace AutoCAD.Extensions.UI.Runtime
 
         public override Uri GetHelpSource()
         {
-            var source = getResourceString(HelpSourceKey);
+            // No fallback to the key: a key is no URI.
+            var source = string.IsNullOrEmpty(HelpSourceKey) ? null : RibbonResources.GetString(HelpSourceKey);
             if (string.IsNullOrEmpty(source))
                 return null;
 

@@ -69,7 +69,7 @@ namespace AutoCAD.Extensions.UI.Utilities
             var resourceNames = assembly.GetManifestResourceNames();
 
             var requiredResName = "." + (string.IsNullOrEmpty(Resource) ? componentName.ToLowerInvariant() : Resource.ToLowerInvariant());
-            var resName = resourceNames.FirstOrDefault(n => n.ToLowerInvariant().Contains(requiredResName));
+            var resName = resourceNames.FirstOrDefault(n => n.ToLowerInvariant().EndsWith(requiredResName + ".resources"));
             if (resName == null)
             {
                 resName = resourceNames.FirstOrDefault(n => n.EndsWith("Properties.Resources.resources"));

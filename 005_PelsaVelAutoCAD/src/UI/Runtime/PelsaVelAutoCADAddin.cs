@@ -37,7 +37,8 @@ namespace PelsaVel.AutoCAD.UI.Runtime
                 Logger = this.Logger
             };
             // Uses the icon of the add-in's assembly file as the logo shown in the about dialog.
-            AppLogo = Icon.ExtractAssociatedIcon(this.AddinAssembly.Location).ToImageSource();
+            using (Icon icon = Icon.ExtractAssociatedIcon(this.AddinAssembly.Location))
+                AppLogo = icon.ToImageSource();
         }
 
         /// <inheritdoc/>

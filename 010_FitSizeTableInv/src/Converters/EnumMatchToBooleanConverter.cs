@@ -42,17 +42,17 @@ namespace FitSize.Table.Inv.Converters
         /// <returns></returns>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Returning null when unchecked, instead of a value, stops the deselected radio button
-            // from overwriting the source.
+            // Returning Binding.DoNothing when unchecked, instead of a value, stops the deselected
+            // radio button from overwriting the source.
             if (value == null || parameter == null)
-                return null;
+                return Binding.DoNothing;
 
             bool useValue = (bool)value;
             string targetValue = parameter.ToString();
 
             if (useValue)
                 return Enum.Parse(targetType, targetValue);
-            return null;
+            return Binding.DoNothing;
         }
 
         #endregion

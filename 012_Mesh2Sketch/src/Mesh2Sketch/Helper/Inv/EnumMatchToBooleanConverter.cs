@@ -22,16 +22,16 @@ namespace Mesh2Sketch.Helper.Inv
         ///<summary> convert back is for knowing what option the user checked </summary>
         public object ConvertBack(object value, System.Type targetType, object parameter, CultureInfo culture)
         {
-            if (value == null || parameter == null) return null;
+            if (value == null || parameter == null) return Binding.DoNothing;
 
             bool useValue = (bool)value;
             string targetValue = parameter.ToString();
-            // Only a checked button writes back; an unchecked one returns null, and the parameter
-            // must name a member of the target enum or Parse throws.
+            // Only a checked button writes back; an unchecked one leaves the source unchanged, and
+            // the parameter must name a member of the target enum or Parse throws.
             if (useValue)
                 return System.Enum.Parse(targetType, targetValue);
             else
-                return null;
+                return Binding.DoNothing;
         }
     }
 }

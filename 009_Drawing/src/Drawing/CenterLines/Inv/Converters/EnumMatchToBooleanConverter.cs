@@ -29,18 +29,18 @@ namespace Drawing.CenterLines.Inv.Converters
             MessageId = "System.Enum.Parse(System.Type,System.String)")]
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Returning null leaves the source unchanged.
+            // Binding.DoNothing leaves the source unchanged (an enum source cannot take null).
             if (value == null || parameter == null)
-                return null;
+                return Binding.DoNothing;
 
             bool useValue = (bool)value;
             string targetValue = parameter.ToString();
-            // Only a checked control writes its enum member back. An unchecked one returns null,
-            // so clearing one option never overwrites the value set by another.
+            // Only a checked control writes its enum member back. An unchecked one returns
+            // Binding.DoNothing, so clearing one option never overwrites the value set by another.
             if (useValue)
                 return Enum.Parse(targetType, targetValue);
 
-            return null;
+            return Binding.DoNothing;
         }
 
         #endregion

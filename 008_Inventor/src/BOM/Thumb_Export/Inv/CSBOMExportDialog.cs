@@ -113,6 +113,7 @@ namespace BOM.Thumb_Export.Inv
 			{
 				if (System.IO.Directory.Exists(sDir))							// Directory exists?
 				{
+					_exportFileChanged &= TEXT_TARGET.Text == _sTargetFileName;	// A typed name gets the overwrite question
 					_sTargetFileName = TEXT_TARGET.Text;						// Set new target file
 					// Only the folder is remembered. The file name is rebuilt from the drawing at
 					// the next start.
@@ -301,7 +302,7 @@ namespace BOM.Thumb_Export.Inv
 				Inventor.FileDialog oFileDialog;
 				_addIn.InventorApplication.CreateFileDialog(out oFileDialog);
 
-				oFileDialog.Filter = Inv.Properties.Resources.ExcelFiles + " (*.xls;*.xlsx)|*xls;*.xlsx|All files (*.*)|*.*";
+				oFileDialog.Filter = Inv.Properties.Resources.ExcelFiles + " (*.xls;*.xlsx)|*.xls;*.xlsx|All files (*.*)|*.*";
 				oFileDialog.FilterIndex = 1;
 				oFileDialog.DialogTitle = Inv.Properties.Resources.SelectExcelTrgFile;
 				oFileDialog.InitialDirectory = System.IO.Path.GetDirectoryName(_sTargetFileName);

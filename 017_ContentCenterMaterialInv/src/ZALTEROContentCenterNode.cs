@@ -76,10 +76,11 @@ namespace ContentCenter.Material.Inv
     public string GetNewFileName(string sMaterial)
     {
       string sMat = GetMaterial();
-      // The old material is replaced wherever it occurs in the full path, not only in the suffix.
-      // With "Steel" and "Brass", "D:\Steel\M8_Steel.ipt" becomes "D:\Brass\M8_Brass.ipt".
-      if (DocName.Contains(_T_MAT_SEP+sMat))
-        return DocName.Replace(sMat, sMaterial);
+      // The old material is replaced in the file name only, not in its folders. With "Steel" and
+      // "Brass", "D:\Steel\M8_Steel.ipt" becomes "D:\Steel\M8_Brass.ipt".
+      string sFile = System.IO.Path.GetFileName(DocName);
+      if (sFile.Contains(_T_MAT_SEP+sMat))
+        return DocName.Substring(0, DocName.Length - sFile.Length) + sFile.Replace(sMat, sMaterial);
       else
         return DocName.Substring(0, DocName.Length - 4) + _T_MAT_SEP + sMaterial + ".ipt";
     }
@@ -154,7 +155,9 @@ namespace ContentCenter.Material.Inv
           BitmapEncoder enc = new BmpBitmapEncoder();
           enc.Frames.Add(BitmapFrame.Create(bmsrc));
           enc.Save(outStream);
-          bmap = new System.Drawing.Bitmap(outStream);
+          // A Bitmap reads its stream for its whole life, so it is copied before the stream closes.
+          using (System.Drawing.Bitmap cStreamBitmap = new System.Drawing.Bitmap(outStream))
+            bmap = new System.Drawing.Bitmap(cStreamBitmap);
         }
         return bmap;
       }
@@ -218,8 +221,9 @@ namespace ContentCenter.Material.Inv
         string sNewDisplayName = GetNewDisplayName(sNewMaterial);
         
         Application cApp = (Application)_cOcc.Definition.Application;
-        // An existing temp file is reused as is, so its material and display name come from
-        // whichever call wrote it first.
+        // A temp file left by an earlier run or by another part of the same name is removed, so
+        // the copy is always written from this part with the new material.
+        System.IO.File.Delete(sTempFileName);
         if (!System.IO.File.Exists(sTempFileName))
         {
           // SaveAs with the copy flag writes the temp file and keeps the open document bound to

@@ -114,6 +114,27 @@ namespace Inventor.Tests
         }
 
         [Fact]
+        public void ANewModelKeepsItsFolderAndIsWrittenAnewOverAStaleTempFile()
+        {
+            // the part already carries its material and so does its folder; a temp file of its new name is left over
+            var part = Add(new StubPartDocument(_application, In("Steel", "T8-" + Id + "_Steel.ipt"), true, "Steel"));
+            part.Save();
+            string temp = Path.Combine(Path.GetTempPath(), "T8-" + Id + "_Brass.ipt");
+            File.WriteAllText(temp, "another part");
+            try
+            {
+                var node = new ZALTEROContentCenterNode(Occurrences(_top).Add(part), "T8", NodeType.ContentCenterFile);
+                Assert.Equal(In("Steel", "T8-" + Id + "_Brass.ipt"), node.GetNewFileName("Brass"));
+                new TreeView().Nodes.Add(node);
+
+                node.Replace("Brass");
+
+                Assert.Equal(new[] { "material Brass", "display name T8-" + Id + "_Brass", "content member" }, Lines(In("Steel", "T8-" + Id + "_Brass.ipt")));
+            }
+            finally { File.Delete(temp); }
+        }
+
+        [Fact]
         public void FlatTreeListsEveryContentCenterPartUnderTheRootAndKeepsTheChecks()
         {
             using (var dialog = new ZALTERODlgChangeMaterial(_application))

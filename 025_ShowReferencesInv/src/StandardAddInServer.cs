@@ -58,8 +58,8 @@ namespace Show.References.Inv
                 return;
             }
 
-            // The icon is loaded once from an embedded resource and reused across activations
-            // until Deactivate disposes it.
+            // The icon is loaded from an embedded resource and kept until Deactivate disposes it;
+            // a later activation loads it again.
             if (_icon is null) _icon = new Icon(this.GetType(), "ShowReferences.ico");
 
             // Without a licence only the licence and about commands are added, so the user can
@@ -103,6 +103,7 @@ namespace Show.References.Inv
         {
             // Null when activation returned before the icon was loaded.
             _icon?.Dispose();
+            _icon = null;
             base.Deactivate();
         }
 

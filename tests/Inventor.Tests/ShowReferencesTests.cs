@@ -30,6 +30,10 @@ namespace Inventor.Tests
             addIn.Deactivate();
 
             Assert.DoesNotContain(application.Tabs(), t => t.Tab.RibbonPanels.Count > 0);
+
+            // activated again, it loads its icon anew
+            addIn.Activate(new StubApplicationAddInSite(application), false);
+            Assert.NotNull(addIn.AppIcon.ToBitmap());
         }
 
         [Fact]

@@ -111,6 +111,11 @@ namespace AutoCAD.Tests
             Assert.True(model.Points.Single().IsChecked);
             Assert.Equal(new[] { "Q2(10,0,0)", "Z2(10,20,0)" }, Labels(document));
             Assert.False(model.TransformationsParameter.IsValid);
+
+            // a cancelled target ends the entry: no pairs, the new source's label removed
+            document.Editor.Answers.Enqueue(new PromptPointResult(PromptStatus.OK, new Point3d(5, 5, 0)));
+            Assert.Empty(entry.Prompt());
+            Assert.Equal(new[] { "Q2(10,0,0)", "Z2(10,20,0)" }, Labels(document));
         }
 
         private static string[] Labels(Document document) => TransactionHelper.Wrap(transaction =>

@@ -60,9 +60,9 @@ namespace Helmert.Functions.Points
             return result;
         }
 
-        public void EnterTarget() => EnterTarget(EnterPointMode.Current);
+        public EnterPointResult EnterTarget() => EnterTarget(EnterPointMode.Current);
 
-        private void EnterTarget(EnterPointBase enterPoint)
+        private EnterPointResult EnterTarget(EnterPointBase enterPoint)
         {
             var result = enterPoint.PromptPoint(_doc,
                 _currentIndex,
@@ -72,7 +72,7 @@ namespace Helmert.Functions.Points
             if (result is PointResult pr)
             {
                 Target = pr.EnteredPoint;
-                return;
+                return pr;
             }
 
             // Same mode switch as for the source, saved so later prompts start in this mode.
@@ -80,13 +80,11 @@ namespace Helmert.Functions.Points
             {
                 Properties.Settings.Default.EnterPointMode = epk.KeywordString;
                 Properties.Settings.Default.Save();
-                EnterTarget(EnterPointMode.Get(epk));
-                return;
+                return EnterTarget(EnterPointMode.Get(epk));
             }
 
-            // Any other result, including a cancel, asks again, so this returns only once a target
-            // point has been taken.
-            EnterTarget(enterPoint);
+            // Any other result, a cancel, goes back to the caller, which then drops its pairs.
+            return result;
         }
 
         #region IDisposable Support

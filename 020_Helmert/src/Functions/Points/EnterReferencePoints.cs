@@ -93,7 +93,15 @@ namespace Helmert.Functions.Points
                     return new List<EnterPointPair>();
                 }
 
-                ep.EnterTarget();
+                // A cancelled target drops this pair and those entered, as a cancelled source does.
+                if (ep.EnterTarget() is CancelResult)
+                {
+                    ep.Dispose();
+                    foreach (var item in eps)
+                        item.Dispose();
+
+                    return new List<EnterPointPair>();
+                }
                 eps.Add(ep);
                 i++;
             }
@@ -141,7 +149,13 @@ namespace Helmert.Functions.Points
             // Targets are asked only after the finish keyword, in the same order the sources were
             // entered.
             foreach (var item in eps)
-                item.EnterTarget();
+                if (item.EnterTarget() is CancelResult)
+                {
+                    foreach (var pair in eps)
+                        pair.Dispose();
+
+                    return new List<EnterPointPair>();
+                }
 
             return eps;
         }

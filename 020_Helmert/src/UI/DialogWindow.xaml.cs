@@ -73,11 +73,11 @@ namespace Helmert.UI
 
 		private void Window_KeyDown (object sender, KeyEventArgs e)
 		{
-			// Return starts the transformation directly and does not check ReadyToTransform the
-			// way the Transform command does.
-			if (e.Key == Key.Return && sender is DialogWindow)
+			// Return runs the Transform command when it could run: with ReadyToTransform, and the
+			// target layer created first.
+			if (e.Key == Key.Return && sender is DialogWindow && ((DialogWindow)sender).HelmertModel.ReadyToTransform)
 			{
-				((DialogWindow)sender).HelmertModel.Transformieren (Helmert.Properties.Settings.Default.copy, ((DialogWindow)sender).NoScale);
+				ExecutedTransformCommand (sender, null);
 				e.Handled = true;
 			}
 		}

@@ -43,8 +43,8 @@ namespace Show.References.Inv
 
             foreach (ComponentOccurrence cComponentOccurrence in cComponentOccurrences)
             {
-                // Any exception for one occurrence skips only that occurrence, and reading
-                // continues with the next.
+                // Any exception for one occurrence is logged and skips only that occurrence, and
+                // reading continues with the next.
                 try
                 {
                     ObjectTypeEnum cType = cComponentOccurrence.Definition.Type;
@@ -91,8 +91,9 @@ namespace Show.References.Inv
                         }
                     }
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    _logger.Error(ex, "Occurrence not read: {0}", cComponentOccurrence.Name);
                 }
             }
         }

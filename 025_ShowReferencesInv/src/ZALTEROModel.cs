@@ -218,14 +218,14 @@ namespace Show.References.Inv
                 {
                     return InventorDocumentTypeImageSource;
                 }
-                // Set before the fetch, so it stays true even if the fetch throws and the standard
-                // icon is returned.
+                // Set before the fetch; a fetch that throws gives the standard icon and resets it.
                 _bBigPicture = true;
                 // Requested at 256x256 and scaled to the 200 from Size.
                 return ThumbnailFactory.GetThumbnailImageSource(this.FullName, 256, 256);
             }
             catch
             {
+                _bBigPicture = false;
                 return StandardImageSource;
             }
         }
@@ -242,12 +242,13 @@ namespace Show.References.Inv
             {
                 try
                 {
-                    // Opens the document visible. Failures to open or activate are ignored.
+                    // Opens the document visible. A failure to open or activate is shown.
                     Document cDoc = _cAction.GetInventorApplication().Documents.Open(FullName, true);
                     cDoc.Activate();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    StandardAddInServer.MsgBox(ex.Message, true);
                 }
             });
             // Runs at ApplicationIdle priority, after pending higher-priority work such as the

@@ -114,8 +114,18 @@ namespace Show.References.Inv
             // The graph, the document list and the progress bar must all exist before the root
             // model is built, because building it fills the graph and reports progress through
             // this object.
-            Graph = new ZALTEROModelGraph();
-            _cRootModel = new ZALTEROAssemblyModel(doc, Graph, this, ZALTERODocumentType.Root);
+            try
+            {
+                Graph = new ZALTEROModelGraph();
+                _cRootModel = new ZALTEROAssemblyModel(doc, Graph, this, ZALTERODocumentType.Root);
+            }
+            catch
+            {
+                // A failed reading closes the progress bar and restores the status bar text too.
+                _cProgress.Close();
+                _addIn.InventorApplication.StatusBarText = strLastStatus;
+                throw;
+            }
             // beenden der Progress Bar
             _cProgress.Close();
 

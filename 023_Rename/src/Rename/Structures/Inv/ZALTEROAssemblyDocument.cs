@@ -26,7 +26,7 @@ namespace Rename.Structures.Inv
             ZALTERODocument cSubDoc = null;
             foreach (ComponentOccurrence Child in cOccurrences)
             {
-                // A failure on one occurrence is swallowed, and the loop moves on to the next
+                // A failure on one occurrence is logged, and the loop moves on to the next
                 // occurrence.
                 try
                 {
@@ -80,8 +80,9 @@ namespace Rename.Structures.Inv
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    StandardAddInServer._logger.Error(string.Format("Occurrence not read: {0} ({1})", Child.Name, e.Message));
                 }
             }
 

@@ -124,10 +124,10 @@ namespace Rename.Structures.Inv
             string sDocName = _addIn.InventorApplication.ActiveDocument?.FullFileName;
             // With no document open, the action shows the message to open a part or assembly
             // first and its structure stays empty.
-            if (sDocName == null) { _cAction = new ZALTERORenameModelsAction(this, _addIn); return; }
-            // An unsaved active document has no file name. The method then returns early, leaving
-            // the wait cursor and the status bar text as they were set above.
-            if (string.IsNullOrEmpty(sDocName)) return;
+            if (sDocName == null) _cAction = new ZALTERORenameModelsAction(this, _addIn);
+            // Without a document, or with an unsaved one (no file name), the method returns early,
+            // after restoring the cursor and the status bar text.
+            if (string.IsNullOrEmpty(sDocName)) { Cursor.Current = Cursors.Default; _addIn.InventorApplication.StatusBarText = bufTxt; return; }
             // The design folder is the active document's path up to its last separator, for
             // example C:\Work\Asm\Top.iam gives C:\Work\Asm.
             int iPos = sDocName.LastIndexOf(Path.DirectorySeparatorChar);
@@ -608,9 +608,8 @@ namespace Rename.Structures.Inv
                 if (sProjectDir != null)
                 {
                     string sPath = _cFolderDlg.SelectedPath;
-                    // With an active project, the target must lie under the project folder. This
-                    // is a plain substring test on the path text, not a path comparison.
-                    if (sPath.Contains(sProjectDir))
+                    // With an active project, the target must be the project folder or lie under it.
+                    if (sPath == sProjectDir || sPath.StartsWith(sProjectDir + Path.DirectorySeparatorChar))
                     {
                         textBox_NewPath.Text = _cFolderDlg.SelectedPath;
                         Properties.Settings.Default.LastExportPath = _cFolderDlg.SelectedPath;

@@ -103,6 +103,7 @@ namespace Rename.Structures.Inv
 
                 bw.RunWorkerAsync();
                 _cPrgDlg.ShowDialog();
+                _cPrgDlg.Dispose();
             }
             catch (Exception e)
             {

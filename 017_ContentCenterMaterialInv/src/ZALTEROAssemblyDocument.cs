@@ -85,7 +85,7 @@ namespace ContentCenter.Material.Inv {
 
             foreach (ComponentOccurrence componentOccurrence in occurrenceList) {
                 // An exception skips only this occurrence. If it comes after the child is created
-                // but before it is added, that child and its counter step are both lost.
+                // but before it is added, that child is lost.
                 try {
                     type = componentOccurrence.Definition.Type;
                     var hlp = componentOccurrence.Definition.Document;
@@ -95,11 +95,11 @@ namespace ContentCenter.Material.Inv {
                         StandardAddInServer._logger.Info("{0}", System.Environment.NewLine);
                         StandardAddInServer._logger.Info("AssemblyDocument is edited: {0} DisplayName: {1}", doc.FullFileName, doc.DisplayName);
                         ZALTEROAssemblyDocument tt = new ZALTEROAssemblyDocument((AssemblyDocument)hlp, componentOccurrence, false);
-                        iCounter = tt.Read(this, iCounter);
+                        // The child takes the next number; it returns the last one used below it.
+                        iCounter = tt.Read(this, iCounter + 1);
 
                         StandardAddInServer._logger.Info("AssemblyDocument added: {0};  (ID: {1})", tt.FullName, tt.ID);
                         ChildAssemblies.Add(tt);
-                        iCounter++;
                     } else if (type.Equals(ObjectTypeEnum.kPartComponentDefinitionObject)) {
                         var hlpPart = (PartComponentDefinition)componentOccurrence.Definition;
                         // Parts that are not content center members are skipped.

@@ -78,6 +78,7 @@ namespace ContentCenter.Material.Inv
                 backgroundWorker.ProgressChanged += OnProgress;
                 backgroundWorker.RunWorkerAsync();
                 _cPrgDlg.ShowDialog();
+                _cPrgDlg.Dispose();
             }
             catch (System.Exception e)
             {

@@ -134,7 +134,9 @@ namespace Helmert
 			Stream schemaStream = typeof(DateiOps).Assembly.GetManifestResourceStream(schemaName);
 			xmlSettings.Schemas.Add("", XmlReader.Create(schemaStream));
 			xmlSettings.ValidationType = ValidationType.Schema;
-			XElement root = XElement.Load(XmlReader.Create(path, xmlSettings));
+			XElement root;
+			using (XmlReader reader = XmlReader.Create(path, xmlSettings))
+				root = XElement.Load(reader);
 			List<PointPair> piList = new List<PointPair>();
 			foreach (XElement el in root.Elements())
 			{
@@ -284,7 +286,9 @@ namespace Helmert
 			Stream schemaStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(schemaName);
 			xmlSettings.Schemas.Add("", XmlReader.Create(schemaStream));
 			xmlSettings.ValidationType = ValidationType.Schema;
-			XElement root = XElement.Load(XmlReader.Create(path, xmlSettings));
+			XElement root;
+			using (XmlReader reader = XmlReader.Create(path, xmlSettings))
+				root = XElement.Load(reader);
 
 			XElement translation = root.Element("Translation");
 			XElement srcCtrPoint = root.Element("SrcCtr");
